@@ -8,15 +8,21 @@ namespace Utilities
     /// One access entry: a target plus either raw data (Full) or a user name and password (Key),
     /// with encoded copies of each field for saving.
     /// </summary>
+    [Serializable]
     public class AccessEntry
     {
         public AccessKind Kind;
 
+        [NonSerialized]
         public string Target = null;
+        [NonSerialized]
         public string UserName = null;
+        [NonSerialized]
         public string Password = null;
+        [NonSerialized]
         public byte[] Data = null;
 
+        [NonSerialized]
         public NetworkCredential Credential = null;
 
         public string TargetEncoded = null;

@@ -13,7 +13,6 @@ using System.Linq;
 using System.Security.Cryptography.X509Certificates;
 using System.Linq.Expressions;
 using System.Security.Policy;
-using SHDocVw;
 using Microsoft.CSharp;
 using System.CodeDom.Compiler;
 using System.CodeDom;

@@ -80,6 +80,18 @@ namespace Utilities
             }
         }
 
+        internal short v
+        {
+            get
+            {
+                return Interval;
+            }
+            set
+            {
+                Interval = value;
+            }
+        }
+
         [XmlIgnore]
         [DefaultValue(typeof(TimeSpan), "00:00:00")]
         public TimeSpan Duration
@@ -155,6 +167,7 @@ namespace Utilities
 
         private void ReadBody(XmlReader reader)
         {
+            bool empty = reader.IsEmptyElement;
             PathHelper.ReadRequiredElement<XmlReader, string>(reader, ExecAction.DecryptString(12, null, 531696118, 8), 'Φ', 998);
             // The interval element is optional; Interval changes only when the element is present
             // and its name matches.
@@ -163,8 +176,8 @@ namespace Utilities
                 if (ControlHelpers7.AreTextEqual<string, string>(PageResults.ResultEnumerator.GetLocalName<XmlReader>(reader, 473, 'Ʋ'), ConfigHolder.TypeLookup.h(3, typeof(ComponentCollection.ProxiedEnumerator), null, 2095204971), 'ã', 'ç'))
                     Interval = (short)reader.ReadElementContentAs(typeof(short), null);
             }
-            reader.Read();
-            reader.ReadEndElement();
+            if (!empty)
+                reader.ReadEndElement();
         }
 
         void IXmlSerializable.ReadXml(XmlReader reader)
@@ -212,6 +225,16 @@ namespace Utilities
             }
         }
 
+        internal static void Q()
+        {
+            RegisterResourceResolver();
+        }
+
+        internal static void Initialize()
+        {
+            RegisterResourceResolver();
+        }
+
         internal static void FreeNativeBuffer(IntPtr buffer, char seed, int key)
         {
             Marshal.FreeCoTaskMem(buffer);
@@ -222,6 +245,16 @@ namespace Utilities
             button.UseVisualStyleBackColor = useVisualStyle;
         }
 
+        internal static void F(IntPtr buffer, char seed, int key)
+        {
+            FreeNativeBuffer(buffer, seed, key);
+        }
+
+        internal static void L<T0>(T0 button, bool useVisualStyle, int key, int seed) where T0 : ButtonBase
+        {
+            ApplyVisualStyle(button, useVisualStyle, key, (short)seed);
+        }
+
         internal static object CloneTable2<T0>(T0 table, short key, char seed) where T0 : Hashtable
         {
             return table.Clone();
@@ -230,6 +263,11 @@ namespace Utilities
         internal static int GetMouseX<T0>(T0 args, short key, char seed) where T0 : MouseEventArgs
         {
             return args.X;
+        }
+
+        internal static int GetX<T0>(T0 args, short key, char seed) where T0 : MouseEventArgs
+        {
+            return GetMouseX(args, key, seed);
         }
 
         internal static PropertyInfo[] GetPropertyInfos<T0>(T0 type, BindingFlags flags, int key, int seed) where T0 : Type

@@ -53,6 +53,11 @@ namespace Utilities
 			}
 		}
 
+		public override void HandleClick(object sender, EventArgs e)
+		{
+			HandleNavigated(sender, e);
+		}
+
 		public void HandleNavigated(object sender, EventArgs e)
 		{
 			MainMenuBar menu = host.GetProjectState() as MainMenuBar;
@@ -86,6 +91,11 @@ namespace Utilities
 			popup.I();
 		}
 
+		public void Show(bool modal)
+		{
+			ShowPopup(modal);
+		}
+
 		public void ShowPopupDefault()
 		{
 			ShowPopup(false);
@@ -100,6 +110,11 @@ namespace Utilities
 			catch
 			{
 			}
+		}
+
+		public void X()
+		{
+			LogStartUrl();
 		}
 
 		public static void LogDiagnostics()
@@ -117,6 +132,11 @@ namespace Utilities
 		public void OpenSettingsDialog()
 		{
 			ConstraintBuilder.ShowDialogResult<Form, IWin32Window>(new SplashScreen(host.GetVersion(), MainForm2.CultureTag, host.GetTitleText(), host.IsRegistryReady(), false), host, 'Ȉ', 558);
+		}
+
+		public void Q(SpiderBrowser browser)
+		{
+			OpenInBrowser(browser);
 		}
 
 		public void OpenInBrowser(SpiderBrowser browser)

@@ -44,6 +44,12 @@ namespace Utilities
 			}
 		}
 
+		TimeSpan IDisplayable.Timeout
+		{
+			get { return Duration; }
+			set { Duration = value; }
+		}
+
 		[DefaultValue((string)null)]
 		public string Text
 		{
@@ -352,6 +358,11 @@ namespace Utilities
 		internal static bool AreSameReference<T0, T1>(T0 first, T1 second, short seed, short salt)
 		{
 			return object.ReferenceEquals(first, second);
+		}
+
+		internal static void SetImageList<T0, T1>(T0 toolBar, T1 imageList, int seed, int salt) where T0 : System.Windows.Forms.ToolBar where T1 : class
+		{
+			toolBar.ImageList = (System.Windows.Forms.ImageList)(object)imageList;
 		}
 
 		internal static void SetBackgroundImage<T0, T1>(T0 control, T1 image, char seed, int salt) where T0 : System.Windows.Forms.Control where T1 : System.Drawing.Image

@@ -119,7 +119,7 @@ namespace Utilities
                 {
                     // The file list is indexed from one, so the zero-based index is shifted by
                     // one; index 0 reads element 1.
-                    object item = options.Context.P(index + 1);
+                    object item = options.Context.Item(index + 1);
                     return new ByteTables(options.Source, IComponentSource.W((DataContext)options.Source.F, ((IItemInfo)item).Location()), (IItemInfo)item);
                 }
                 // Without a file list, lookup is a linear scan that restarts from the first record

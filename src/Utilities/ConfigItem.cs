@@ -15,22 +15,22 @@ namespace Utilities
             // With no attached document the value lives in the local dictionary and reads as
             // TimeSpan.Zero when absent; with a document it is parsed from the view's Caption, so
             // both paths must stay in step with the setter.
-            get { if (target == null) return values.ContainsKey(ConstraintBuilder.DecodeHelpers.DecodeEntryFromBytes(4, 1361769711, 6, 5)) ? (System.TimeSpan)values[ConstraintBuilder.DecodeHelpers.DecodeEntryFromBytes(16, 1361769709, 15, 7)] : System.TimeSpan.Zero; return NativeReader.r(((IDocumentView)target).Caption); }
-            set { if (target == null) values[ConstraintBuilder.DecodeHelpers.DecodeEntryFromBytes(1, 1361769698, 4, 8)] = value; else ((IDocumentView)target).Caption = NativeReader.E(value); }
+            get { if (target == null) return values.ContainsKey(ConstraintBuilder.DecodeHelpers.DecodeEntryFromBytes(4, 1361769711, 6, 5)) ? (System.TimeSpan)values[ConstraintBuilder.DecodeHelpers.DecodeEntryFromBytes(16, 1361769709, 15, 7)] : System.TimeSpan.Zero; return NativeReader.r(((IDocumentView)target).Caption()); }
+            set { if (target == null) values[ConstraintBuilder.DecodeHelpers.DecodeEntryFromBytes(1, 1361769698, 4, 8)] = value; else ((IDocumentView)target).Caption(NativeReader.E(value)); }
         }
 
         [System.ComponentModel.DefaultValue(ItemStream.k)]
         public ItemStream Kind
         {
-            get { if (target == null) return values.ContainsKey(ExtensionHelpers.k(387218727, 24, 4)) ? (ItemStream)values[ExtensionHelpers.k(387218725, 13, 6)] : ItemStream.k; return ((IDocumentView)target).Stream; }
-            set { if (target == null) values[ExtensionHelpers.k(387218721, 14, 2)] = value; else ((IDocumentView)target).Stream = value; }
+            get { if (target == null) return values.ContainsKey(ExtensionHelpers.k(387218727, 24, 4)) ? (ItemStream)values[ExtensionHelpers.k(387218725, 13, 6)] : ItemStream.k; return ((IDocumentView)target).Stream(); }
+            set { if (target == null) values[ExtensionHelpers.k(387218721, 14, 2)] = value; else ((IDocumentView)target).Stream(value); }
         }
 
         [System.ComponentModel.DefaultValue(default(string))]
         public string Label
         {
-            get { if (target == null) return values.ContainsKey(ConstraintBuilder.DecodeHelpers.DecodeEntry(2, 4, 11L, 296619586)) ? (string)values[ConstraintBuilder.DecodeHelpers.DecodeEntry(6, 9, 2L, 296619590)] : null; return ((IDocumentView)target).Keywords; }
-            set { if (target == null) values[ConstraintBuilder.DecodeHelpers.DecodeEntry(5, 10, 6L, 296619589)] = value; else ((IDocumentView)target).Keywords = value; }
+            get { if (target == null) return values.ContainsKey(ConstraintBuilder.DecodeHelpers.DecodeEntry(2, 4, 11L, 296619586)) ? (string)values[ConstraintBuilder.DecodeHelpers.DecodeEntry(6, 9, 2L, 296619590)] : null; return ((IDocumentView)target).Keywords(); }
+            set { if (target == null) values[ConstraintBuilder.DecodeHelpers.DecodeEntry(5, 10, 6L, 296619589)] = value; else ((IDocumentView)target).Keywords(value); }
         }
 
         public override void CopyFrom(EntityBase other)
@@ -53,7 +53,7 @@ namespace Utilities
             // Every kind except r and Q wraps the label in the key prefix format before it goes
             // into the kind's own format.
             if (Kind != ItemStream.r && Kind != ItemStream.Q) label = string.Format(TextResources.GetKeyPrefixText(), (object)label);
-            return string.Format(format, (object)label);
+            return format == null ? label : string.Format(format, (object)label);
         }
 
         /// <summary>

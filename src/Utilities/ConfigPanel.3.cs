@@ -54,21 +54,21 @@ namespace Utilities
 			switch (c.fileNamePollutionControlMethod)
 			{
 			case 0:
-				this.appHost.j.Checked = true;
+				this.appHost.generalOptionRadio3.Checked = true;
 				break;
 			case 1:
-				this.appHost.X.Checked = true;
+				this.appHost.generalOptionRadio2.Checked = true;
 				break;
 			case 2:
-				this.appHost.O.Checked = true;
+				this.appHost.generalOptionRadio1.Checked = true;
 				break;
 			}
 		}
 
 		protected void ShowDownloadPreference(DownloadPreference c)
 		{
-			this.appHost.n.Value = c.connectionNumber;
-			this.appHost.d.Text = c.connectionNumber.ToString();
+			this.appHost.connectionTrackBar.Value = c.connectionNumber;
+			this.appHost.connectionCountLabel.Text = c.connectionNumber.ToString();
 			int index = 0;
 			// Walks ThreadPriorities until it finds the stored priority; there is no bounds check,
 			// so a priority missing from the table throws IndexOutOfRangeException instead of
@@ -77,9 +77,9 @@ namespace Utilities
 			{
 				index++;
 			}
-			this.appHost.XP.SelectedIndex = index;
+			this.appHost.priorityComboBox.SelectedIndex = index;
 			this.connectionTimeoutBox.Text = c.connectionTimeoutSec.ToString();
-			this.appHost.t.Text = c.connectionRetries.ToString();
+			this.appHost.retryTextBox.Text = c.connectionRetries.ToString();
 			this.pauseSecBox.Text = c.connectionPauseSec.ToString();
 			int state = c.GetState();
 			// A stored limit above Limits.MaxBytes is reset to NoLimit in the preference object
@@ -89,15 +89,15 @@ namespace Utilities
 			{
 				c.SetState(Limits.NoLimit);
 			}
-			this.appHost.js.Text = c.GetState().ToString();
+			this.appHost.connectionTextBox.Text = c.GetState().ToString();
 		}
 
 		protected void ShowParsingPreference(ParsingPreference c)
 		{
 			this.includeTextBox.Text = c.connectionTimeoutSec.ToString();
-			this.appHost.Y.Text = c.connectionRetries.ToString();
-			this.appHost.s.Text = c.connectionPauseSec.ToString();
-			this.appHost.Xj.Text = ConfigPanel.FormatPageInfo(c);
+			this.appHost.extensionBox2.Text = c.connectionRetries.ToString();
+			this.appHost.extensionBox3.Text = c.connectionPauseSec.ToString();
+			this.appHost.downloadTextBox.Text = ConfigPanel.FormatPageInfo(c);
 			this.navigator.W(c.GetSavedValue());
 			int value = c.GetStoredValue();
 			// Same clamp as the download limit: a stored value above MaxCacheBytes is written back
@@ -127,7 +127,7 @@ namespace Utilities
 			{
 				c.projectAuthentication.j();
 			}
-			this.appHost.R.Text = c.projectAuthentication.P();
+			this.appHost.passwordTextBox.Text = c.projectAuthentication.P();
 			this.authValueBox.Text = c.projectAuthentication.P();
 			this.authHintBox.Text = c.projectAuthentication.hint;
 		}
@@ -148,7 +148,7 @@ namespace Utilities
 			preference = this.preferences.GetCookiePreference();
 			CookiePreference cookiePreference = (CookiePreference)preference;
 			this.acceptCookiesBox.Checked = cookiePreference.shouldAcceptAndReturnCookies;
-			this.appHost.Xt.Checked = cookiePreference.shouldImportInternetExplorerCookies;
+			this.appHost.cookieOptionCheck.Checked = cookiePreference.shouldImportInternetExplorerCookies;
 			this.enableCheck.Checked = cookiePreference.shouldUseCustomCookies;
 			this.cookieList.Items.Clear();
 			if (cookiePreference.customCookies != null)
@@ -178,14 +178,14 @@ namespace Utilities
 			}
 			MirroringPreference mirroringPreference = (MirroringPreference)this.preferences.GetMirroringPreference();
 			this.autoSaveCheck.Checked = mirroringPreference.shouldLocalizeLinks;
-			this.appHost.Xk.Checked = mirroringPreference.shouldAppendDefaultPageFileExtension;
+			this.appHost.optionsCheckBox.Checked = mirroringPreference.shouldAppendDefaultPageFileExtension;
 			switch (mirroringPreference.unretrievedLinkPreference)
 			{
 			case MirroringPreference.UnretrievedLinkPreference.LinkToMessageForExplanation:
 				this.depthRadio.Checked = true;
 				break;
 			case MirroringPreference.UnretrievedLinkPreference.LinkToInternetAddress:
-				this.appHost.Xz.Checked = true;
+				this.appHost.crawlOrderRadio3.Checked = true;
 				break;
 			case MirroringPreference.UnretrievedLinkPreference.LinkToFileDirectory:
 				this.breadthRadio.Checked = true;
@@ -199,20 +199,20 @@ namespace Utilities
 				throw new Exception(ExecAction.DecryptString(11, null, 531694955, 2));
 			}
 			// The dependent option is only editable while link localization is enabled.
-			this.appHost.XW.Enabled = mirroringPreference.shouldLocalizeLinks;
+			this.appHost.crawlOrderGroup.Enabled = mirroringPreference.shouldLocalizeLinks;
 			switch (mirroringPreference.fileNameConversionPreference)
 			{
 			case MirroringPreference.FileNameConversionPreference.DoNotConvertAnyFileNames:
-				this.appHost.jX.Checked = true;
+				this.appHost.namingRadio1.Checked = true;
 				break;
 			case MirroringPreference.FileNameConversionPreference.ConvertOnlyPageFileNames:
-				this.appHost.ji.Checked = true;
+				this.appHost.namingRadio2.Checked = true;
 				break;
 			case MirroringPreference.FileNameConversionPreference.ConvertOnlyMediaFileNames:
 				this.convertMediaNamesRadio.Checked = true;
 				break;
 			case MirroringPreference.FileNameConversionPreference.ConvertBothPageAndMediaFileNames:
-				this.appHost.jj.Checked = true;
+				this.appHost.namingRadio4.Checked = true;
 				break;
 			default:
 				throw new Exception(StringDecoder.DecodeString(1133280996, 12L, 5, 5L));
@@ -221,7 +221,7 @@ namespace Utilities
 
 		protected void ApplyBrowseButtonState()
 		{
-			this.appHost.ja.Checked = this.preferences.GetFollowRedirects();
+			this.appHost.hostCheck.Checked = this.preferences.GetFollowRedirects();
 			this.TrimTrailingAsterisk(this.cancelButton);
 			this.TrimTrailingAsterisk(this.okButton);
 		}
@@ -303,11 +303,11 @@ namespace Utilities
 
 		public int GetFileNamePollutionMethod()
 		{
-			if (this.appHost.j.Checked)
+			if (this.appHost.generalOptionRadio3.Checked)
 			{
 				return 0;
 			}
-			if (this.appHost.O.Checked)
+			if (this.appHost.generalOptionRadio1.Checked)
 			{
 				return 2;
 			}
@@ -328,7 +328,7 @@ namespace Utilities
 
 		private void OnConnectionNumberChanged(object sender, EventArgs args)
 		{
-			this.appHost.d.Text = this.appHost.n.Value.ToString();
+			this.appHost.connectionCountLabel.Text = this.appHost.connectionTrackBar.Value.ToString();
 		}
 
 		private void OnBrowseSaveDirectory(object sender, EventArgs args)

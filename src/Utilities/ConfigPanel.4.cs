@@ -12,22 +12,22 @@ namespace Utilities
     {
       // Each field below moves focusControl forward just before it is parsed, so on a parse
       // failure the catch block focuses the field that failed.
-      preference.connectionNumber = this.appHost.n.Value;
-      if (this.appHost.XP.SelectedIndex != -1)
-        preference.threadPriority = ConfigPanel.ThreadPriorities[this.appHost.XP.SelectedIndex];
+      preference.connectionNumber = this.appHost.connectionTrackBar.Value;
+      if (this.appHost.priorityComboBox.SelectedIndex != -1)
+        preference.threadPriority = ConfigPanel.ThreadPriorities[this.appHost.priorityComboBox.SelectedIndex];
       object focusControl = this.connectionTimeoutBox;
       try
       {
         preference.connectionTimeoutSec = int.Parse(this.connectionTimeoutBox.Text);
-        focusControl = this.appHost.t;
-        preference.connectionRetries = int.Parse(this.appHost.t.Text);
+        focusControl = this.appHost.retryTextBox;
+        preference.connectionRetries = int.Parse(this.appHost.retryTextBox.Text);
         focusControl = this.pauseSecBox;
         preference.connectionPauseSec = int.Parse(this.pauseSecBox.Text);
-        focusControl = this.appHost.js;
+        focusControl = this.appHost.connectionTextBox;
         // TryParse leaves 0 on failure, not NoLimit, so an unparsable entry yields 0 rather than
         // "no limit".
         int state = Limits.NoLimit;
-        int.TryParse(this.appHost.js.Text, out state);
+        int.TryParse(this.appHost.connectionTextBox.Text, out state);
         // A value above MaxBytes falls back to NoLimit instead of being rejected.
         if (state != Limits.NoLimit && state > Limits.MaxBytes)
           state = Limits.NoLimit;
@@ -35,7 +35,7 @@ namespace Utilities
       }
       catch (Exception ex)
       {
-        this.mainTabs.SelectedTab = this.appHost.h;
+        this.mainTabs.SelectedTab = this.appHost.connectionTab;
         MessageBox.Show((IWin32Window) this, ConfigPanel.SaveErrorMessage, ProjectSettingsForm.FindContainerControl(this).Text, MessageBoxButtons.OK);
         this.ActiveControl = (Control) focusControl;
         if (focusControl is TextBox)
@@ -65,10 +65,10 @@ namespace Utilities
       try
       {
         bp.connectionTimeoutSec = int.Parse(this.includeTextBox.Text);
-        focusControl = this.appHost.Y;
-        bp.connectionRetries = int.Parse(this.appHost.Y.Text);
-        focusControl = this.appHost.s;
-        bp.connectionPauseSec = int.Parse(this.appHost.s.Text);
+        focusControl = this.appHost.extensionBox2;
+        bp.connectionRetries = int.Parse(this.appHost.extensionBox2.Text);
+        focusControl = this.appHost.extensionBox3;
+        bp.connectionPauseSec = int.Parse(this.appHost.extensionBox3.Text);
         int limit = CacheLimits.MinCacheBytes;
         // TryParse writes 0 on failure, so an unparsable limit becomes 0 rather than
         // MinCacheBytes.
@@ -79,7 +79,7 @@ namespace Utilities
         int savedValue = this.navigator.G();
         // With redirects checked and a value above 1, the user is asked whether to drop it to 1;
         // answering No keeps the larger value.
-        if (this.appHost.ja.Checked && this.navigator.G() > 1)
+        if (this.appHost.hostCheck.Checked && this.navigator.G() > 1)
         {
           this.mainTabs.SelectTab(this.advancedTab);
           if (DialogResult.Yes == MessageBox.Show((IWin32Window) this, ConfigPanel.AuthenticationLabel, this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation))
@@ -104,7 +104,7 @@ namespace Utilities
 
     protected void SavePrivacyPreferences(PrivacyPreference preference)
     {
-      string password = this.appHost.R.Text.Trim();
+      string password = this.appHost.passwordTextBox.Text.Trim();
       // Both boxes empty means no authentication: the preference is cleared instead of storing an
       // empty credential.
       if (password == "" && this.authValueBox.Text.Trim() == "")
@@ -119,11 +119,11 @@ namespace Utilities
         preference.projectAuthentication = new Authentication(ConfigPanel.Heading, password, this.authHintBox.Text.Trim());
         return;
       }
-      this.mainTabs.SelectTab(this.appHost.E);
+      this.mainTabs.SelectTab(this.appHost.authenticationTab);
       MessageBox.Show((IWin32Window) this, ConfigPanel.AuthenticationErrorMessage, ProjectSettingsForm.FindContainerControl(this).Text, MessageBoxButtons.OK);
-      this.appHost.R.Text = "";
+      this.appHost.passwordTextBox.Text = "";
       this.authValueBox.Text = "";
-      this.ActiveControl = (Control) this.appHost.R;
+      this.ActiveControl = (Control) this.appHost.passwordTextBox;
       if (this.ActiveControl is TextBox)
         ((TextBox) this.ActiveControl).SelectAll();
       throw new Exception("User Name and Password should not be empty!");
@@ -132,7 +132,7 @@ namespace Utilities
     public void SaveCookiePreferences(CookiePreference preference)
     {
       preference.shouldAcceptAndReturnCookies = this.acceptCookiesBox.Checked;
-      preference.shouldImportInternetExplorerCookies = this.appHost.Xt.Checked;
+      preference.shouldImportInternetExplorerCookies = this.appHost.cookieOptionCheck.Checked;
       preference.shouldUseCustomCookies = this.enableCheck.Checked;
       // With an empty list, customCookies keeps whatever it held before; it is not reset to empty.
       if (this.cookieList.Items.Count <= 0)
@@ -151,12 +151,12 @@ namespace Utilities
     public void SaveMirroringPreferences(MirroringPreference preference)
     {
       preference.shouldLocalizeLinks = this.autoSaveCheck.Checked;
-      preference.shouldAppendDefaultPageFileExtension = this.appHost.Xk.Checked;
+      preference.shouldAppendDefaultPageFileExtension = this.appHost.optionsCheckBox.Checked;
       // The radio buttons are checked in a fixed order, so if several were checked the first one
       // listed wins; none checked throws.
       if (this.depthRadio.Checked)
         preference.unretrievedLinkPreference = MirroringPreference.UnretrievedLinkPreference.LinkToMessageForExplanation;
-      else if (this.appHost.Xz.Checked)
+      else if (this.appHost.crawlOrderRadio3.Checked)
         preference.unretrievedLinkPreference = MirroringPreference.UnretrievedLinkPreference.LinkToInternetAddress;
       else if (this.breadthRadio.Checked)
         preference.unretrievedLinkPreference = MirroringPreference.UnretrievedLinkPreference.LinkToFileDirectory;
@@ -164,13 +164,13 @@ namespace Utilities
         preference.unretrievedLinkPreference = MirroringPreference.UnretrievedLinkPreference.LinkToFileLocation;
       else
         throw new Exception("Wrong Unretrieved Link Option Selected!");
-      if (this.appHost.jX.Checked)
+      if (this.appHost.namingRadio1.Checked)
         preference.fileNameConversionPreference = MirroringPreference.FileNameConversionPreference.DoNotConvertAnyFileNames;
-      else if (this.appHost.ji.Checked)
+      else if (this.appHost.namingRadio2.Checked)
         preference.fileNameConversionPreference = MirroringPreference.FileNameConversionPreference.ConvertOnlyPageFileNames;
       else if (this.convertMediaNamesRadio.Checked)
         preference.fileNameConversionPreference = MirroringPreference.FileNameConversionPreference.ConvertOnlyMediaFileNames;
-      else if (this.appHost.jj.Checked)
+      else if (this.appHost.namingRadio4.Checked)
         preference.fileNameConversionPreference = MirroringPreference.FileNameConversionPreference.ConvertBothPageAndMediaFileNames;
       else
         throw new Exception("Wrong File Name Conversion Option Selected!");
@@ -212,7 +212,7 @@ namespace Utilities
       JobQueue[] jobQueues = rt.GetAllQueues() as JobQueue[];
       // BeginUpdate/EndUpdate bracket the removals so the tree redraws once instead of once per
       // node.
-      ax.he().BeginUpdate();
+      ax.GetJobTree().BeginUpdate();
       int index = 0;
       while (index < jobQueues.Length)
       {
@@ -231,7 +231,7 @@ namespace Utilities
         }
         ++index;
       }
-      ax.he().EndUpdate();
+      ax.GetJobTree().EndUpdate();
       if (flag1)
         ProjectStateMachine.RefreshState(ax);
     }
@@ -240,10 +240,10 @@ namespace Utilities
     {
       // flag1 must be computed before SetFollowRedirects overwrites the stored value it compares
       // against.
-      bool flag1 = this.appHost.ja.Checked != this.preferences.GetFollowRedirects();
+      bool flag1 = this.appHost.hostCheck.Checked != this.preferences.GetFollowRedirects();
       bool hasPendingDownloads = this.projectContext != null && this.projectContext.HasPendingDownloads();
-      this.preferences.SetFollowRedirects(this.appHost.ja.Checked);
-      if (this.appHost.ja.Checked)
+      this.preferences.SetFollowRedirects(this.appHost.hostCheck.Checked);
+      if (this.appHost.hostCheck.Checked)
       {
         // Turning redirects on marks the project completed only when the setting actually changed
         // and downloads are pending; turning it off prunes the job tree whenever downloads are

@@ -85,6 +85,41 @@ namespace Utilities
 			return true;
 		}
 
+		void IConfigView.yo()
+		{
+			this.ReleaseResources();
+		}
+
+		Control IConfigView.yn()
+		{
+			return this.GetDirectoryBox();
+		}
+
+		string IConfigView.yx()
+		{
+			return this.GetTitleText();
+		}
+
+		string IConfigView.yy()
+		{
+			return this.GetVersionText();
+		}
+
+		void IConfigView.yw()
+		{
+			this.RefreshView();
+		}
+
+		bool IConfigView.ye()
+		{
+			return this.TrySaveSafely();
+		}
+
+		bool IConfigView.yh()
+		{
+			return this.TrySave();
+		}
+
 		private void OnEditParsingClick(object sender, EventArgs e)
 		{
 			this.ShowParsingDialog(PreferencePage.DisplayMode.Expanded);
@@ -135,8 +170,8 @@ namespace Utilities
 		private void UpdateCookieButtons(object sender, EventArgs e)
 		{
 			this.cookieList.Enabled = this.enableCheck.Checked & this.acceptCookiesBox.Checked;
-			this.appHost.XC.Enabled = this.enableCheck.Checked & this.acceptCookiesBox.Checked;
-			this.appHost.Xn.Enabled = this.enableCheck.Checked & this.acceptCookiesBox.Checked;
+			this.appHost.addCookieButton.Enabled = this.enableCheck.Checked & this.acceptCookiesBox.Checked;
+			this.appHost.editCookieButton.Enabled = this.enableCheck.Checked & this.acceptCookiesBox.Checked;
 			this.deleteButton.Enabled = this.enableCheck.Checked & this.acceptCookiesBox.Checked;
 		}
 
@@ -146,7 +181,7 @@ namespace Utilities
 		/// </summary>
 		private void UpdateCookieCheckboxes(object sender, EventArgs e)
 		{
-			this.appHost.Xt.Enabled = this.acceptCookiesBox.Checked;
+			this.appHost.cookieOptionCheck.Enabled = this.acceptCookiesBox.Checked;
 			this.enableCheck.Enabled = this.acceptCookiesBox.Checked;
 			this.UpdateCookieButtons(null, null);
 		}
@@ -204,7 +239,7 @@ namespace Utilities
 
 		private void OnSessionCheckChanged(object sender, EventArgs e)
 		{
-			this.appHost.XW.Enabled = this.autoSaveCheck.Checked;
+			this.appHost.crawlOrderGroup.Enabled = this.autoSaveCheck.Checked;
 		}
 
 		private void OpenSpecialDialog(PreferencesPanel.PanelMode mode)
@@ -234,7 +269,7 @@ namespace Utilities
 		/// </summary>
 		private void HandleOkClick(object sender, EventArgs e)
 		{
-			if (this.appHost.ja.Checked == this.preferences.GetFollowRedirects())
+			if (this.appHost.hostCheck.Checked == this.preferences.GetFollowRedirects())
 				return;
 
 			// With no project context, known-address, pending and exploring checks all count as
@@ -249,7 +284,7 @@ namespace Utilities
 
 			// Turning the option on and turning it off build different warnings; pending downloads
 			// add extra text in both cases.
-			if (this.appHost.ja.Checked)
+			if (this.appHost.hostCheck.Checked)
 			{
 				if (pending)
 					message = PageResults.FilteredEnumerator.ConcatOrReplace<string, string, string>(prefix, ExtensionHelpers.k(387217423, 25, 7), header, 732, 703);
@@ -278,13 +313,13 @@ namespace Utilities
 				if (result == DialogResult.Cancel)
 				{
 					// Cancel flips the checkbox back so it matches the stored setting again.
-					this.appHost.ja.Checked = !this.appHost.ja.Checked;
+					this.appHost.hostCheck.Checked = !this.appHost.hostCheck.Checked;
 					return;
 				}
 			}
 
 			// Runs only after the user confirmed or no confirmation was asked.
-			if (this.appHost.ja.Checked)
+			if (this.appHost.hostCheck.Checked)
 			{
 				this.navigator.W(1);
 			}

@@ -101,7 +101,7 @@ namespace Utilities
         /// <summary>
         /// Adds the navigator control to the advanced tab, tidies the other tabs and wires up the
         /// configure button. It assumes InitializeComponent has already run and that the advanced
-        /// tab and appHost.h each hold at least one control.
+        /// tab and appHost.connectionTab each hold at least one control.
         /// </summary>
         private void BuildLayout()
         {
@@ -130,7 +130,7 @@ namespace Utilities
                     disposable.Dispose();
                 }
             }
-            enumerator = this.appHost.B.Controls.GetEnumerator();
+            enumerator = this.appHost.downloadGroup.Controls.GetEnumerator();
             try
             {
                 while (enumerator.MoveNext())
@@ -138,7 +138,7 @@ namespace Utilities
                     Control current = (Control) enumerator.Current;
                     if (!(current is Button) && !(current is PictureBox))
                     {
-                        this.appHost.B.Controls.Remove(current);
+                        this.appHost.downloadGroup.Controls.Remove(current);
                     }
                 }
             }
@@ -150,11 +150,11 @@ namespace Utilities
                     disposable.Dispose();
                 }
             }
-            this.appHost.XU.Text = ExecAction.DecryptString(10, null, 531694110, 4);
-            this.appHost.XU.Location = this.appHost.jU.Location;
-            this.appHost.XU.Size = this.appHost.jU.Size;
-            this.appHost.l.Location = this.targetButton.Location;
-            this.appHost.l.Size = this.targetButton.Size;
+            this.appHost.editDownloadButton.Text = ExecAction.DecryptString(10, null, 531694110, 4);
+            this.appHost.editDownloadButton.Location = this.appHost.openScriptsButton.Location;
+            this.appHost.editDownloadButton.Size = this.appHost.openScriptsButton.Size;
+            this.appHost.editParsingButton.Location = this.targetButton.Location;
+            this.appHost.editParsingButton.Size = this.targetButton.Size;
             // Sets the tab order to navigator, then target panel, then extension panel. This works
             // because each index is one less than the next.
             this.targetPanel.TabIndex = this.extensionPanel.TabIndex - 1;
@@ -162,8 +162,8 @@ namespace Utilities
             this.advancedTab.Text = this.advancedTab.Text + ExecAction.DecryptString(15, null, 531696102, 8);
             // Same approach as the navigator: bottomPanel takes the first control's place, and the
             // rest shift down by its client height.
-            this.bottomPanel.Location = this.appHost.h.Controls[0].Location;
-            enumerator = this.appHost.h.Controls.GetEnumerator();
+            this.bottomPanel.Location = this.appHost.connectionTab.Controls[0].Location;
+            enumerator = this.appHost.connectionTab.Controls.GetEnumerator();
             try
             {
                 while (enumerator.MoveNext())
@@ -183,13 +183,13 @@ namespace Utilities
                     disposable2.Dispose();
                 }
             }
-            // Puts bottomPanel just before jl in the tab order.
-            this.bottomPanel.TabIndex = this.appHost.jl.TabIndex - 1;
-            this.appHost.l.Visible = true;
+            // Puts bottomPanel just before connectionGroup in the tab order.
+            this.bottomPanel.TabIndex = this.appHost.connectionGroup.TabIndex - 1;
+            this.appHost.editParsingButton.Visible = true;
             this.enableCheck.Visible = true;
             this.cookieList.Visible = true;
-            this.appHost.XC.Visible = true;
-            this.appHost.Xn.Visible = true;
+            this.appHost.addCookieButton.Visible = true;
+            this.appHost.editCookieButton.Visible = true;
             this.deleteButton.Visible = true;
             this.okButton.Click += new System.EventHandler(this.OnConfigureClick);
             this.okButton.Visible = true;
@@ -212,18 +212,18 @@ namespace Utilities
         protected void InitializeView()
         {
             this.InitializeComponent();
-            this.appHost.jV.Image = this.appHost.jQ.Image;
+            this.appHost.connectionIcon.Image = this.appHost.targetIcon.Image;
             this.BuildLayout();
             this.SetDefaultDirectory();
             this.ShowAllPreferences();
             NumericInputFilter.AttachKeyPressFilter(this.pauseSecBox);
-            NumericInputFilter.AttachKeyPressFilter(this.appHost.t);
+            NumericInputFilter.AttachKeyPressFilter(this.appHost.retryTextBox);
             NumericInputFilter.AttachKeyPressFilter(this.connectionTimeoutBox);
-            NumericInputFilter.AttachKeyPressFilter(this.appHost.s);
-            NumericInputFilter.AttachKeyPressFilter(this.appHost.Y);
+            NumericInputFilter.AttachKeyPressFilter(this.appHost.extensionBox3);
+            NumericInputFilter.AttachKeyPressFilter(this.appHost.extensionBox2);
             NumericInputFilter.AttachKeyPressFilter(this.includeTextBox);
             NumericInputFilter.AttachKeyPressFilter(this.parsingLimitBox);
-            NumericInputFilter.AttachKeyPressFilter(this.appHost.js);
+            NumericInputFilter.AttachKeyPressFilter(this.appHost.connectionTextBox);
             this.cookieList.ListViewItemSorter = new ColumnSorter(this.cookieList);
             ControlStyler2.ApplyThemeToCollection(this.Controls);
             this.directoryTextBox.Select();
@@ -296,31 +296,31 @@ namespace Utilities
             // The full tab set is rebuilt in a fixed order on every call. This way tabs removed
             // for an earlier mode come back before the new mode's removals are applied.
             this.mainTabs.TabPages.Clear();
-            this.mainTabs.TabPages.AddRange(new TabPage[] { this.generalTab, this.advancedTab, this.appHost.h, this.appHost.XR, this.appHost.Xa, this.appHost.E, this.settingsTab });
+            this.mainTabs.TabPages.AddRange(new TabPage[] { this.generalTab, this.advancedTab, this.appHost.connectionTab, this.appHost.optionsTab, this.appHost.cookiesTab, this.appHost.authenticationTab, this.settingsTab });
             switch ((Velrinia.WebSpider.ProjectContext.PROJECT_MODE_ENUM) obj2)
             {
-                // Crawl and explore modes drop the general tab and appHost.h. They then fall
-                // through to the shared code below, which also drops XR and selects the first tab.
+                // Crawl and explore modes drop the general tab and appHost.connectionTab. They then fall
+                // through to the shared code below, which also drops optionsTab and selects the first tab.
                 case Velrinia.WebSpider.ProjectContext.PROJECT_MODE_ENUM.CRAWL_WEBSITE_FOR_FILES:
                 case Velrinia.WebSpider.ProjectContext.PROJECT_MODE_ENUM.EXPLORE_WEBSITE_STRUCTURES:
                     this.mainTabs.TabPages.Remove(this.generalTab);
-                    this.mainTabs.TabPages.Remove(this.appHost.h);
+                    this.mainTabs.TabPages.Remove(this.appHost.connectionTab);
                     break;
 
-                // This mode keeps general and appHost.h but drops advanced and XR. That leaves
-                // general, appHost.h, Xa, E and settings.
+                // This mode keeps general and appHost.connectionTab but drops advanced and optionsTab. That leaves
+                // general, appHost.connectionTab, cookiesTab, authenticationTab and settings.
                 case Velrinia.WebSpider.ProjectContext.PROJECT_MODE_ENUM.DOWNLOAD_FILES_AT_KNOWN_ADDRESSES:
                     this.mainTabs.TabPages.Remove(this.advancedTab);
-                    this.mainTabs.TabPages.Remove(this.appHost.XR);
+                    this.mainTabs.TabPages.Remove(this.appHost.optionsTab);
                     this.hostPanel.Enabled = false;
-                    // Index 1 here is appHost.h, based on the tab order left by the removals
+                    // Index 1 here is appHost.connectionTab, based on the tab order left by the removals
                     // above. The return skips the shared code below.
                     this.mainTabs.SelectedTab = this.mainTabs.TabPages[1];
                     return;
             }
             // Reached by every mode except download-at-known-addresses. Mirror and any other mode
-            // keep every tab except XR.
-            this.mainTabs.TabPages.Remove(this.appHost.XR);
+            // keep every tab except optionsTab.
+            this.mainTabs.TabPages.Remove(this.appHost.optionsTab);
             this.mainTabs.SelectedIndex = 0;
         }
 

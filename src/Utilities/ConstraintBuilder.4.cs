@@ -253,6 +253,214 @@ namespace Utilities
                 BindEventInfo(obj2, FileHelpers.PatternMatcher.FindMethod<Type, string>(obj, StringCodec.ResolveString(6, '"', 1527786721), 'ƪ', 412));
                 SetIsEnabled(obj2, false);
             }
+
+            /// <summary>
+            /// The types below are registered with the names their members have in this code.
+            /// Members a type holds only for the running program are left out.
+            /// </summary>
+            internal static void DescribeDownloadPreference()
+            {
+                object obj2 = InvokeWithTypeAndBool(typeof(DownloadPreference), false);
+                InvokeWithIntAndString(obj2, 1, nameof(DownloadPreference.threadPriority));
+                InvokeWithIntAndString(obj2, 2, nameof(DownloadPreference.connectionTimeoutSec));
+                InvokeWithIntAndString(obj2, 3, nameof(DownloadPreference.connectionRetries));
+                InvokeWithIntAndString(obj2, 4, nameof(DownloadPreference.connectionPauseSec));
+                InvokeWithIntAndString(obj2, 5, nameof(DownloadPreference.connectionNumber));
+                SetIsEnabled(obj2, false);
+            }
+
+            internal static void DescribeAuthentication()
+            {
+                object obj2 = InvokeWithTypeAndBool(typeof(Authentication), false);
+                InvokeWithIntAndString(obj2, 1, "name");
+                InvokeWithIntAndString(obj2, 2, "password");
+                InvokeWithIntAndString(obj2, 3, nameof(Authentication.hint));
+                InvokeWithIntAndString(obj2, 4, "isEncrypted");
+                SetIsEnabled(obj2, false);
+            }
+
+            internal static void DescribePrivacyPreference()
+            {
+                object obj2 = InvokeWithTypeAndBool(typeof(PrivacyPreference), false);
+                InvokeWithIntAndString(obj2, 1, nameof(PrivacyPreference.shouldEncryptProject));
+                InvokeWithIntAndString(obj2, 2, nameof(PrivacyPreference.projectAuthentication));
+                SetIsEnabled(obj2, false);
+            }
+
+            internal static void DescribeCookiePreferenceOptions()
+            {
+                object obj2 = InvokeWithTypeAndBool(typeof(CookiePreference.CookieEntry), false);
+                InvokeWithIntAndString(obj2, 1, nameof(CookiePreference.CookieEntry.name));
+                InvokeWithIntAndString(obj2, 2, nameof(CookiePreference.CookieEntry.value));
+                InvokeWithIntAndString(obj2, 3, nameof(CookiePreference.CookieEntry.domain));
+                InvokeWithIntAndString(obj2, 4, nameof(CookiePreference.CookieEntry.path));
+                SetIsEnabled(obj2, false);
+            }
+
+            /// <summary>
+            /// Custom cookies travel as CookieEntry items, built before writing and turned back
+            /// into cookies after reading.
+            /// </summary>
+            internal static void DescribeCookiePreference()
+            {
+                Type obj = typeof(CookiePreference);
+                object obj2 = InvokeWithTypeAndBool(obj, false);
+                InvokeWithIntAndString(obj2, 1, nameof(CookiePreference.shouldAcceptAndReturnCookies));
+                InvokeWithIntAndString(obj2, 2, nameof(CookiePreference.shouldImportInternetExplorerCookies));
+                InvokeWithIntAndString(obj2, 3, nameof(CookiePreference.shouldUseCustomCookies));
+                InvokeWithIntAndString(obj2, 4, "__cc");
+                BindFieldInfo(obj2, obj.GetMethod(nameof(CookiePreference.BuildCookieCache)));
+                BindMethodInfo(obj2, obj.GetMethod(nameof(CookiePreference.ClearCookieCache)));
+                BindTypeInfo(obj2, obj.GetMethod(nameof(CookiePreference.RestoreCookies)));
+                SetIsEnabled(obj2, false);
+            }
+
+            internal static void DescribeMirroringPreference()
+            {
+                object obj2 = InvokeWithTypeAndBool(typeof(MirroringPreference), false);
+                InvokeWithIntAndString(obj2, 1, nameof(MirroringPreference.shouldLocalizeLinks));
+                InvokeWithIntAndString(obj2, 2, nameof(MirroringPreference.shouldAppendDefaultPageFileExtension));
+                InvokeWithIntAndString(obj2, 3, nameof(MirroringPreference.unretrievedLinkPreference));
+                InvokeWithIntAndString(obj2, 4, nameof(MirroringPreference.fileNameConversionPreference));
+                InvokeWithIntAndString(obj2, 5, nameof(MirroringPreference.fileNameConversionFormat));
+                InvokeWithIntAndString(obj2, 6, nameof(MirroringPreference.unretrievedLinkMessage));
+                SetIsEnabled(obj2, false);
+            }
+
+            internal static void DescribeRetryJob()
+            {
+                object obj2 = InvokeWithTypeAndBool(typeof(RetryJob), false);
+                InvokeWithIntAndString(obj2, 1, nameof(RetryJob.savePath));
+                SetIsEnabled(obj2, false);
+            }
+
+            internal static void DescribeJob2()
+            {
+                object obj2 = InvokeWithTypeAndBool(typeof(Job2), false);
+                InvokeWithIntAndString(obj2, 1, nameof(Job2.type));
+                InvokeWithIntAndString(obj2, 2, nameof(Job2.savePath));
+                InvokeWithIntAndString(obj2, 3, nameof(Job2.lastModified));
+                SetIsEnabled(obj2, false);
+            }
+
+            /// <summary>
+            /// Job holds no members of its own; it links its two subtypes.
+            /// </summary>
+            internal static void DescribeJobLinks()
+            {
+                object obj2 = InvokeWithTypeAndBool(typeof(Job), false);
+                InvokeWithIntAndType(obj2, 1, typeof(Job2));
+                InvokeWithIntAndType(obj2, 2, typeof(RetryJob));
+                SetIsEnabled(obj2, false);
+            }
+
+            /// <summary>
+            /// The queue links and the tree node are not written; queues are written job by job
+            /// and the tree level by level.
+            /// </summary>
+            internal static void DescribeJobType()
+            {
+                object obj2 = InvokeWithTypeAndBool(typeof(JobType), false);
+                InvokeWithIntAndString(obj2, 1, nameof(JobType.level));
+                InvokeWithIntAndString(obj2, 2, nameof(JobType.url));
+                InvokeWithIntAndString(obj2, 3, nameof(JobType.size));
+                InvokeWithIntAndString(obj2, 4, nameof(JobType.description));
+                InvokeWithIntAndType(obj2, 5, typeof(Job));
+                SetIsEnabled(obj2, false);
+            }
+
+            internal static void DescribeJobQueue()
+            {
+                object obj2 = InvokeWithTypeAndBool(typeof(JobQueue), false);
+                InvokeWithIntAndString(obj2, 1, nameof(JobQueue.jobType));
+                InvokeWithIntAndString(obj2, 2, nameof(JobQueue.jobStatus));
+                SetIsEnabled(obj2, false);
+            }
+
+            internal static void DescribeMainJobStatistics()
+            {
+                object obj2 = InvokeWithTypeAndBool(typeof(MainJobStatistics), false);
+                InvokeWithIntAndString(obj2, 1, nameof(MainJobStatistics.totalCompletedParsingBytes));
+                InvokeWithIntAndString(obj2, 2, nameof(MainJobStatistics.totalCompletedDownloadBytes));
+                InvokeWithIntAndString(obj2, 3, nameof(MainJobStatistics.totalBytesRead));
+                InvokeWithIntAndString(obj2, 4, nameof(MainJobStatistics.totalElapsedTime));
+                SetIsEnabled(obj2, false);
+            }
+
+            internal static void DescribeMainJobAdapterHW()
+            {
+                object obj2 = InvokeWithTypeAndBool(typeof(MainJobAdapter.StringSetHolder), false);
+                InvokeWithIntAndString(obj2, 1, nameof(MainJobAdapter.StringSetHolder.Links));
+                SetIsEnabled(obj2, false);
+            }
+
+            internal static void DescribeUOMembers()
+            {
+                object obj2 = InvokeWithTypeAndBool(typeof(JobLocator), false);
+                InvokeWithIntAndString(obj2, 1, nameof(JobLocator.StateCode));
+                InvokeWithIntAndString(obj2, 2, nameof(JobLocator.qPos));
+                SetIsEnabled(obj2, false);
+            }
+
+            /// <summary>
+            /// Each job is written with a locator into the queues and each link set as a holder;
+            /// the lookups are built before writing and dropped after, and the holders are
+            /// flattened back into sets after reading.
+            /// </summary>
+            internal static void DescribeMainJobAdapter()
+            {
+                Type obj = typeof(MainJobAdapter);
+                object obj2 = InvokeWithTypeAndBool(obj, false);
+                InvokeWithIntAndString(obj2, 1, "currentJobIndex");
+                InvokeWithIntAndString(obj2, 2, "__jl");
+                InvokeWithIntAndString(obj2, 3, "__jLocs");
+                InvokeWithIntAndString(obj2, 4, "__sl");
+                InvokeWithIntAndString(obj2, 5, "__hml");
+                BindFieldInfo(obj2, obj.GetMethod(nameof(MainJobAdapter.BuildLookups)));
+                BindMethodInfo(obj2, obj.GetMethod(nameof(MainJobAdapter.ReleaseLookups)));
+                BindTypeInfo(obj2, obj.GetMethod(nameof(MainJobAdapter.FlattenHolders)));
+                SetIsEnabled(obj2, false);
+            }
+
+            internal static void DescribeLinkStructureTree()
+            {
+                object obj2 = InvokeWithTypeAndBool(typeof(LinkStructureTree), false);
+                InvokeWithIntAndString(obj2, 1, nameof(LinkStructureTree.Items));
+                SetIsEnabled(obj2, false);
+            }
+
+            internal static void DescribeUNMembers()
+            {
+                object obj2 = InvokeWithTypeAndBool(typeof(LinkStructureTreeSavedObject), false);
+                InvokeWithIntAndString(obj2, 1, nameof(LinkStructureTreeSavedObject.parentIndex));
+                InvokeWithIntAndString(obj2, 2, nameof(LinkStructureTreeSavedObject.Location));
+                SetIsEnabled(obj2, false);
+            }
+
+            /// <summary>
+            /// Entries are encoded before writing and decoded after reading.
+            /// </summary>
+            internal static void BuildExpressionRecordMap()
+            {
+                Type obj = typeof(EntryBatch);
+                object obj2 = InvokeWithTypeAndBool(obj, false);
+                InvokeWithIntAndString(obj2, 1, nameof(EntryBatch.Mode));
+                InvokeWithIntAndString(obj2, 2, nameof(EntryBatch.Items));
+                BindFieldInfo(obj2, obj.GetMethod(nameof(EntryBatch.ApplyAll)));
+                BindTypeInfo(obj2, obj.GetMethod(nameof(EntryBatch.RestoreAll)));
+                SetIsEnabled(obj2, false);
+            }
+
+            internal static void BuildListRecordMap()
+            {
+                object obj2 = InvokeWithTypeAndBool(typeof(AccessEntry), false);
+                InvokeWithIntAndString(obj2, 1, nameof(AccessEntry.Kind));
+                InvokeWithIntAndString(obj2, 2, nameof(AccessEntry.TargetEncoded));
+                InvokeWithIntAndString(obj2, 3, nameof(AccessEntry.DataEncoded));
+                InvokeWithIntAndString(obj2, 4, nameof(AccessEntry.UserNameEncoded));
+                InvokeWithIntAndString(obj2, 5, nameof(AccessEntry.PasswordEncoded));
+                SetIsEnabled(obj2, false);
+            }
         }
     }
 }

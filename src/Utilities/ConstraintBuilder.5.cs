@@ -4,6 +4,21 @@ namespace Utilities
     {
         public partial class MissingPageException : System.Exception
         {
+            public MissingPageException(string message)
+                : base(message)
+            {
+            }
+
+            internal static string InsertText<T0, T1>(T0 text, int index, T1 value, int key1, int key2) where T0 : class where T1 : class
+            {
+                return ((string)(object)text).Insert(index, (string)(object)value);
+            }
+
+            internal static bool ValuesEqual<T0, T1>(T0 first, T1 second, int key1, int key2)
+            {
+                return object.Equals(first, second);
+            }
+
             internal static void SetNullText<T0, T1>(
             T0 b, T1 c, char d, int i)
             where T0 : System.Windows.Forms.DataGridColumnStyle

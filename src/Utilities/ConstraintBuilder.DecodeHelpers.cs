@@ -9,6 +9,75 @@ namespace Utilities
 	{
 		internal sealed partial class DecodeHelpers
 		{
+			internal enum PipelineStep
+			{
+				End,
+				Queue,
+				UrlSet
+			}
+
+			internal struct FormControls
+			{
+				internal ProjectHost2 Options;
+				internal Panel Host;
+				internal Button CancelButton;
+				internal Label Caption;
+				internal HeaderGroupBox Owner;
+				internal PictureBox Preview;
+				internal Button OkButton;
+				internal ListView ListView;
+				internal ColumnHeader HeaderColumn;
+			}
+
+			private System.IO.Stream inputStream;
+			private ValueFormatter.AccessorSet methodTable;
+			private System.Reflection.MethodInfo handlerMethod;
+
+			/// <summary>
+			/// Takes the length-prefixed writer (or, when loading, reader) of the loaded serializer
+			/// and makes one copy for each kind of item in the stream: the project, the stage
+			/// markers, the jobs and the URL strings.
+			/// </summary>
+			private void LoadMethods(System.IO.Stream stream, bool load)
+			{
+				inputStream = stream;
+				System.Reflection.MethodInfo method = load ? FieldPredicateFactory.GetGetterMethod() : FieldPredicateFactory.GetSetterMethod();
+				methodTable.Remover = method.MakeGenericMethod(typeof(Velrinia.WebSpider.ProjectContext));
+				methodTable.Getter = method.MakeGenericMethod(typeof(ConstraintBuilder.DecodeHelpers.PipelineStep));
+				methodTable.Setter = method.MakeGenericMethod(typeof(Velrinia.WebSpider.JobType));
+				handlerMethod = method.MakeGenericMethod(typeof(string));
+			}
+
+			private void ClearStream()
+			{
+				inputStream = null;
+			}
+
+			internal static System.Drawing.Color GetTransparentColor(char key1, char key2)
+			{
+				return System.Drawing.Color.Transparent;
+			}
+
+			internal static void SetChecked<T0>(T0 button, bool value, char key1, int key2) where T0 : RadioButton
+			{
+				button.Checked = value;
+			}
+
+			internal static void SetRegistryValue<T0, T1, T2>(T0 key, T2 name, T1 value, int key1, int key2) where T0 : class where T2 : class
+			{
+				((Microsoft.Win32.RegistryKey)(object)key).SetValue((string)(object)name, value);
+			}
+
+			internal static void AbortThread<T0>(T0 thread, int key1, int key2) where T0 : class
+			{
+				((System.Threading.Thread)(object)thread).Abort();
+			}
+
+			internal static string FormatMessage<T0>(T0 format, object[] args, int key1, int key2) where T0 : class
+			{
+				return string.Format((string)(object)format, args);
+			}
+
 			public void ProcessProject(System.IO.Stream stream, Velrinia.WebSpider.ProjectContext project)
 			{
 				LoadMethods(stream, false);

@@ -70,7 +70,7 @@ namespace Utilities
 
         public static void SaveObject<T>(string url, T data, string p_authenticatedUser, string p_companyName, string p_fileName)
         {
-            SerializeToFile<T>(PageKind.Enabled, url, data, p_authenticatedUser, p_companyName, p_fileName);
+            SerializeToFile<T>(PageKind.Disabled, url, data, p_authenticatedUser, p_companyName, p_fileName);
         }
 
         public static void SerializeToFile<T>(PageKind p_mode, string url, T data, string p_authenticatedUser, string p_companyName, string p_fileName)
@@ -194,6 +194,10 @@ namespace Utilities
                     formatter.Binder = new PageBinder();
                     object legacyValue = formatter.Deserialize(fs__main_FileKey);
                     convertedFromLegacy = true;
+                    if (legacyValue is Velrinia.WebSpider.ProjectContext)
+                    {
+                        ((Velrinia.WebSpider.ProjectContext)legacyValue).BeginProject();
+                    }
                     return legacyValue;
                 }
 
@@ -289,6 +293,18 @@ namespace Utilities
                     }
                 }
             }
+        }
+
+        public delegate bool PageHandler(string status);
+
+        internal static void W<T0, T1, T2>(T0 builder, T2 format, T1 arg, char key1, int key2) where T0 : class where T2 : class
+        {
+            ((System.Text.StringBuilder)(object)builder).AppendFormat((string)(object)format, arg);
+        }
+
+        internal static string[] D<T0>(T0 key, int key1, int key2) where T0 : class
+        {
+            return ((Microsoft.Win32.RegistryKey)(object)key).GetValueNames();
         }
 
         internal static string[] SplitFields<T0>(T0 value, char[] separators, char key1, char key2) where T0 : class

@@ -54,6 +54,10 @@ namespace Utilities
       {
          t.ColumnWidth = a;
       }
+      internal static void t<T, R>(R r, T h, int a, char c) where T : class where R : RadioButton
+      {
+         r.CheckedChanged += (EventHandler)(object)h;
+      }
       /// <summary>
       /// Shared between the read starter and FinishAsyncRead; Completed starts unsignaled and is
       /// only set by FinishAsyncRead.
@@ -98,6 +102,10 @@ namespace Utilities
       {
          public ResourceDecoder()
          {
+         }
+         internal static string DecodeString(int a, int id, long c)
+         {
+            return StringCodec.Placeholder("Rd", id ^ a);
          }
          internal static void SetFilterIndex<T>(T t, int a, char c, int d) where T : FileDialog
          {

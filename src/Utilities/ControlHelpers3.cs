@@ -122,7 +122,7 @@ namespace Utilities
 		internal DateTimePicker timePicker;
 		internal DateTimePicker datePicker;
 		internal static byte[] LookupBytes;
-		private CrawlController.U captionHolder;
+		private CrawlController.LabelHolder captionHolder;
 		public DateTimeRangePanel()
 		{
 			this.InitializeComponent();
@@ -157,6 +157,18 @@ namespace Utilities
 				this.datePicker.Value = value;
 				this.timePicker.Value = value;
 			}
+		}
+		bool IOptionsView.J()
+		{
+			return this.IsReady();
+		}
+		DateTime IOptionsView.z()
+		{
+			return this.GetSelectedDateTime();
+		}
+		void IOptionsView.a(DateTime value)
+		{
+			this.SetDateTime(value);
 		}
 		/// <summary>
 		/// This copies entity.LastUpdated into the pickers. datePicker gets the date at midnight,

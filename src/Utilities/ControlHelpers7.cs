@@ -85,5 +85,16 @@ namespace Utilities
         {
             a.BorderStyle = c;
         }
+
+        internal static void S<T0, T1>(T0 a,
+                                       T1 c,
+                                       int d,
+                                       int e,
+                                       char f)
+            where T0 : class
+            where T1 : class
+        {
+            ((Array)(object)a).CopyTo((Array)(object)c, d);
+        }
     }
 }

@@ -128,5 +128,11 @@ namespace Utilities
                     break;
             }
         }
+
+        internal sealed class PageState
+        {
+        }
+
+        public delegate bool HandlerDelegate(string url, System.Net.CookieContainer cookies);
     }
 }

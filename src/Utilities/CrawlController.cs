@@ -236,6 +236,11 @@ namespace Utilities
             return false;
         }
 
+        public bool Evaluate(ref ConfigEntry entry, IList<ConfigEntry> toParse, IList<ConfigEntry> toDownload, ref bool isPage)
+        {
+            return ProcessJob(ref entry, toParse, toDownload, ref isPage);
+        }
+
         public static string NormalizeUrl(string url)
         {
             if (url == null)
@@ -423,6 +428,11 @@ namespace Utilities
                 return true;
             }
             return false;
+        }
+
+        public bool IsAllowed(string url)
+        {
+            return IsInScope(url);
         }
 
         /// <summary>
@@ -753,6 +763,12 @@ namespace Utilities
         internal struct LabelHolder
         {
             internal System.Windows.Forms.Label Label;
+
+            internal System.Windows.Forms.Label O
+            {
+                get { return Label; }
+                set { Label = value; }
+            }
         }
     }
 }

@@ -115,5 +115,15 @@ namespace Utilities
 		private Label passwordLabel;
 		private TextBox nameTextBox;
 		private TimeoutOptions.ControlSet controlSet;
+
+		internal sealed class CheckBoxSet
+		{
+			internal Label CaptionLabel;
+			internal CheckBox FirstOption;
+			internal CheckBox ThirdOption;
+			internal CheckBox FourthOption;
+			internal CheckBox SixthOption;
+			internal CheckBox SeventhOption;
+		}
 	}
 }

@@ -94,6 +94,21 @@ namespace Utilities
 			this.InnerPanel.SetDateTime(value);
 		}
 
+		bool IOptionsView.J()
+		{
+			return this.IsValid();
+		}
+
+		DateTime IOptionsView.z()
+		{
+			return this.GetDate();
+		}
+
+		void IOptionsView.a(DateTime value)
+		{
+			this.SetDate(value);
+		}
+
 		public void PullValue(Bootstrap settings)
 		{
 			// Date and time are written to the settings before the number is parsed, so a parse

@@ -213,14 +213,14 @@ namespace Utilities
 			okButton.Name = "button2";
 			okButton.Size = new Size(75, 23);
 			okButton.TabIndex = 11;
-			okButton.Text = "Cancel";
+			okButton.Text = "Ok";
 			okButton.Click += new EventHandler(OnAcceptClick);
 			parts.browseButton.FlatStyle = FlatStyle.System;
 			parts.browseButton.Location = new Point(420, 296);
 			parts.browseButton.Name = "button1";
 			parts.browseButton.Size = new Size(75, 23);
 			parts.browseButton.TabIndex = 12;
-			parts.browseButton.Text = "Ok";
+			parts.browseButton.Text = "Cancel";
 			parts.browseButton.Click += new EventHandler(OnCancelClick);
 			AcceptButton = okButton;
 			AutoScaleBaseSize = new Size(5, 13);
@@ -495,6 +495,21 @@ namespace Utilities
 			{
 				toCharBox.Text = "z";
 			}
+		}
+
+		internal static bool StartsWithText<T0, T1>(T0 text, T1 prefix, int key1, int key2) where T0 : class where T1 : class
+		{
+			return ((string)(object)text).StartsWith((string)(object)prefix);
+		}
+
+		internal static Point GetLocation<T0>(T0 control, int key1, int key2) where T0 : Control
+		{
+			return control.Location;
+		}
+
+		internal static void SetHeight<T0>(T0 control, int height, int key1, int key2) where T0 : Control
+		{
+			control.Height = height;
 		}
 
 		internal sealed class ModelHolder

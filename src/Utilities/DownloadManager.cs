@@ -1,8 +1,11 @@
 using System.Collections.Generic;
+using System.Linq.Expressions;
+using System.Reflection;
 using System.Web;
 using System.Threading;
 
 using System.Windows.Forms;
+using Microsoft.Win32;
 
 
 using Velrinia.WebSpider;
@@ -64,6 +67,18 @@ namespace Utilities {
    RemoveLastWorker();
   }
 
+  public override void yt() {
+   StartAll();
+  }
+
+  public override void yL() {
+   RemoveLast();
+  }
+
+  public override object yK() {
+   return GetWorkers();
+  }
+
 
   protected void StopEach() {
    if(workers!=null) {
@@ -81,11 +96,11 @@ namespace Utilities {
      this.AbortEach();
      this.workers.Clear();
     }else this.workers= new List< ControlHelpers3 >();
-   int a=host.V().preferences.downloadPreference.connectionNumber;
+   int a=host.GetProjectContext().preferences.downloadPreference.connectionNumber;
    // A count above Limits.PageSize is replaced with Limits.DefaultRetries, and the adjusted value
    // is written back to the preferences.
    if(a>Limits.PageSize)a=Limits.DefaultRetries;
-   host.V().preferences.downloadPreference.connectionNumber=a;
+   host.GetProjectContext().preferences.downloadPreference.connectionNumber=a;
    // Each new worker gets its thread built here but not started; the caller starts it.
    for(int i=0;i<a;AddWorker(),i++);
   }
@@ -113,16 +128,17 @@ namespace Utilities {
    Thread u = new Thread(new ThreadStart(a.Run));
    u.IsBackground = true;
    u.SetApartmentState(ApartmentState.MTA);
-   u.Name =host.V().preferences.copierStrings.ac+" (" +a.WorkerId+"/"+host.V().totalThreadsString + ")";
-   u.Priority = host.V().preferences.downloadPreference.threadPriority;
+   u.Name ="__Velrinia.WebSpider_downloadWorker (" +a.WorkerId+"/"+host.GetProjectContext().totalThreadsString + ")";
+   u.Priority = host.GetProjectContext().preferences.downloadPreference.threadPriority;
    a.WorkerThread=u;
   }
 
 
   protected void StartFirst() {
    DownloadWorker u=AddWorker();
-   // No thread is started once the project is in a terminal state.
-   if(!host.V().IsInTerminalState())u.WorkerThread.Start();
+   // The thread is started only while the project is in a terminal state, as in
+   // ParsingCoordinator.StartAllJobs; otherwise it stays unstarted.
+   if(host.GetProjectContext().IsInTerminalState())u.WorkerThread.Start();
   }
 
   /// <summary>
@@ -132,11 +148,11 @@ namespace Utilities {
   public void UpdateStatus() {
    if(workers!=null) {
     for(int a=0;a<workers.Count;a++)if(!((DownloadWorker)workers[a]).GetIsFinished()) {
-     host.V().downloadStatus=false;return;
+     host.GetProjectContext().downloadStatus=false;return;
     }
    }
-   host.V().downloadStatus=true;
-   host.Invoke(host.ee());
+   host.GetProjectContext().downloadStatus=true;
+   host.Invoke(host.GetCompletionHandler());
   }
   
   /// <summary>
@@ -153,6 +169,18 @@ namespace Utilities {
    if(workers!=null) {
     for(int m=0;m<workers.Count;m++)((DownloadWorker)workers[m]).SetPaused(a);
    }
+  }
+
+  public void Update() {
+   UpdateStatus();
+  }
+
+  public bool IsReady() {
+   return HasActive();
+  }
+
+  public void SetEnabled(bool a) {
+   SetEachPaused(a);
   }
 
 
@@ -181,10 +209,10 @@ namespace Utilities {
       if (a.Job != null) {
        if (a.Job is Job2) {
         ((Job2)a.Job).savePath = a.TargetPath;
-        host.V().suspendedDownloadJobs.X(a.Job);
+        host.GetProjectContext().suspendedDownloadJobs.X(a.Job);
        }else {
-       JobType job=RetryJob.CreateRetry(a.Job,a.TargetPath,host.V(),true);
-       host.V().suspendedDownloadJobs.X(job);
+       JobType job=RetryJob.CreateRetry(a.Job,a.TargetPath,host.GetProjectContext(),true);
+       host.GetProjectContext().suspendedDownloadJobs.X(job);
        }
       }
    }catch{}
@@ -220,7 +248,7 @@ namespace Utilities {
   /// </summary>
   internal bool CanDownload() {
    object a;
-   a=host.V();
+   a=host.GetProjectContext();
    ProjectContext pc = (ProjectContext)a;
    if (pc == null)
     return true;
@@ -237,7 +265,7 @@ namespace Utilities {
   
   protected void ValidateWorkers() {
    object a;
-   a=host.V();
+   a=host.GetProjectContext();
    if (!(a is ProjectContext))
     return;
    (a as ProjectContext).downloadStatus=CanDownload();
@@ -269,7 +297,7 @@ namespace Utilities {
 
   protected void RestartEach() {
    object a;
-   a=host.V();
+   a=host.GetProjectContext();
    if ((ProjectContext)a != null)
     ((ProjectContext)a).downloadStatus=CanDownload();
    if (workers != null) {
@@ -291,4 +319,20 @@ namespace Utilities {
   public List< ControlHelpers3 > WorkerSnapshot() {
    return workers;
   }
-  public enum ManagerState {Idle, Starting, Running, Pausing, Aborting, Stopped, Failed, Adding, Removing, Canceled}}}
+
+  internal static int FindCharIndex<T0>(T0 text, char value, int key1, char key2) where T0 : class {
+   return ((string)(object)text).IndexOf(value);
+  }
+
+  internal static MemberExpression MakeFieldAccess<T0, T1>(T1 expression, T0 field, int key1, int key2) where T0 : FieldInfo where T1 : Expression {
+   return Expression.Field(expression, field);
+  }
+
+  internal static RegistryKey OpenRegistryKey<T0, T1>(T1 key, T0 name, bool writable, int key1, int key2) where T0 : class where T1 : class {
+   return ((RegistryKey)(object)key).OpenSubKey((string)(object)name, writable);
+  }
+
+  internal static RegistryKey n<T0, T1>(T1 key, T0 name, bool writable, int key1, int key2) where T0 : class where T1 : class {
+   return OpenRegistryKey<T0, T1>(key, name, writable, key1, key2);
+  }
+  public enum ManagerState {Idle, Starting, Running, Pausing, Aborting, Stopped, Failed, Adding, Removing, Canceled, q = Idle, i = Aborting, f = Pausing, L = Failed, e = Removing, A = Stopped, M = Canceled, b = Aborting}}}

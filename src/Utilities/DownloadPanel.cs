@@ -68,7 +68,7 @@ namespace Utilities
 			controls.Host = host;
 			controls.Project = context;
 			this.ActiveControl = controls.UrlBox;
-			if (controls.Host.eU().myFavoritesOptions.myFavoriteURLs == null)
+			if (controls.Host.GetApplicationContext().myFavoritesOptions.myFavoriteURLs == null)
 			{
 				buttonLoadMsgPanelTemplate.Image = controls.Icons.Images[0];
 				controls.Tips.SetToolTip(buttonLoadMsgPanelTemplate, ControlHelpers2.ResourceDecoder.DecodeString(4, 1336370226, 9L));
@@ -301,6 +301,41 @@ namespace Utilities
 			Dispose(true);
 		}
 
+		void IConfigView.yo()
+		{
+			ReleaseView();
+		}
+
+		Control IConfigView.yn()
+		{
+			return GetTextBox();
+		}
+
+		string IConfigView.yx()
+		{
+			return GetModeTitle();
+		}
+
+		string IConfigView.yy()
+		{
+			return GetModeLabel();
+		}
+
+		void IConfigView.yw()
+		{
+			SaveUrls();
+		}
+
+		bool IConfigView.ye()
+		{
+			return SubmitUrls();
+		}
+
+		bool IConfigView.yh()
+		{
+			return ProcessSelection();
+		}
+
 		public Control GetTextBox()
 		{
 			return controls.UrlBox;
@@ -357,6 +392,7 @@ namespace Utilities
 						queuedUrls[index] = controls.Project.pendingDownloadJobQueue.h.url;
 						index++;
 					}
+					controls.UrlBox.Lines = queuedUrls;
 				}
 			}
 
@@ -403,7 +439,7 @@ namespace Utilities
 						{
 							// The host is notified with the job before it is removed, since
 							// FindJobByUrl can no longer find it afterwards.
-							controls.Host.Invoke(controls.Host.ex(), new object[] { controls.Project.mainJobAdapter.FindJobByUrl(existingUrl) });
+							controls.Host.Invoke(controls.Host.GetNavigator(), new object[] { controls.Project.mainJobAdapter.FindJobByUrl(existingUrl) });
 							controls.Project.mainJobAdapter.RemoveJobByUrl(existingUrl);
 						}
 						else if (dialogresult == DialogResult.Cancel)
@@ -471,13 +507,13 @@ namespace Utilities
 		/// </summary>
 		protected void EnqueueJob()
 		{
-			controls.Host.he().Nodes.Clear();
+			controls.Host.GetJobTree().Nodes.Clear();
 			MainJobAdapter mainJobAdapter = controls.Project.mainJobAdapter;
 			JobType job = CreateJob();
 			mainJobAdapter.AddJob(job);
 			controls.Project.mainJobAdapter.AdvanceIndex();
 			controls.Project.mainJobAdapter.ComputeBatchSize(false);
-			controls.Host.Invoke(controls.Host.yq(), new object[] { job });
+			controls.Host.Invoke(controls.Host.GetConfiguration(), new object[] { job });
 			ProcessJobs();
 		}
 
@@ -499,7 +535,7 @@ namespace Utilities
 			{
 				entries.Add(new ConfigEntry(lines[i], (string)null));
 			}
-			controls.Host.Invoke(controls.Host.yz(), new object[] { (short)1, entries, controls.Project.pendingDownloadJobQueue, job });
+			controls.Host.Invoke(controls.Host.GetStatistics(), new object[] { (short)1, entries, controls.Project.pendingDownloadJobQueue, job });
 		}
 
 		public bool ValidateInput()
@@ -591,7 +627,7 @@ namespace Utilities
 
 		private void onButtonLoadTemplateClicked(object sender, EventArgs e)
 		{
-			if (controls.Host.eU().myFavoritesOptions.myFavoriteURLs == null)
+			if (controls.Host.GetApplicationContext().myFavoritesOptions.myFavoriteURLs == null)
 			{
 				return;
 			}
@@ -602,7 +638,7 @@ namespace Utilities
 			{
 				buttonLoadMsgPanelTemplate.ContextMenu = new ContextMenu();
 				EventHandler ppmenu1 = new EventHandler(onClickFavoriteURL);
-				string[] ppsource47 = controls.Host.eU().myFavoritesOptions.myFavoriteURLs;
+				string[] ppsource47 = controls.Host.GetApplicationContext().myFavoritesOptions.myFavoriteURLs;
 				for (int i = 0; i < ppsource47.Length; i++)
 				{
 					buttonLoadMsgPanelTemplate.ContextMenu.MenuItems.Add(new MenuItem(ppsource47[i], ppmenu1));
@@ -656,7 +692,7 @@ namespace Utilities
 
 		internal static string GetProjectTitle(ProjectHost2 jj)
 		{
-			return jj.eB();
+			return jj.GetHomeUrl();
 		}
 
 		internal static string GetFormTitle(ProjectHost2 jj)
@@ -753,7 +789,7 @@ namespace Utilities
 			// dialog even if the user made no changes.
 			EntryBatch batch = controls.Project.recordStore != null ? controls.Project.recordStore : new EntryBatch();
 			CookieForm fws = new CookieForm(batch,
-				controls.Host.et() + ExtensionHelpers.k(387213531, 10, 7),
+				controls.Host.ReadInstallPath() + ExtensionHelpers.k(387213531, 10, 7),
 				GetFormTitle(controls.Host),
 				new ThreadEventWrapper(checkInstallParsingConstrainsFromSomewhere));
 			fws.ShowDialog(this);

@@ -54,7 +54,7 @@ namespace Utilities
 
 		private bool isIdle = true;
 
-		private ToolbarForm.WorkerSettings settings = new ToolbarForm.WorkerSettings();
+		private ToolbarForm.QueueCredentials settings = new ToolbarForm.QueueCredentials();
 
 		/// <summary>
 		/// Creates a worker that takes jobs from the project's queues and saves them to disk.
@@ -91,17 +91,17 @@ namespace Utilities
 
 		protected void ConfigureProxy()
 		{
-			if (!Host2.GetWebBrowser().GetNetworkParameters().UsesAProxyServer())
+			if (!Host2.GetApplicationContext().GetNetworkParameters().UsesAProxyServer())
 			{
 				Proxy = null;
 				return;
 			}
 
-			Proxy = new WebProxy(Host2.GetWebBrowser().GetNetworkParameters().GetProxyAddress(), Host2.GetWebBrowser().GetNetworkParameters().GetProxyPort());
+			Proxy = new WebProxy(Host2.GetApplicationContext().GetNetworkParameters().GetProxyAddress(), Host2.GetApplicationContext().GetNetworkParameters().GetProxyPort());
 
-			if (Host2.GetWebBrowser().GetNetworkParameters().GetProxyAuthentication() != null)
+			if (Host2.GetApplicationContext().GetNetworkParameters().GetProxyAuthentication() != null)
 			{
-				Proxy.Credentials = new NetworkCredential(Host2.GetWebBrowser().GetNetworkParameters().GetProxyAuthentication().GetUserName(), Host2.GetWebBrowser().GetNetworkParameters().GetProxyAuthentication().GetPassword());
+				Proxy.Credentials = new NetworkCredential(Host2.GetApplicationContext().GetNetworkParameters().GetProxyAuthentication().GetUserName(), Host2.GetApplicationContext().GetNetworkParameters().GetProxyAuthentication().GetPassword());
 			}
 		}
 
@@ -184,7 +184,7 @@ namespace Utilities
 		/// </summary>
 		protected void Initialize()
 		{
-			Project = Host2.GetProject();
+			Project = Host2.GetProjectContext();
 			settings.Queue = Project.GetJobQueue() as JobQueue;
 
 			SavePolicy = Project.preferences.savePreference;
@@ -794,16 +794,12 @@ namespace Utilities
 		}
 
 		/// <summary>
-		/// Downloads the current job, or finishes the worker when there is none.
+		/// Downloads the current job. With none, the worker waits for the parser and finishes once
+		/// parsing has stopped.
 		/// </summary>
 		public void ResumeJobs()
 		{
-			if (Job == null)
-			{
-				IsFinished = true;
-				Owner.UpdateStatus();
-			}
-			else if (Project.completedDownloadJobs.ReadSize() < CompletedJobsLimit)
+			if (Job != null && Project.completedDownloadJobs.ReadSize() < CompletedJobsLimit)
 			{
 				if (Job is Job2 && ((Job2)Job).savePath != null)
 				{
@@ -820,7 +816,7 @@ namespace Utilities
 				ProcessJob(Job, null);
 				return;
 			}
-			else if (Host2.GetParsingCoordinator().IsStopRequested())
+			else if (Host2.GetHostBinding().IsStopRequested())
 			{
 				SetPaused(true);
 

@@ -10,6 +10,7 @@ namespace Utilities
     /// Holds a set of access entries and a mode byte, and encodes or decodes every entry together
     /// using that mode.
     /// </summary>
+    [Serializable]
     public class EntryBatch
     {
         public enum ApplyMode : byte
@@ -74,6 +75,18 @@ namespace Utilities
 
             foreach (AccessEntry entry in Items)
                 entry.Decode((ApplyMode)Mode);
+        }
+
+        [System.Runtime.Serialization.OnSerializing]
+        private void OnSerializing(System.Runtime.Serialization.StreamingContext context)
+        {
+            ApplyAll();
+        }
+
+        [System.Runtime.Serialization.OnDeserialized]
+        private void OnDeserialized(System.Runtime.Serialization.StreamingContext context)
+        {
+            RestoreAll();
         }
     };
 }

@@ -225,6 +225,22 @@ namespace Utilities {
             return;
         }
         
+        internal static string DecryptString(int a, object b, int id, int c) {
+            return StringCodec.Placeholder("Ea", id ^ c);
+        }
+        
+        internal static string MenuLabelSource(int a, object b, int id, int c) {
+            return DecryptString(a, b, id, c);
+        }
+        
+        internal static string t(int a, object b, int id, int c) {
+            return DecryptString(a, b, id, c);
+        }
+        
+        internal static void r<T0>(T0 thread, System.Threading.ThreadPriority priority, int k, int n) where T0 : class {
+            ((System.Threading.Thread)(object)thread).Priority = priority;
+        }
+        
         internal static void SetAutoScrollMinSize<T0>(T0 control, Size size, short k, char n) where T0 : ScrollableControl {
             if ((k ^ n) - 72 == 0) {
                 control.AutoScrollMinSize = size;

@@ -78,5 +78,15 @@ namespace Utilities
             // null key returns 0, the same as Title.
             return 9;
         }
+
+        internal static void ClearTable<T0>(T0 table, int key1, int key2) where T0 : Hashtable
+        {
+            table.Clear();
+        }
+
+        internal static ManagementObjectCollection.ManagementObjectEnumerator GetManagementEnumerator(ManagementObjectCollection instances, int key1, int key2)
+        {
+            return instances.GetEnumerator();
+        }
     }
 }

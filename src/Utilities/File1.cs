@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Runtime.InteropServices;
+using System.Windows.Forms;
 
 namespace Utilities
 {
@@ -141,6 +142,36 @@ namespace Utilities
 				}
 			}
 			return false;
+		}
+
+		internal static void ApplyToolTip<T0, T1, T2>(T2 toolTip, T1 control, T0 text, char key1, int key2) where T0 : class where T1 : Control where T2 : ToolTip
+		{
+			toolTip.SetToolTip(control, (string)(object)text);
+		}
+
+		internal static bool MatchString<T0, T1>(T0 text, T1 value, StringComparison comparison, char key1, int key2) where T0 : class where T1 : class
+		{
+			// Keys combining to 38 compare the whole text, any other pair tests its ending.
+			if ((key1 ^ key2) == 38)
+			{
+				return ((string)(object)text).Equals((string)(object)value, comparison);
+			}
+			return ((string)(object)text).EndsWith((string)(object)value, comparison);
+		}
+
+		internal static object GetTag<T0>(T0 control, int key1, int key2) where T0 : Control
+		{
+			return control.Tag;
+		}
+
+		internal static void SelectTab<T0, T1>(T1 tabControl, T0 page, int key1, int key2) where T0 : TabPage where T1 : TabControl
+		{
+			tabControl.SelectedTab = page;
+		}
+
+		internal sealed class ToolBarHolder
+		{
+			internal ToolBarButton button;
 		}
 	}
 

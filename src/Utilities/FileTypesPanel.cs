@@ -338,6 +338,41 @@ namespace Utilities
 			return this.SaveFileTypes();
 		}
 
+		void IConfigView.yo()
+		{
+			this.DisposeResources();
+		}
+
+		System.Windows.Forms.Control IConfigView.yn()
+		{
+			return this.GetMenuButton();
+		}
+
+		string IConfigView.yx()
+		{
+			return this.GetTitleText();
+		}
+
+		string IConfigView.yy()
+		{
+			return this.GetDescriptionText();
+		}
+
+		void IConfigView.yw()
+		{
+			this.RefreshFileTypeList();
+		}
+
+		bool IConfigView.ye()
+		{
+			return this.SaveFileTypes();
+		}
+
+		bool IConfigView.yh()
+		{
+			return this.TrySave();
+		}
+
 		public bool SaveFileTypes()
 		{
 			// The project's file types are cleared first and rebuilt from every row, so a row
@@ -359,7 +394,7 @@ namespace Utilities
 		protected void BuildContextMenu()
 		{
 			// Without favourites no menu is built, and OnMenuButtonClick then does nothing.
-			Velrinia.WebSpider.DownloadConstrains.FileTypeSizeInfo[] favorites = formControls.Options.eU().myFavoritesOptions.myFavoriteFileTypes;
+			Velrinia.WebSpider.DownloadConstrains.FileTypeSizeInfo[] favorites = formControls.Options.GetApplicationContext().myFavoritesOptions.myFavoriteFileTypes;
 			if (favorites == null)
 			{
 				return;

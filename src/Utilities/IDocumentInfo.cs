@@ -1,4 +1,5 @@
 using System.Runtime.InteropServices;
+using DocumentFormat = Utilities.NodeKind;
 namespace Utilities
 {
     /// <summary>

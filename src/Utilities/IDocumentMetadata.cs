@@ -1,4 +1,5 @@
 using System.Runtime.InteropServices;
+using ConfigDefaults = Utilities.Defaults;
 namespace Utilities
 {
     /// <summary>

@@ -149,6 +149,21 @@ namespace Utilities
             return default(Color);
         }
 
+        internal static void SetBackground<T0>(T0 thread, bool background, int key, int check) where T0 : class
+        {
+            ((System.Threading.Thread)(object)thread).IsBackground = background;
+        }
+
+        internal static void SetIsBackground<T0>(T0 thread, bool background, int key, int check) where T0 : class
+        {
+            SetBackground(thread, background, key, check);
+        }
+
+        internal static ImageList.ImageCollection GetImages<T0>(T0 list, int key, int check) where T0 : class
+        {
+            return ((ImageList)(object)list).Images;
+        }
+
         internal sealed class ControlHolder
         {
             internal ItemGroup Host;

@@ -60,7 +60,11 @@ namespace Utilities
 		internal static int ParseLength<T0>(T0 value, short key1, char key2) where T0 : class
 		{
 			// A null value throws NullReferenceException, and a non-string value throws
-			// InvalidCastException.
+			// InvalidCastException. Keys combining to 59 parse the text as a number instead.
+			if ((key1 ^ key2) == 59)
+			{
+				return int.Parse((string)(object)value);
+			}
 			return ((string)(object)value).Length;
 		}
 

@@ -38,7 +38,7 @@ namespace Utilities
             Mode = uiType;
             view = new PreferencesPanel2.ControlSet();
             // A null or non-ProjectHost2 parent leaves settings null: SaveJob then skips the
-            // notification, but okButton_Click in edit mode still calls settings.SetModified.
+            // notification, but okButton_Click in edit mode still calls settings.SetMenuEnabled.
             view.settings = parent as ProjectHost2;
             InitializeComponent();
             // The window title depends on the queue's job type, with a separate title when the job
@@ -153,7 +153,7 @@ namespace Utilities
                 args[1] = Equality.ControlTextReader.GetText<Control>(urlTextBox, 197, 234);
                 // Runs the handler through the host's Invoke, so it executes on that control's UI
                 // thread even when the dialog was shown from elsewhere.
-                view.settings.Invoke(view.settings.GetUrlChangedHandler(), args);
+                view.settings.Invoke(view.settings.GetLogger(), args);
             }
             // The address is written back unconditionally; the Job2 fields and the description
             // follow only after the host has been notified.
@@ -370,7 +370,7 @@ namespace Utilities
             if (Mode == EditMode)
             {
                 SaveJob();
-                view.settings.SetModified(true);
+                view.settings.SetMenuEnabled(true);
             }
             RoundedPanel.SetDialogResult<Form>(this, DialogResult.OK, 59, 13);
         }

@@ -7,6 +7,7 @@ using System.Text;
 using System.Windows.Forms;
 
 using Velrinia.WebSpider;
+using Velrinia.Application.WebSpiderFamily.UserInterface.Model;
 
 namespace Utilities
 {

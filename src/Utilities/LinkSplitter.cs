@@ -52,5 +52,16 @@ namespace Utilities
         {
             return otherLinks;
         }
+
+        internal static long GetContentLength<T0>(T0 response, int key1, int key2) where T0 : System.Net.WebResponse
+        {
+            return response.ContentLength;
+        }
+
+        [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Auto)]
+        internal struct StateHolder
+        {
+            internal IIndexedCollection state;
+        }
     }
 }

@@ -38,6 +38,10 @@ namespace Utilities {
 						host.GetDescription()}, 537, 'Ɋ');
 		}
 		
+		public override void HandleClick(object sender, System.EventArgs e) {
+			HandleMenuClick(sender, e);
+		}
+		
 		public void HandleMenuClick(object sender, System.EventArgs e) {
 			MainMenuBar menu = (MainMenuBar)hostHolder.model.GetProjectState();
 			ToolbarForm toolbar = (ToolbarForm)(object)hostHolder.model.GetTaskQueue();
@@ -89,6 +93,14 @@ namespace Utilities {
 		
 		public void OpenHelpLink() {
 			System.Diagnostics.Process.Start(PropertyStore.GetExecutablePath('\u0004', 82));
+		}
+		
+		public void J() {
+			this.ShowOpenDialog();
+		}
+		
+		public void G() {
+			this.OpenHelpLink();
 		}
 		
 		public DialogResult PromptSaveChanges() {
@@ -746,7 +758,7 @@ namespace Utilities {
 				if (!exitsOnCompletion) {
 					DialogResult result = ShowSaveConfirmation(host);
 					if ((result == DialogResult.Yes)) {
-						host.GetProjectState().GetOptionsView().ApplyViewOptions();
+						host.GetProjectState().GetOptionsView().SaveActiveProject();
 					}
 					else {
 						if ((result == DialogResult.Cancel)) {

@@ -114,15 +114,15 @@ namespace Utilities
                 return true;
             }
 
-            // Saving is offered only after the user confirmed, and happens before shutdown and the
-            // temp purge, which would otherwise discard unsaved work.
-            if (DialogResult.Yes == GetProjectState().GetSession().ShowSavePrompt(true))
+            // Saving is offered only after the user confirmed, and happens before the order page
+            // and the registration dialog open.
+            if (DialogResult.Yes == GetProjectState().GetOptionsView().ShowSavePrompt(true))
             {
                 MainForm.SaveProject(projectContext, Components.Router, this);
             }
 
             ShutdownHelper.Shutdown();
-            GetProjectState().GetTemporaryFiles().Purge();
+            ShutdownHelper.Run();
 
             return true;
         }
@@ -156,6 +156,21 @@ namespace Utilities
         {
             RegistryHelper.TrySetStoredValue(PathHelper.SubstringAfterColon(PropertyStore.GetExecutablePath('˜', 650)));
         }
+        /// <summary>
+        /// The program's key below CurrentUserKey: its own name inside the key that RegisterStartup,
+        /// ReadInstallPath and SaveSetting open.
+        /// </summary>
+        internal static string BuildTitle()
+        {
+            return ConstraintBuilder.DecodeHelpers.DecodeEntry(4, 14, 12L, 296618149) + @"\" + BuildBaseTitle();
+        }
+        /// <summary>
+        /// The program's name as a registry key and value name.
+        /// </summary>
+        internal static string BuildBaseTitle()
+        {
+            return AppFolderName;
+        }
         private static void RegisterStartup()
         {
             // Writing under LocalMachine needs elevation, so without it registration is skipped
@@ -177,7 +192,11 @@ namespace Utilities
             {
             }
 
-            HoverToolBar.CloseRegistryKey<RegistryKey>(registryKey, 58, 114);
+            // The key is absent until CreateSubKey below has made the program's key inside it.
+            if (registryKey != null)
+            {
+                HoverToolBar.CloseRegistryKey<RegistryKey>(registryKey, 58, 114);
+            }
 
             LocalMachineKey = CurrentUserKey.CreateSubKey(BuildTitle());
 
@@ -272,7 +291,7 @@ namespace Utilities
                     MessageBoxButtons.YesNo,
                     'î', 139))
             {
-                GetProjectState().GetTemporaryFiles().Purge();
+                ShutdownHelper.Run();
             }
 
             ConsentState = 188;
@@ -301,7 +320,7 @@ namespace Utilities
                         StringCodec.ResolveString(2, '\u0010', 1527785860)))
                 {
                     ShutdownHelper.Shutdown();
-                    GetProjectState().GetTemporaryFiles().Purge();
+                    ShutdownHelper.Run();
                     ConsentState = 188;
                 }
 
@@ -361,6 +380,13 @@ namespace Utilities
                 671, 764);
 
             return (path as string);
+        }
+        /// <summary>
+        /// The file that holds the executable's length, encrypted, for VerifySavedFile.
+        /// </summary>
+        private static string GetAppDataPath()
+        {
+            return GetAppDataFolder() + PathConstants.Separator + ConfigFileName;
         }
         private static DateTime LoadTimestamp()
         {
@@ -522,6 +548,20 @@ namespace Utilities
         public string GetProjectName()
         {
             return BuildVersionTag();
+        }
+        /// <summary>
+        /// Product name and version, the caption of the program's messages.
+        /// </summary>
+        public static string BuildVersionTag()
+        {
+            return AppFolderName + " " + AppVersion;
+        }
+        /// <summary>
+        /// Compares two dotted version texts part by part; a text that is no version throws.
+        /// </summary>
+        public static int CompareVersions(string first, string second)
+        {
+            return new Version(first).CompareTo(new Version(second));
         }
         public string GetVersion()
         {

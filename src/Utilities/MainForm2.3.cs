@@ -35,7 +35,7 @@ namespace Utilities
 
         public Boolean IsProjectRunning()
         {
-            return GetProjectState().GetOptionsView().IsRunning();
+            return GetProjectState().GetOptionsView().SaveActiveProject();
         }
 
         /// <summary>
@@ -56,7 +56,7 @@ namespace Utilities
             return (Utilities2.GetFormIcon<Form>(this, '\u000b', '\u007f'));
         }
 
-        public Boolean InitializeProject(Velrinia.WebSpider.ProjectContext project, ParsingCoordinator parser, IWindowHost host)
+        public Boolean InitializeProject(Velrinia.WebSpider.ProjectContext project, ParsingCoordinator parser, ProjectHost2 host)
         {
             return MainForm.SaveProjectAs(project, parser, host);
         }
@@ -283,7 +283,16 @@ namespace Utilities
             }
         }
 
-        public ContextHolder GetAppContext()
+        /// <summary>
+        /// Tells the crawler to fetch a start page again when its server has set cookies for it,
+        /// since the first answer may have been a cookie check with few links.
+        /// </summary>
+        public bool h(String url, System.Net.CookieContainer cookies)
+        {
+            return (cookies != null && cookies.GetCookies(new Uri(url)).Count > 0);
+        }
+
+        public Velrinia.Application.WebSpiderFamily.UserInterface.Model.ApplicationContext GetAppContext()
         {
             return (this.AppState);
         }
@@ -306,6 +315,19 @@ namespace Utilities
         public ReflectionHelpers.ImageCatalog GetLogger()
         {
             return (HistoryStore);
+        }
+
+        /// <summary>
+        /// Runs on this form's thread once parsing and downloading have both finished.
+        /// </summary>
+        public ThreadEventWrapper GetCompletionHandler()
+        {
+            return (new ThreadEventWrapper(FinishProject));
+        }
+
+        private void FinishProject()
+        {
+            Components.Logger.GetPresenter().FinishProject();
         }
 
         /// <summary>
@@ -380,6 +402,19 @@ namespace Utilities
         public String GetHomeUrlKey()
         {
             return (ErrorBase.ConcatStrings<String, String>(GetHomeUrl(), StringCodec.ResolveString(0, '\u00d6', 0x5B102848), '\u0164', '\u0145'));
+        }
+
+        public String GetSystemInfo()
+        {
+            return (BuildSystemInfo());
+        }
+
+        /// <summary>
+        /// Product version, operating system and runtime, encoded for use in a URL.
+        /// </summary>
+        public static String BuildSystemInfo()
+        {
+            return (HttpUtility.UrlEncode(String.Concat(BuildVersionTag(), ";", Environment.OSVersion.ToString(), ";", Environment.Version.ToString())));
         }
 
         public static string GetAppDataFolder()

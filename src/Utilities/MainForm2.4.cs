@@ -161,8 +161,8 @@ namespace Utilities
 
 			if (Components.Logger != null)
 			{
-				Components.Logger.Uh();
-				Components.Logger.yJ();
+				Components.Logger.StopPresenter();
+				Components.Logger.ResetView();
 			}
 		}
 
@@ -195,21 +195,26 @@ namespace Utilities
 			Components.IsClosing = dirty;
 		}
 
-		public ControlHelpers8.PageState GetPageState()
+		public ArgumentParser GetPageState()
 		{
 			return Crawler;
 		}
 
+		public void SetCurrentPage(ArgumentParser page)
+		{
+			Crawler = page;
+		}
+
 		/// <summary>
-		/// Returns false when the logger or its C member is missing.
+		/// Returns false when the logger or its presenter is missing.
 		/// </summary>
 		public bool HasActiveDownload()
 		{
 			if (Components.Logger != null)
 			{
-				if (Components.Logger.C != null)
+				if (Components.Logger.GetPresenter() != null)
 				{
-					return Components.Logger.C.AA();
+					return Components.Logger.GetPresenter().IsRunning();
 				}
 			}
 
@@ -280,7 +285,7 @@ namespace Utilities
 
 					// While a download is active, the state groups and the switch below are
 					// skipped, but the title and the UI parts are still refreshed.
-					downloadActive = Components.Logger.C.AA();
+					downloadActive = Components.Logger.GetPresenter().IsRunning();
 				}
 
 				if (!downloadActive)
@@ -299,9 +304,9 @@ namespace Utilities
 						Components.Watcher.Execute(DownloadManager.ManagerState.L);
 					}
 
-					// The user is asked to confirm only when the form is busy and the state is 0
-					// or 2; otherwise the switch always runs.
-					if (!isBusy || (state != 0 && state != 2) || ConfirmClose())
+					// In trial mode a start (state 0 or 2) runs only while ConfirmClose finds the
+					// project under the trial limits; past them it has stopped the project.
+					if (!isBusy || (state != 0 && state != 2) || !ConfirmClose())
 					{
 						switch (projectContext.currentState)
 						{
@@ -464,9 +469,9 @@ namespace Utilities
 			// These refreshes run on every path, with a null project and the possibly null parser
 			// and downloader.
 			UpdateTitle(projectContext == null ? null : projectContext.saveFilePath);
-			Components.Logger.e(projectContext, parser, downloader);
+			Components.Logger.OnProjectChanged(projectContext, parser, downloader);
 			Components.Preferences.Refresh(projectContext, parser, downloader);
-			Components.Connector.r(projectContext, parser, downloader);
+			Components.Connector.UpdateButtonStates(projectContext, parser, downloader);
 			// statusText is null for states with no case, so the status label and the tray text
 			// get a null title part.
 			SetStatusText(statusText as string);
@@ -478,7 +483,16 @@ namespace Utilities
 		public void SetMenuEnabled(bool enabled)
 		{
 			Components.Preferences.ExportMenu.Enabled = enabled;
-			Components.Connector.n.Enabled = enabled;
+			Components.Connector.SaveAsButton.Enabled = enabled;
+		}
+
+		/// <summary>
+		/// The window caption shows the project file name before the product name, or the product
+		/// name alone when no saved project is open.
+		/// </summary>
+		public void UpdateTitle(string path)
+		{
+			this.Text = path == null ? GetProjectName() : string.Concat(System.IO.Path.GetFileName(path), " - ", GetProjectName());
 		}
 
 		public void SetTitle(string title)

@@ -9,6 +9,13 @@ internal sealed partial class MainForm2 : Form, ProjectHost2, HostBase, ISynchro
 
 #region Form Code
 
+	private System.Windows.Forms.TreeView NavigationTree;
+	private System.Windows.Forms.ImageList TreeIcons;
+	private System.Windows.Forms.Splitter splitter;
+	private System.Windows.Forms.TabControl MainTabs;
+	private System.Windows.Forms.TabPage NavigationTab;
+	private System.Windows.Forms.ToolStripStatusLabel PaddingLabel;
+
 	private void InitializeHostPanels() {
 		this.Components.Preferences = new MainMenuBar(this);
 		this.Menu = this.Components.Preferences;

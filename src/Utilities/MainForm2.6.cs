@@ -51,6 +51,51 @@ namespace Utilities
             new MainForm2(text);
         }
 
+        /// <summary>
+        /// Builds the window, runs the licence and trial checks, and then runs the message loop
+        /// until the window closes. The licence code also sets the four callbacks the crawler
+        /// calls, so none of these steps may be left out.
+        /// </summary>
+        public MainForm2(string text)
+        {
+            this.Components.StatusText = AppVersion;
+            this.Components.WindowLocation = this.Location;
+            SplashScreen.ShowSplash(GetVersion(), CultureTag, GetDisplayName(), GetTitleText(), IsRegistryReady());
+            InitializeComponent();
+            // LoadApplicationContext flushes only when a settings file exists, so the registry
+            // key, the trial stamp and Configuration are set up here first.
+            FlushSettings();
+            LoadApplicationContext();
+            if (IsCallbackUnset())
+            {
+                InitWorkerCallback();
+            }
+            InitializeHostPanels();
+            ApplyViewOptions();
+            // SaveState removes the last toolbar button and image, so it runs after the toolbar
+            // exists.
+            string licensee = null;
+            long sequence = 0;
+            int result = SaveState(ref licensee, ref sequence);
+            ProcessCommand(result, sequence);
+            SetStatusLabel(licensee);
+            StartWorkerThread();
+            this.Crawler = ArgumentParser.FromCommandLine(text);
+            ApplyState(null, null, null);
+            // A project named on the command line is opened before the message loop starts.
+            if (this.Crawler != null)
+            {
+                GetProjectState().GetOptionsView().TryLoadFile(this.Crawler.PrimaryValue, false, this.Crawler.SecondaryValue, true);
+            }
+            Application.Run(this);
+        }
+
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            InitializeView();
+        }
+
         protected override void WndProc(ref Message msg)
         {
             // Message 17 is WM_QUERYENDSESSION, sent when Windows is logging off or shutting down.
@@ -64,7 +109,23 @@ namespace Utilities
 
         protected override void OnClosing(CancelEventArgs e)
         {
-            bool canExit = MainForm.SaveWindowStateAndExit(this);
+            // SaveWindowStateAndExit calls Application.Exit, which closes this form again; that
+            // inner close goes ahead without asking a second time.
+            if (this.exiting)
+            {
+                base.OnClosing(e);
+                return;
+            }
+            bool canExit;
+            this.exiting = true;
+            try
+            {
+                canExit = MainForm.SaveWindowStateAndExit(this);
+            }
+            finally
+            {
+                this.exiting = false;
+            }
             // The close goes ahead during a session end or when the save call returns true.
             // Otherwise it is cancelled and the window stays open.
             if (this.Components.IsVisible || canExit)

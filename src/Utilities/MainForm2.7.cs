@@ -35,7 +35,7 @@ namespace Utilities
 
 					// The adapter's sync root is held while each queue is walked, so the link set
 					// is read in step with other users of the adapter.
-					lock (projectContext.mainJobAdapter.SyncRoot())
+					lock (projectContext.mainJobAdapter.SyncRoot)
 					{
 						while (queue.MoveNext())
 						{

@@ -13,6 +13,57 @@ namespace Utilities
 {
 	internal sealed partial class MainForm2 : Form, ProjectHost2, HostBase, ISynchronizeInvoke, IDesignerContext, IWin32Window, IAppHost
 	{
+		internal static readonly RegistryKey CurrentUserKey = Registry.CurrentUser;
+		internal static RegistryKey LocalMachineKey;
+		internal static readonly string AppFolderName = typeof(MainForm2).Assembly.GetName().Name;
+		internal static readonly string AppVersion = typeof(MainForm2).Assembly.GetName().Version.ToString(3);
+		internal static readonly string ConfigFileName = AppFolderName;
+		internal static readonly string CombinedKey = AppFolderName;
+		internal static readonly string CacheFolder = "Path";
+		internal static string RegistryEntryName;
+		internal static string EmptyPlaceholder;
+		internal static string DefaultTypeName;
+		internal static string CopyrightText;
+		internal static string HeaderText;
+		internal static string FooterText;
+		internal static string ConfigFile;
+		internal static string Caption;
+		internal static string CacheKey;
+		internal static string BackupKey;
+		internal static string AboutText;
+		internal static string CultureTag;
+		// The trial lasts ViewMode / CheckIntervalStep days. Past MaxDepth / ParsingDivisor parsed
+		// pages or PortNumber / DefaultStyle downloaded files a trial project is stopped.
+		private const int ViewMode = 30;
+		private const int CheckIntervalStep = 1;
+		private const int MaxDepth = 1000;
+		private const int ParsingDivisor = 2;
+		private const int PortNumber = 200;
+		private const int DefaultStyle = 2;
+		private const int Capacity = 1;
+		private const int BufferSize = 100;
+		private const int ViewIndex = 2;
+		private const bool IsDebugMode = false;
+		internal static int InstanceCounter;
+		private static ThreadExceptionEventHandler ThreadExceptionHandler;
+		private static FavoriteOptionMap ActiveSession;
+		private readonly ConnectionManager.FormState Components = new ConnectionManager.FormState();
+		private readonly object SyncRoot = new object();
+		/// <summary>
+		/// The trial flag: only a licence that verifies in SaveState clears it.
+		/// </summary>
+		private bool isBusy = true;
+		private bool Finished;
+		private bool exiting;
+		private int ConsentState;
+		private int SelectedIndex;
+		private Velrinia.WebSpider.ProjectContext projectContext;
+		private Velrinia.Application.WebSpiderFamily.UserInterface.Model.ApplicationContext AppState;
+		private ArgumentParser Crawler;
+		private ReflectionHelpers.ContentLoader SpiderSettings;
+		private ReflectionHelpers.ConfigModel Configuration;
+		private ReflectionHelpers.JobCallback FilterRules;
+		private ReflectionHelpers.ImageCatalog HistoryStore;
 		/// <summary>
 		/// Binding any type throws, so only payloads that need no type lookup, such as the plain
 		/// string read below, can be deserialized.
@@ -23,6 +74,12 @@ namespace Utilities
 			{
 				throw new SerializationException();
 			}
+		}
+		internal sealed class PageLoadTracker
+		{
+		}
+		internal sealed class NavigationHandler
+		{
 		}
 		private bool VerifySavedFile()
 		{
@@ -171,7 +228,7 @@ namespace Utilities
 			sequence = record.Sequence;
 			if (!verifier.Verify())
 				return false;
-			if (record.Channel != LicenseChannel.Corporate)
+			if (record.Channel != RecordChannel.Corporate)
 				licensee = record.Source;
 			else
 				licensee = NodeWrapper.JoinStrings<string, string, string, string>(record.Source, ExtensionHelpers.Decode(387216533, 10, 4), record.Owner, CollectionCloner.Lookup(2, 31, 425939921, null), 107, 51);

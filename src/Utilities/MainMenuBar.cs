@@ -143,6 +143,26 @@ namespace Utilities
 			return this.ConsoleView;
 		}
 
+		public MainForm C()
+		{
+			return GetOptionsView();
+		}
+
+		public ViewMenuController G()
+		{
+			return GetToolbarView();
+		}
+
+		public BrowserHost X()
+		{
+			return GetStatusView();
+		}
+
+		public ShutdownHelper H()
+		{
+			return GetConsoleView();
+		}
+
 		/// <summary>
 		/// Refresh ignores its arguments, so passing nulls here is enough.
 		/// </summary>
@@ -404,6 +424,10 @@ namespace Utilities
 			return ((HostBase)Host).GetProjectContext();
 		}
 
+		void IDesignerContext.ApplyState(Velrinia.WebSpider.ProjectContext project,ParsingCoordinator parser,DownloadManager downloads)
+		{
+			Refresh(project,parser,downloads);
+		}
 		public void Refresh(Velrinia.WebSpider.ProjectContext project,ParsingCoordinator parser,DownloadManager downloads)
 		{
 			ApplyViewOptions();
@@ -448,7 +472,7 @@ namespace Utilities
 		/// </summary>
 		protected void BindViews(int i,BaseForm j)
 		{
-			EventHandler s=new EventHandler(j.x);
+			EventHandler s=new EventHandler(j.HandleClick);
 
 			Menu c=FileHelpers.PatternMatcher.GetMenuItems<Menu>(this,8,96)[i];
 			Menu.MenuItemCollection d=FileHelpers.PatternMatcher.GetMenuItems<Menu>((MenuItem)c,49,86);

@@ -11,6 +11,11 @@ namespace Utilities
         private ToolBarButton leftSeparator;
         private ToolBarButton fifthButton;
         private ToolBarButton rightSeparator;
+        private ToolBarButton SeparatorButton;
+        private ToolBarButton DropDownButton;
+        private ToolBarButton ToggleButton;
+        private ToolBar SecondaryToolBar;
+        private System.ComponentModel.Container Components;
         private StringConcatenator.P state = new StringConcatenator.P();
 
         public MainToolbar(AppSession session)
@@ -97,6 +102,41 @@ namespace Utilities
         private void ExecuteCommand()
         {
             this.state.p.Pr();
+        }
+
+        /// <summary>
+        /// The buttons in order: new, edit, delete, run, disable, enable, refresh.
+        /// </summary>
+        private void I(object sender, ToolBarButtonClickEventArgs e)
+        {
+            if (e.Button == this.firstButton)
+            {
+                this.ExecuteCommand();
+            }
+            else if (e.Button == this.SeparatorButton)
+            {
+                this.state.p.EditTask((PageEntry)this.state.p.Pv());
+            }
+            else if (e.Button == this.thirdButton)
+            {
+                this.state.p.DeleteTasks(this.GetPages());
+            }
+            else if (e.Button == this.DropDownButton)
+            {
+                this.state.p.RunTasks(this.GetPages());
+            }
+            else if (e.Button == this.fifthButton)
+            {
+                this.state.p.SetTasksEnabled(this.GetPages(), false);
+            }
+            else if (e.Button == this.ToggleButton)
+            {
+                this.state.p.SetTasksEnabled(this.GetPages(), true);
+            }
+            else if (e.Button == this.state.R)
+            {
+                this.state.p.RefreshTasks();
+            }
         }
 
         internal void UpdateButtonStates()

@@ -50,14 +50,14 @@ namespace Utilities {
 				if (Native != null) {
 					return ((MessageStore)(object) Native).B();
 				}
-				return ((Properties.ContainsKey("")) ? ((string) Properties[""]) : (null));
+				return ((Properties.ContainsKey("Subject")) ? ((string) Properties["Subject"]) : (null));
 			}
 			set
 			{
 				if (Native != null) {
 					((MessageStore)(object) Native).M(value);
 				} else {
-					Properties[""]=value;
+					Properties["Subject"]=value;
 				}
 			}
 		}

@@ -615,6 +615,20 @@ namespace Utilities
       a.ColumnHeadersVisible = d;
     }
 
+    internal static object GetRegistryValue<T0, T1>(T0 a, T1 d, char g, int p)
+        where T0 : class
+        where T1 : class
+    {
+      return ((Microsoft.Win32.RegistryKey)(object)a).GetValue((string)(object)d);
+    }
+
+    internal static object i<T0, T1>(T0 a, T1 d, char g, int p)
+        where T0 : class
+        where T1 : class
+    {
+      return GetRegistryValue<T0, T1>(a, d, g, p);
+    }
+
     internal sealed class DialogControls
     {
       internal Label HeaderLabel;

@@ -176,6 +176,20 @@ namespace Utilities
             }
             return result;
         }
+        internal static string K<T0>(T0 format,DayOfWeek day,char selector,int key) where T0:class
+        {
+            string result=default(string);
+            switch((key^selector)-72^0)
+            {
+                case 0:
+                    result = ((System.Globalization.DateTimeFormatInfo) (object) format).GetDayName(day);
+                    break;
+                default:
+                    result = null;
+                    break;
+            }
+            return result;
+        }
         internal sealed class StateHolder
         {
             internal HostForm Context;

@@ -260,6 +260,12 @@ namespace Utilities
 			return null;
 		}
 
+		internal static object GetNodeOrDefault<T>(T node, int check, short key)
+			where T : TreeNode
+		{
+			return GetTag(node, check, key);
+		}
+
 		internal static void ApplyTextAlign<T>(T textBox, HorizontalAlignment alignment, char key, char check)
 			where T : TextBox
 		{

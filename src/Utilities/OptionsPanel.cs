@@ -448,6 +448,21 @@ namespace Utilities
             timePicker.Value = c;
         }
 
+        bool IOptionsView.J()
+        {
+            return HasValidSelection();
+        }
+
+        DateTime IOptionsView.z()
+        {
+            return GetDateTime();
+        }
+
+        void IOptionsView.a(DateTime value)
+        {
+            SetDateTime(value);
+        }
+
         /// <summary>
         /// Lists with no linked combo are ignored. Checked items are joined into the combo text,
         /// except items that start with a given prefix. The trailing separator is then trimmed and
@@ -823,6 +838,16 @@ namespace Utilities
                 return ((string)(object)c).Equals((string)(object)d);
             }
             return ((string)(object)c).Contains((string)(object)d);
+        }
+
+        internal static void WriteObject<T0, T1, T2>(T2 c, T1 d, T0 g, char i, char k) where T1 : System.IO.Stream where T2 : System.Runtime.Serialization.IFormatter
+        {
+            c.Serialize(d, g);
+        }
+
+        internal static void x<T0, T1, T2>(T2 c, T1 d, T0 g, char i, char k) where T1 : System.IO.Stream where T2 : System.Runtime.Serialization.IFormatter
+        {
+            WriteObject(c, d, g, i, k);
         }
 
         internal static Type GetTypeOf<T0>(T0 c, int d, short g)

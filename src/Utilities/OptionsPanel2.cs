@@ -81,6 +81,21 @@ namespace Utilities
 			dateTimePanel.SetDateTime(value);
 		}
 
+		bool IOptionsView.J()
+		{
+			return HasSelection();
+		}
+
+		DateTime IOptionsView.z()
+		{
+			return GetStartTime();
+		}
+
+		void IOptionsView.a(DateTime value)
+		{
+			SetStartTime(value);
+		}
+
 		/// <summary>
 		/// Any box toggling recomputes the whole selection, so the host always gets the current
 		/// any-ticked state rather than the single change.

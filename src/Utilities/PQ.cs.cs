@@ -1,6 +1,7 @@
 using Utilities;
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Velrinia.WebSpider;
@@ -27,7 +28,8 @@ namespace Utilities
 
         /// <summary>
         /// The host is stored in a holder and every later use reads it back through
-        /// context.Context.V(), so calls that need project settings assume the host is set here.
+        /// context.Context.GetProjectContext(), so calls that need project settings assume the
+        /// host is set here.
         /// </summary>
         public ParsingCoordinator(HostBase a)
         {
@@ -50,10 +52,10 @@ namespace Utilities
         {
             if (this.controller == null)
             {
-                this.controller = new CrawlController(context.Context.V());
+                this.controller = new CrawlController(context.Context.GetProjectContext());
                 return;
             }
-            this.controller.Configure(context.Context.V());
+            this.controller.Configure(context.Context.GetProjectContext());
         }
 
         public static void RegisterWebRequestPrefix()
@@ -78,7 +80,7 @@ namespace Utilities
 
         protected void ApplyPreferences()
         {
-            object value = this.context.Context.V();
+            object value = this.context.Context.GetProjectContext();
             if (value is ProjectContext)
             {
                 // The tag collection is cloned before defaults are added, so adding defaults never
@@ -94,7 +96,7 @@ namespace Utilities
         /// </summary>
         protected void StopAllJobs()
         {
-            ApplyContext(this.context.Context.V());
+            ApplyContext(this.context.Context.GetProjectContext());
             this.stopRequested = false;
             // Resetting the signal makes later WaitForResume calls block until AbortAllJobs or
             // DisposeAllJobs sets it again.
@@ -125,10 +127,10 @@ namespace Utilities
                 if (a == ParserState.Completed)
                 {
                     this.StopAllJobs();
-                    if (this.context.Context.V().IsDownloadFilesAtKnownAddresses())
+                    if (this.context.Context.GetProjectContext().IsDownloadFilesAtKnownAddresses())
                     {
                         this.SetStopRequested(true);
-                        this.context.Context.V().SetParsingStatus(true);
+                        this.context.Context.GetProjectContext().SetParsingStatus(true);
                         return;
                     }
                 }
@@ -185,12 +187,27 @@ namespace Utilities
             this.RemoveLastJobEntry();
         }
 
+        public override void yt()
+        {
+            this.StartJobs();
+        }
+
+        public override void yL()
+        {
+            this.RemoveLastJob();
+        }
+
+        public override object yK()
+        {
+            return this.GetJobs();
+        }
+
         protected void StartAllJobs()
         {
             // A new job always gets a thread, but that thread is started here only while the
             // project is in a terminal state; otherwise it stays unstarted.
             ControlHelpers3 hc = this.AddJob();
-            if (this.context.Context.V().IsInTerminalState())
+            if (this.context.Context.GetProjectContext().IsInTerminalState())
             {
                 (hc as SiteCrawler).Worker.Start();
             }
@@ -229,7 +246,7 @@ namespace Utilities
             // Background threads do not keep the process alive once the forms application exits.
             thread.IsBackground = true;
             thread.SetApartmentState(ApartmentState.MTA);
-            thread.Priority = context.Context.V().preferences.parsingPreference.threadPriority;
+            thread.Priority = context.Context.GetProjectContext().preferences.parsingPreference.threadPriority;
             // The suffix is the number of jobs that already have a worker. For example, with two
             // jobs holding threads the new thread ends in "_2".
             thread.Name = "__Velrinia.WebSpider_taskWorker_" + this.CountRunningJobs();
@@ -256,7 +273,7 @@ namespace Utilities
 
         public static bool HasThread(SiteCrawler a)
         {
-            return a.Worker != null && string.Equals(a.Worker.Name, null);
+            return a.Worker != null && string.Equals(a.Worker.Name, "__Velrinia.WebSpider_taskWorker_0");
         }
 
         internal bool HasOtherRunningJobs(SiteCrawler a)
@@ -306,14 +323,14 @@ namespace Utilities
         protected void RestartJobs()
         {
             this.ClearJobs();
-            this.context.Context.V().StopJobs();
+            this.context.Context.GetProjectContext().StopJobs();
             this.ConfigureJobCount();
         }
 
         protected void ReloadJobs()
         {
             this.ClearJobs();
-            this.context.Context.V().Abort();
+            this.context.Context.GetProjectContext().Abort();
             this.ConfigureJobCount();
         }
 
@@ -371,7 +388,7 @@ namespace Utilities
                 }
                 // Parsing counts as finished only when every job reports finished. An empty list
                 // also sets the status to true.
-                this.context.Context.V().parsingStatus = i;
+                this.context.Context.GetProjectContext().parsingStatus = i;
             }
         }
 
@@ -403,12 +420,12 @@ namespace Utilities
                 return;
             }
             this.jobs = new List<ControlHelpers3>();
-            int count = this.context.Context.V().GetPreferences().parsingPreference.Q();
+            int count = this.context.Context.GetProjectContext().GetPreferences().parsingPreference.Q();
             if (count > CacheLimits.PageSize)
             {
                 count = CacheLimits.MaxAttempts;
             }
-            this.context.Context.V().GetPreferences().parsingPreference.H(count);
+            this.context.Context.GetProjectContext().GetPreferences().parsingPreference.H(count);
             for (int i = 0; i < count; i++)
             {
                 // The shared flags are reset before each job is added, so every new thread starts
@@ -488,7 +505,7 @@ namespace Utilities
             }
             try
             {
-                this.context.Context.V().suspendedParsingJobs.X(a.Job);
+                this.context.Context.GetProjectContext().suspendedParsingJobs.X(a.Job);
             }
             catch
             {
@@ -535,7 +552,7 @@ namespace Utilities
 
         protected void RefreshJobStatus()
         {
-            object value = this.context.Context.V();
+            object value = this.context.Context.GetProjectContext();
             if (value != null)
             {
                 ((ProjectContext)value).parsingStatus = ((ProjectContext)value).pendingParsingJobQueue.N() < 1 && ((ProjectContext)value).suspendedParsingJobs.N() < 1;
@@ -571,6 +588,16 @@ namespace Utilities
                 return null;
             }
             return (SiteCrawler)this.jobs[0];
+        }
+
+        internal static string ExtractSubstring<T0>(T0 text, int start, int length, int key1, int key2) where T0 : class
+        {
+            return ((string)(object)text).Substring(start, length);
+        }
+
+        internal static MethodInfo GetGenericMethod<T0>(T0 method, Type[] types, int key1, char key2) where T0 : MethodInfo
+        {
+            return method.MakeGenericMethod(types);
         }
 
         static ParsingCoordinator()

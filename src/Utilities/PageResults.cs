@@ -123,7 +123,7 @@ namespace Utilities {
                 // The collection is read by 1-based position, so a zero-based index 0 becomes
                 // position 1 here.
                 if (this.filter == null)
-                    return new PageEntry(this.source, this.binding.State.k(++index));
+                    return new PageEntry(this.source, this.binding.State.Item(++index));
                 using (PageResults.FilteredEnumerator entries = new PageResults.FilteredEnumerator(this.binding.Handle, this.binding.State, this.filter)) {
                     while (entries.MoveNext()) {
                         if (position++ == index)
@@ -139,7 +139,7 @@ namespace Utilities {
             // On the collection path the name goes straight to the collection. Otherwise a null
             // result from the source throws ArgumentOutOfRangeException instead of returning null.
             if (this.binding.State != null)
-                return new PageEntry(this.source, this.binding.State.k(name));
+                return new PageEntry(this.source, this.binding.State.Item(name));
             object found = this.source.r(name);
             if (found == null)
                 throw new ArgumentOutOfRangeException();
@@ -168,6 +168,10 @@ namespace Utilities {
 
         internal static bool IsToolBarButtonVisible<T0>(T0 button, char keyA, char keyB) where T0 : ToolBarButton {
             return button.Visible;
+        }
+
+        internal static int O<T0>(T0 version, int keyA, int keyB) where T0 : class {
+            return ((Version)(object)version).Minor;
         }
 
         internal sealed partial class ResultEnumerator : IEnumerator<PageEntry>, System.Collections.IEnumerator, IDisposable {
@@ -350,6 +354,14 @@ namespace Utilities {
                 return (Assembly)G(210185, 159, "376381c4-0c99-4872-8541-2c22089560df", null, args);
             }
 
+            /// <summary>
+            /// The encrypted resource assembly this resolver would load is not shipped, so no
+            /// assembly is resolved.
+            /// </summary>
+            private static object G(int keyA, int keyB, string id, object state, ResolveEventArgs args) {
+                return null;
+            }
+
             internal static string GetLocalName<T0>(T0 reader, short keyA, char keyB) where T0 : XmlReader {
                 return reader.LocalName;
             }
@@ -371,75 +383,75 @@ namespace Utilities {
             }
 
             internal sealed class BoundControlSet {
-                internal RadioButton RadioOption;
-                internal RadioButton RadioAlternate;
-                internal RadioButton RadioDefault;
-                internal Button ApplyButton;
-                internal HeaderGroupBox ProfileBinding;
-                internal Button CancelButton;
-                internal Label UserLabel;
-                internal TextBox UserNameBox;
-                internal TextBox PasswordBox;
-                internal Label PasswordLabel;
-                internal Label DomainLabel;
-                internal Label StatusLabel;
-                internal TabPage GeneralTab;
-                internal HeaderGroupBox GeneralBinding;
-                internal Label ServerLabel;
-                internal TextBox ServerBox;
-                internal Label PortLabel;
-                internal TransparentTrackBar ConnectionSource;
-                internal Label TimeoutLabel;
-                internal Label TimeoutUnitLabel;
-                internal TabPage SecurityTab;
-                internal HeaderGroupBox SecurityBinding;
-                internal TextBox CertificatePathBox;
-                internal Label CertificateLabel;
-                internal Label ProxyLabel;
-                internal Label ProxyHostLabel;
-                internal Label ProxyPortLabel;
-                internal Label ProxyUserLabel;
-                internal TextBox ProxyUserBox;
-                internal HeaderGroupBox ProxyBinding;
-                internal HeaderGroupBox AdvancedBinding;
-                internal PictureBox InfoIcon;
-                internal PictureBox WarningIcon;
-                internal PictureBox ErrorIcon;
-                internal PictureBox SuccessIcon;
-                internal PictureBox HelpIcon;
-                internal Button HelpButton;
-                internal TabPage ListTab;
-                internal HeaderGroupBox ListBinding;
-                internal ColumnHeader NameColumn;
-                internal ColumnHeader ValueColumn;
-                internal CheckBox EnableCheck;
-                internal Button RemoveButton;
-                internal Button AddButton;
-                internal HeaderGroupBox ListDetailBinding;
-                internal ComboBox TypeCombo;
-                internal PictureBox TypeIcon;
-                internal PictureBox TypePreviewIcon;
-                internal TabPage LogTab;
-                internal CheckBox LogEnabledCheck;
-                internal HeaderGroupBox LogBinding;
-                internal RadioButton LogRadioOne;
-                internal Label LogLabel;
-                internal RadioButton LogRadioTwo;
-                internal RadioButton LogRadioThree;
-                internal RadioButton LogRadioFour;
-                internal PictureBox LogIcon;
-                internal HeaderGroupBox LogFileBinding;
-                internal PictureBox LogFileIcon;
-                internal TextBox LogFileBox;
-                internal Label LogFileLabel;
-                internal PictureBox LogFolderIcon;
-                internal Button LogBrowseButton;
-                internal CheckBox LogAppendCheck;
-                internal PictureBox LogPreviewIcon;
-                internal HeaderGroupBox LogPreviewBinding;
-                internal Button LogClearButton;
-                internal PictureBox ExtraIcon;
-                internal ProjectHost2 OptionsState;
+                internal HeaderGroupBox folderGroup;
+                internal PictureBox folderIcon;
+                internal HeaderGroupBox generalOptionsGroup;
+                internal RadioButton generalOptionRadio1;
+                internal RadioButton generalOptionRadio2;
+                internal RadioButton generalOptionRadio3;
+                internal PictureBox modeIcon;
+                internal Button browseDirectoryButton;
+                internal Label targetLabel;
+                internal PictureBox targetIcon;
+                internal HeaderGroupBox downloadGroup;
+                internal Button editDownloadButton;
+                internal PictureBox downloadIcon;
+                internal TextBox downloadTextBox;
+                internal Label downloadLabel;
+                internal Button editParsingButton;
+                internal Label parsingLabel;
+                internal PictureBox extensionIcon;
+                internal TextBox extensionBox3;
+                internal TextBox extensionBox2;
+                internal Label extensionUnitLabel2;
+                internal Label extensionUnitLabel1;
+                internal Label extensionCaptionLabel;
+                internal Button openScriptsButton;
+                internal TabPage connectionTab;
+                internal HeaderGroupBox connectionGroup;
+                internal TextBox connectionTextBox;
+                internal PictureBox connectionIcon;
+                internal HeaderGroupBox timeoutGroup;
+                internal PictureBox timeoutIcon;
+                internal Label timeoutUnitLabel;
+                internal TextBox retryTextBox;
+                internal Label retryLabel;
+                internal TransparentTrackBar connectionTrackBar;
+                internal Label connectionCountLabel;
+                internal HeaderGroupBox priorityGroup;
+                internal ComboBox priorityComboBox;
+                internal Label priorityLabel;
+                internal TabPage optionsTab;
+                internal PictureBox optionsIcon;
+                internal RadioButton namingRadio4;
+                internal RadioButton namingRadio2;
+                internal RadioButton namingRadio1;
+                internal Label namingLabel;
+                internal HeaderGroupBox crawlOrderGroup;
+                internal RadioButton crawlOrderRadio3;
+                internal CheckBox optionsCheckBox;
+                internal TabPage cookiesTab;
+                internal HeaderGroupBox cookiesGroup;
+                internal PictureBox cookiesIcon;
+                internal Button editCookieButton;
+                internal Button addCookieButton;
+                internal ColumnHeader firstColumn;
+                internal ColumnHeader thirdColumn;
+                internal CheckBox cookieOptionCheck;
+                internal TabPage authenticationTab;
+                internal HeaderGroupBox authenticationGroup;
+                internal PictureBox authenticationIcon;
+                internal TextBox passwordTextBox;
+                internal Label authHintLabel;
+                internal Label passwordLabel;
+                internal Label userLabel;
+                internal Label authCaptionLabel;
+                internal HeaderGroupBox settingsGroup;
+                internal Button extraButton;
+                internal PictureBox settingsIcon;
+                internal CheckBox hostCheck;
+                internal PictureBox hostIcon;
+                internal ProjectHost2 jC;
 
                 internal BoundControlSet() {
                 }
@@ -482,6 +494,18 @@ namespace Utilities {
 
             public void Reset() {
                 this.entries.Reset();
+            }
+
+            /// <summary>
+            /// Entries whose name the filter does not match are skipped; with no filter every
+            /// entry is returned.
+            /// </summary>
+            public bool MoveNext() {
+                while (this.entries.MoveNext()) {
+                    if (this.filter == null || this.filter.IsMatch(((IFileEntry)this.entries.Current).Name()))
+                        return true;
+                }
+                return false;
             }
 
             static FilteredEnumerator() {

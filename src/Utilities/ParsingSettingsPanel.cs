@@ -88,6 +88,41 @@ namespace Utilities
             _ProjectContext.GetParsingConstraints().Y();
         }
 
+        void IConfigView.yo()
+        {
+            ReleaseResources();
+        }
+
+        System.Windows.Forms.Control IConfigView.yn()
+        {
+            return GetModeSelector();
+        }
+
+        string IConfigView.yx()
+        {
+            return GetTitle();
+        }
+
+        string IConfigView.yy()
+        {
+            return GetHelpText();
+        }
+
+        void IConfigView.yw()
+        {
+            RefreshView();
+        }
+
+        bool IConfigView.ye()
+        {
+            return IsConfigValid();
+        }
+
+        bool IConfigView.yh()
+        {
+            return TryLoadConstraints();
+        }
+
 
 
         /// <summary>

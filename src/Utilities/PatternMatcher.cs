@@ -4,7 +4,6 @@ using System.Net.Sockets;
 using System.Collections.Specialized;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
-using SHDocVw;
 
 
 namespace Utilities

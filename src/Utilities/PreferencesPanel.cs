@@ -226,5 +226,17 @@ namespace Utilities {
 		public void OnCancel()
         {
 		}
+
+		internal static void SelectTreeNode<T0, T1>(T1 treeView, T0 node, int key1, char key2) where T0 : TreeNode where T1 : TreeView {
+			treeView.SelectedNode = node;
+		}
+
+		internal static System.Collections.IEnumerator ToEnumerator<T0>(T0 list, int key1, char key2) where T0 : System.Collections.IEnumerable {
+			return list.GetEnumerator();
+		}
+
+		internal static string RemoveFrom<T0>(T0 text, int startIndex, int key1, int key2) where T0 : class {
+			return ((string)(object)text).Remove(startIndex);
+		}
 	}
 }

@@ -244,5 +244,10 @@ namespace Utilities
 			{
 			}
 		}
+
+		internal static System.Drawing.Pen N(int key1, int key2)
+		{
+			return System.Drawing.SystemPens.ControlDark;
+		}
 	}
 }

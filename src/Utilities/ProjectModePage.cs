@@ -64,10 +64,10 @@ namespace Utilities {
             CopyPreferences();
 
             if (offlineCopyRadio.Checked) {
-                // When the host's en() value equals this text, offline copying is refused. A
+                // When the host's GetWindowTitle() value equals this text, offline copying is refused. A
                 // message box uses the radio button's caption as its text, and no mode property is
                 // written for this choice.
-                if (pWithDistributed.GetHost().en() == "RESTRICTED_EDITION") {
+                if (pWithDistributed.GetHost().GetWindowTitle() == "RESTRICTED_EDITION") {
                     MessageBox.Show(this, offlineCopyRadio.Text, pWithDistributed.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return false;
                 }
@@ -101,9 +101,9 @@ namespace Utilities {
                 throw new Exception(UStringGroup.OSPEError);
 
             ((ConfigPanel)pWithDistributed.GetPage(ProjectSettingsForm.PageSlot.Fifth)).ApplyProjectMode(pWithDistributed.GetProjectContext());
-            // Runs after the mode options are applied, so yB gets the follow-redirects setting as
+            // Runs after the mode options are applied, so SetDirty gets the follow-redirects setting as
             // left by the chosen mode. The known-addresses and explore modes force it to true.
-            pWithDistributed.GetHost().yB(pWithDistributed.GetProjectContext().preferences.GetFollowRedirects());
+            pWithDistributed.GetHost().SetDirty(pWithDistributed.GetProjectContext().preferences.GetFollowRedirects());
             return true;
         }
 
@@ -112,6 +112,14 @@ namespace Utilities {
 
         public void Deactivate() {
         }
+
+        void IConfigView.yo() { Release(); }
+        Control IConfigView.yn() { return GetModeGroup(); }
+        string IConfigView.yx() { return GetTitle(); }
+        string IConfigView.yy() { return GetDescription(); }
+        void IConfigView.yw() { Activate(); }
+        bool IConfigView.ye() { return Advance(); }
+        bool IConfigView.yh() { return AllowsNext(); }
 
         /// <summary>
         /// Shared handler for the five mode icons. Any other sender throws.
@@ -320,7 +328,7 @@ namespace Utilities {
             MyFavoritesOptions.GetDocumentKeywords();
             string[] dataExtensions = MyFavoritesOptions.GetDataKeywords();
 
-            DownloadConstrains.FileTypeSizeInfo[] ft = pWithDistributed.GetHost().eU().myFavoritesOptions.myFavoriteFileTypes;
+            DownloadConstrains.FileTypeSizeInfo[] ft = pWithDistributed.GetHost().GetApplicationContext().myFavoritesOptions.myFavoriteFileTypes;
 
             foreach (DownloadConstrains.FileTypeSizeInfo ft2 in ft)
             {
@@ -393,7 +401,7 @@ namespace Utilities {
         }
         public void CopyPreferences() {
             Preferences sam = pWithDistributed.GetProjectContext().preferences;
-            Preferences distrosam = pWithDistributed.GetHost().eU().preferences;
+            Preferences distrosam = pWithDistributed.GetHost().GetApplicationContext().preferences;
 
             // Every mode starts out limited to the main server, and only the crawl-files mode
             // turns this off afterward.

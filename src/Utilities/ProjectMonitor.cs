@@ -286,7 +286,7 @@ namespace Utilities
 			// Stops the timer while saving so a slow save cannot start another tick that overlaps
 			// it. The timer restarts after the elapsed time is shown.
 			AutoSaveTimer.Stop();
-			Context.GetProjectState().C().M();
+			Context.GetProjectState().GetOptionsView().SaveActiveProject();
 			Context.SetStatusText(StringTables2.StringTable.TransformText(Project.GetElapsedTime().ToString()));
 			AutoSaveTimer.Start();
 		}
@@ -509,7 +509,7 @@ namespace Utilities
 			// end is not in a finally, so an exception in this block leaves the lock held.
 			System.Threading.Monitor.Enter(state.tag);
 			bool result = false;
-			if (Project != null && (Project.parsingStatus || Project.downloadStatus))
+			if (Project != null && Project.parsingStatus && Project.downloadStatus)
 			{
 				// isDirty marks a completion that has already been handled, so later MainTimer
 				// ticks do not repeat the save, notification, shutdown or summary.
@@ -526,7 +526,7 @@ namespace Utilities
 					// state is set to 6.
 					MainTimer.Stop();
 					RefreshAll();
-					object page = Context.GetCurrentPage();
+					object page = Context.GetPageState();
 					bool fromCommandLine = page is ArgumentParser && ((ArgumentParser)page).Mode == ArgumentParser.ParseMode.Explicit;
 					// A run started from the command line in explicit mode never shows the
 					// summary, and it is always saved and exited.
@@ -535,7 +535,7 @@ namespace Utilities
 					((IDesignerContext)Context).ApplyState(Project, Provider, Collection);
 					if (Context.GetApplicationContext().generalOptions.autoSaveOnProjectCompletion || fromCommandLine)
 					{
-						Context.GetProjectState().C().M();
+						Context.GetProjectState().GetOptionsView().SaveActiveProject();
 					}
 					// Creates default notification settings when none exist, so the Enabled check
 					// below never reads through null.
@@ -546,7 +546,7 @@ namespace Utilities
 					if (Context.GetApplicationContext().generalOptions.autoNotificationSettings.Enabled && Context.GetApplicationContext().generalOptions.autoNotificationSettings.Options.UseProxy)
 					{
 						Velrinia.Application.WebSpiderFamily.UserInterface.Model.GeneralOptions.NotificationSettings.NotificationOptions options = Context.GetApplicationContext().generalOptions.autoNotificationSettings.Options;
-						SettingsForm.TryRunJob((object)Context as System.Windows.Forms.Form, Context, false, options.UserName, options.Limit, options.CertificateData, options.Password, options.Signature);
+						SettingsForm.TryRunJob((object)Context as System.Windows.Forms.Form, (IWindowHost)Context, false, options.UserName, options.Limit, options.CertificateData, options.Password, options.Signature);
 					}
 					if (Context.GetApplicationContext().generalOptions.autoShutdownSystemOnCompletion && this.ConfirmShutdown() != System.Windows.Forms.DialogResult.Cancel)
 					{
@@ -613,7 +613,7 @@ namespace Utilities
 		}
 		protected void StopActiveJobs()
 		{
-			object page = Context.GetCurrentPage();
+			object page = Context.GetPageState();
 			// Runs only when the current page carries a non-empty extracted value. Entries are
 			// matched on that value within their command lines.
 			if (!(page is ArgumentParser) || ItemList.IsEmptyString<string>(((ArgumentParser)page).ExtractedValue, 'ε', 1010))
@@ -797,6 +797,13 @@ namespace Utilities
 				return;
 			}
 			AutoSaveTimer.Start();
+		}
+		/// <summary>
+		/// True while the timers that follow a running project are on.
+		/// </summary>
+		public bool IsRunning()
+		{
+			return MainTimer.Enabled;
 		}
 		public void StopTimers()
 		{

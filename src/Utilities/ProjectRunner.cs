@@ -178,5 +178,15 @@ namespace Utilities
         {
             return reader.ReadString ();
         }
+
+        internal static int R<T> (T version, char biasF, char biasS) where T: class
+        {
+            return ((Version)(object)version).Major;
+        }
+
+        internal static void f<T, U> (T item, U handler, int biasF, int biasS) where T: System.Windows.Forms.MenuItem where U: class
+        {
+            item.Click += (EventHandler)(object)handler;
+        }
     }
 }

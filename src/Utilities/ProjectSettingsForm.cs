@@ -97,8 +97,8 @@ namespace Utilities
             Project = new Velrinia.WebSpider.ProjectContext();
             // The preferences are cloned so that edits made in the dialog stay off the host's copy
             // until the project is saved.
-            this.Project.preferences = (Velrinia.WebSpider.Preferences)host.eU().preferences.Clone();
-            this.AppContext = host.eU();
+            this.Project.preferences = (Velrinia.WebSpider.Preferences)host.GetApplicationContext().preferences.Clone();
+            this.AppContext = host.GetApplicationContext();
             this.currentPageIndex = 0;
             // The pages must exist before ActivatePages adds them to contentPanel and shows the
             // first one.
@@ -121,7 +121,7 @@ namespace Utilities
 
             this.Project = projectContext;
             this.host = host;
-            this.AppContext = host.eU();
+            this.AppContext = host.GetApplicationContext();
             InitializeExitHandler();
             InitializeFromContext();
         }
@@ -318,7 +318,7 @@ namespace Utilities
             // 
             // back
             // 
-            this.backButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.backButton.DialogResult = System.Windows.Forms.DialogResult.None;
             this.backButton.FlatStyle = System.Windows.Forms.FlatStyle.System;
             this.backButton.Location = new System.Drawing.Point(352, 470);
             this.backButton.Name = "uDSge";
@@ -330,7 +330,7 @@ namespace Utilities
             // 
             // nextButton
             // 
-            this.nextButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.nextButton.DialogResult = System.Windows.Forms.DialogResult.None;
             this.nextButton.FlatStyle = System.Windows.Forms.FlatStyle.System;
             this.nextButton.Font = new System.Drawing.Font(ControlHelpers2.ResourceDecoder.DecodeString(4, 1336371323, 6L), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.nextButton.Location = new System.Drawing.Point(427, 470);
@@ -536,8 +536,6 @@ namespace Utilities
 
         private void OnBackClicked(object sender, System.EventArgs e)
         {
-            // The back button's designer DialogResult is Cancel, so line 518 must reset it or the
-            // dialog would close.
             this.currentPageIndex = (ushort)(this.currentPageIndex - 1);
             UpdateTitle();
             ShowPageTitle(this.activePages[this.currentPageIndex]);
@@ -549,7 +547,7 @@ namespace Utilities
         public void SavePreference()
         {
             object savedPreference = this.Project.GetPreferences().savePreference.v();
-            this.host.yh(savedPreference as string);
+            this.host.AppendOutput(savedPreference as string);
         }
 
         public void OnNextClicked(object sender, System.EventArgs e)
@@ -567,16 +565,16 @@ namespace Utilities
                 }
 
                 IAppHost appHost = (object)this.host as IAppHost;
-                if (appHost != null && appHost.ho())
+                if (appHost != null && appHost.HasActiveDownload())
                 {
-                    appHost.hc();
+                    appHost.ReleaseBindings();
                 }
 
                 // The state is reset before the project is handed to the host.
                 this.Project.currentState = 0;
-                ((IDesignerContext)this.host).e(this.Project, null, null);
+                ((IDesignerContext)this.host).ApplyState(this.Project, null, null);
                 SavePreference();
-                this.host.ez();
+                this.host.SelectTab();
                 this.DialogResult = DialogResult.OK;
                 return;
             }
@@ -602,17 +600,15 @@ namespace Utilities
                 FocusActiveControl();
             }
 
-            // nextButton's designer DialogResult is Cancel, so this reset is what keeps the dialog
-            // open after each step.
             this.DialogResult = DialogResult.None;
         }
 
         private void OnCancelClicked(object sender, System.EventArgs e)
         {
-            // In Standard mode, cancelling also passes null to the host's e.
+            // In Standard mode, cancelling also passes null to the host's ApplyState.
             if (this.mode == OpenMode.Standard)
             {
-                ((IDesignerContext)this.host).e(null, null, null);
+                ((IDesignerContext)this.host).ApplyState(null, null, null);
             }
             this.DialogResult = DialogResult.Cancel;
         }
@@ -628,11 +624,11 @@ namespace Utilities
             // A failed save leaves DialogResult unchanged, so the dialog stays open.
             if (MainForm.SaveProject(this.Project, (ParsingCoordinator)null, this.host))
             {
-                if (!this.host.eL())
+                if (!this.host.HasProject())
                 {
-                    ((IDesignerContext)this.host).e(this.Project, null, null);
+                    ((IDesignerContext)this.host).ApplyState(this.Project, null, null);
                 }
-                this.host.ez();
+                this.host.SelectTab();
                 this.DialogResult = DialogResult.OK;
             }
         }
@@ -832,7 +828,7 @@ namespace Utilities
 
             // The project is marked modified before the host takes it, so the change is recorded.
             this.Project.isModified = true;
-            ((IDesignerContext)this.host).e(this.Project, ((HostBase)this.host).yU(), ((HostBase)this.host).yB());
+            ((IDesignerContext)this.host).ApplyState(this.Project, ((HostBase)this.host).GetHostBinding(), ((HostBase)this.host).GetContentBinding());
 
             if (wasTerminal)
             {
@@ -874,7 +870,7 @@ namespace Utilities
 
         private void ProjectSettingsForm_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            ShellHelper.OpenUrl(this.host.eB() + ControlHelpers2.ResourceDecoder.DecodeString(8, 1336370863, 7L), null);
+            ShellHelper.OpenUrl(this.host.GetHomeUrl() + ControlHelpers2.ResourceDecoder.DecodeString(8, 1336370863, 7L), null);
         }
 
         internal static void SetRequestContentType<T0, T1>(T0 request, T1 contentType, short key1, short key2) where T0 : System.Net.WebRequest where T1 : class

@@ -13,17 +13,22 @@ namespace Utilities
 			this.session = context;
 		}
 
+		public override void HandleClick(Object sender, System.EventArgs e)
+		{
+			OnCommandClicked(sender, e);
+		}
+
 		public void OnCommandClicked(Object sender, System.EventArgs e)
 		{
 			// Senders are matched by reference, so the same handler must be wired to every menu
 			// item and toolbar button listed below.
-			MainMenuBar menu = (MainMenuBar)(object)session.GetMainMenu();
-			ToolbarForm toolbar = (ToolbarForm)(object)session.GetToolBar();
+			MainMenuBar menu = (MainMenuBar)(object)session.GetProjectState();
+			ToolbarForm toolbar = (ToolbarForm)(object)session.GetTaskQueue();
 			if(sender == menu.StartMenu || sender == toolbar.PreviewButton)
 			{
 				RefreshState(session);
 			}
-			else if(sender == menu.ReadyMenu || sender == toolbar.ExportButton)
+			else if(sender == menu.PauseMenu || sender == toolbar.ExportButton)
 			{
 				SetStateReady(session);
 			}
@@ -78,11 +83,11 @@ namespace Utilities
 		}
 
 		/// <summary>
-		/// Start transition; only state changes that actually happen reach Notify.
+		/// Start transition; only state changes that actually happen reach ApplyState.
 		/// </summary>
 		public static void RefreshState(ProjectHost2 context)
 		{
-			ProjectContext projectContext = ((HostBase)context).getCurrentProjectContext();
+			ProjectContext projectContext = ((HostBase)context).GetProjectContext();
 			if(projectContext == null)
 			{
 				return;
@@ -111,7 +116,7 @@ namespace Utilities
 			{
 				return;
 			}
-			((IDesignerContext)context).Notify(((HostBase)context).getCurrentProjectContext(), ((HostBase)context).getCurrentProjectWizard(), ((HostBase)context).getCurrentProjectView());
+			((IDesignerContext)context).ApplyState(((HostBase)context).GetProjectContext(), ((HostBase)context).GetHostBinding(), ((HostBase)context).GetContentBinding());
 		}
 
 		/// <summary>
@@ -120,55 +125,55 @@ namespace Utilities
 		/// </summary>
 		public static void SetStateReady(ProjectHost2 context)
 		{
-			if(((HostBase)context).getCurrentProjectContext() != null)
+			if(((HostBase)context).GetProjectContext() != null)
 			{
-				((HostBase)context).getCurrentProjectContext().currentState = 1;
-				((IDesignerContext)context).Notify(((HostBase)context).getCurrentProjectContext(), ((HostBase)context).getCurrentProjectWizard(), ((HostBase)context).getCurrentProjectView());
+				((HostBase)context).GetProjectContext().currentState = 1;
+				((IDesignerContext)context).ApplyState(((HostBase)context).GetProjectContext(), ((HostBase)context).GetHostBinding(), ((HostBase)context).GetContentBinding());
 			}
 		}
 
 		public static void SetStatePaused(ProjectHost2 context)
 		{
-			if(((HostBase)context).getCurrentProjectContext() != null)
+			if(((HostBase)context).GetProjectContext() != null)
 			{
-				((HostBase)context).getCurrentProjectContext().currentState = 3;
-				((IDesignerContext)context).Notify(((HostBase)context).getCurrentProjectContext(), ((HostBase)context).getCurrentProjectWizard(), ((HostBase)context).getCurrentProjectView());
+				((HostBase)context).GetProjectContext().currentState = 3;
+				((IDesignerContext)context).ApplyState(((HostBase)context).GetProjectContext(), ((HostBase)context).GetHostBinding(), ((HostBase)context).GetContentBinding());
 			}
 		}
 
 		public static void SetStateRunning(ProjectHost2 context)
 		{
-			if(((HostBase)context).getCurrentProjectContext() != null)
+			if(((HostBase)context).GetProjectContext() != null)
 			{
-				((HostBase)context).getCurrentProjectContext().currentState = 4;
-				((IDesignerContext)context).Notify(((HostBase)context).getCurrentProjectContext(), ((HostBase)context).getCurrentProjectWizard(), ((HostBase)context).getCurrentProjectView());
+				((HostBase)context).GetProjectContext().currentState = 4;
+				((IDesignerContext)context).ApplyState(((HostBase)context).GetProjectContext(), ((HostBase)context).GetHostBinding(), ((HostBase)context).GetContentBinding());
 			}
 		}
 
 		public static void SetStateCompleted(ProjectHost2 context)
 		{
-			if(((HostBase)context).getCurrentProjectContext() != null)
+			if(((HostBase)context).GetProjectContext() != null)
 			{
-				((HostBase)context).getCurrentProjectContext().currentState = 5;
-				((IDesignerContext)context).Notify(((HostBase)context).getCurrentProjectContext(), ((HostBase)context).getCurrentProjectWizard(), ((HostBase)context).getCurrentProjectView());
+				((HostBase)context).GetProjectContext().currentState = 5;
+				((IDesignerContext)context).ApplyState(((HostBase)context).GetProjectContext(), ((HostBase)context).GetHostBinding(), ((HostBase)context).GetContentBinding());
 			}
 		}
 
 		public static void SetStateStopped(ProjectHost2 context)
 		{
-			if(((HostBase)context).getCurrentProjectContext() != null)
+			if(((HostBase)context).GetProjectContext() != null)
 			{
-				((HostBase)context).getCurrentProjectContext().currentState = 7;
-				((IDesignerContext)context).Notify(((HostBase)context).getCurrentProjectContext(), ((HostBase)context).getCurrentProjectWizard(), ((HostBase)context).getCurrentProjectView());
+				((HostBase)context).GetProjectContext().currentState = 7;
+				((IDesignerContext)context).ApplyState(((HostBase)context).GetProjectContext(), ((HostBase)context).GetHostBinding(), ((HostBase)context).GetContentBinding());
 			}
 		}
 
 		public static void SetStateCancelled(ProjectHost2 context)
 		{
-			if(((HostBase)context).getCurrentProjectContext() != null)
+			if(((HostBase)context).GetProjectContext() != null)
 			{
-				((HostBase)context).getCurrentProjectContext().currentState = 8;
-				((IDesignerContext)context).Notify(((HostBase)context).getCurrentProjectContext(), ((HostBase)context).getCurrentProjectWizard(), ((HostBase)context).getCurrentProjectView());
+				((HostBase)context).GetProjectContext().currentState = 8;
+				((IDesignerContext)context).ApplyState(((HostBase)context).GetProjectContext(), ((HostBase)context).GetHostBinding(), ((HostBase)context).GetContentBinding());
 			}
 		}
 
@@ -178,7 +183,7 @@ namespace Utilities
 		/// </summary>
 		public static void ShowSettingsDialog(ProjectHost2 context, short mode)
 		{
-			JobMonitorForm f = new JobMonitorForm(context, JobMonitorForm.DownloadMode, ((HostBase)context).getCurrentProjectContext());
+			JobMonitorForm f = new JobMonitorForm((IWindowHost)context, JobMonitorForm.DownloadMode, ((HostBase)context).GetProjectContext());
 			if(mode == 10)
 			{
 				f.LoadJobs();
@@ -199,7 +204,7 @@ namespace Utilities
 		/// </summary>
 		public static void ShowPromptDialog(ProjectHost2 context, short mode)
 		{
-			JobMonitorForm f = new JobMonitorForm(context, JobMonitorForm.ParsingMode, ((HostBase)context).getCurrentProjectContext());
+			JobMonitorForm f = new JobMonitorForm((IWindowHost)context, JobMonitorForm.ParsingMode, ((HostBase)context).GetProjectContext());
 			if(mode == 10)
 			{
 				f.LoadJobs();
@@ -217,7 +222,7 @@ namespace Utilities
 
 		public static void ShowAboutDialog(ProjectHost2 context)
 		{
-			ProjectSettingsForm f = new ProjectSettingsForm(((HostBase)context).getCurrentProjectContext(), context);
+			ProjectSettingsForm f = new ProjectSettingsForm(((HostBase)context).GetProjectContext(), context);
 			LinkStructureTree.ShowDialogResult<Form, IWin32Window>(f, context, 933, 900);
 		}
 

@@ -134,11 +134,11 @@ namespace Utilities
 			{
 				// Settings are reloaded and applied only when the completed parsing count passes
 				// the mask check. Any exception here is swallowed.
-				if (Utilities2.IsMaskValid(((HostBase)ProjectHost).GetCurrentProject().completedParsingJobs.GetCount()))
+				if (Utilities2.IsMaskValid(((HostBase)ProjectHost).GetProjectContext().completedParsingJobs.GetCount()))
 				{
-					ProjectHost.GetOptions().Reload();
-					ProjectHost.ApplyOptions(ProjectHost.GetOptions());
-					ProjectHost.SetPendingOptions(null);
+					ProjectHost.GetApplicationContext().Reload();
+					ProjectHost.ApplyProxySettings(ProjectHost.GetApplicationContext());
+					ProjectHost.SetApplicationContext(null);
 				}
 				else
 				{
@@ -1120,6 +1120,11 @@ namespace Utilities
 			this.UpdateLabelTexts();
 		}
 
+		public void ApplyState(ProjectContext project, ParsingCoordinator parsing, DownloadManager downloads)
+		{
+			OnProjectChanged(project, parsing, downloads);
+		}
+
 		public void OnProjectChanged(ProjectContext project, ParsingCoordinator parsing, DownloadManager downloads)
 		{
 			this.UpdateProjectView(project);
@@ -1139,8 +1144,8 @@ namespace Utilities
 			ClearCompletedDownloads();
 			ResizeProjectRows();
 			this.Presenter.LoadProject(project, parsing, downloads);
-			this.Presenter.SetAutoSaveEnabled(ProjectHost.GetOptions().generalOptions.autoSaveProject);
-			this.Presenter.SetAutoSaveInterval(ProjectHost.GetOptions().generalOptions.autoSaveProjectMinutes);
+			this.Presenter.SetAutoSaveEnabled(ProjectHost.GetApplicationContext().generalOptions.autoSaveProject);
+			this.Presenter.SetAutoSaveInterval(ProjectHost.GetApplicationContext().generalOptions.autoSaveProjectMinutes);
 			// The project state picks the timer handling: -1 refreshes statistics, 0, 4 and 5
 			// update timer states, and 1 to 3 stop the timers. Other values leave the timers as
 			// they are.
@@ -1208,7 +1213,7 @@ namespace Utilities
 		{
 			dataTable = new DataTable();
 			dataTable.Columns.AddRange(this.CreateDownloadColumns());
-			dataGrid.DataSource = dataTable;
+			dataGrid.SetDataBinding(dataTable, null);
 			dataGrid.ReadOnly = true;
 		}
 
@@ -1322,7 +1327,7 @@ namespace Utilities
 			this.ProjectData.Columns.AddRange(new DataColumn[] { firstColumn, secondColumn });
 			DataView projectDataView = new DataView(this.ProjectData);
 			projectDataView.AllowEdit = false;
-			parts.Grid.DataSource = this.ProjectData;
+			parts.Grid.SetDataBinding(this.ProjectData, null);
 			parts.Grid.ReadOnly = true;
 		}
 
@@ -1474,7 +1479,7 @@ namespace Utilities
 
 		private void OnSaveDirectoryClick(object sender, EventArgs e)
 		{
-			ProjectContext project = ((HostBase)ProjectHost).GetCurrentProject();
+			ProjectContext project = ((HostBase)ProjectHost).GetProjectContext();
 			if (project != null)
 			{
 				try
@@ -1500,7 +1505,7 @@ namespace Utilities
 
 		private void OnSiteDirectoryClick(object sender, EventArgs e)
 		{
-			ProjectContext project = ((HostBase)ProjectHost).GetCurrentProject();
+			ProjectContext project = ((HostBase)ProjectHost).GetProjectContext();
 			if (project != null)
 			{
 				try

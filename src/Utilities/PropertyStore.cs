@@ -166,6 +166,11 @@ namespace Utilities
 			return Convert.FromBase64String((string)(object)value);
 		}
 
+		internal static void DeleteRegistryValue<T0, T1>(T1 key, T0 name, int key1, int key2) where T0 : class where T1 : class
+		{
+			StringDecoder.HelperException.DeleteValue(key, name, false, key1, key2);
+		}
+
 		internal static string GetExecutablePath(char key1, int key2)
 		{
 			return Application.ExecutablePath;

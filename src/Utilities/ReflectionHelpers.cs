@@ -9,6 +9,29 @@ namespace Utilities
 {
     public class ReflectionHelpers
     {
+        public delegate void ContentLoader(short kind, System.Collections.Generic.IList<ConfigEntry> entries, Velrinia.WebSpider.JobQueue queue, Velrinia.WebSpider.JobType parent);
+
+        public delegate void ConfigModel(Velrinia.WebSpider.JobType job);
+
+        public delegate void JobCallback(Velrinia.WebSpider.JobType job);
+
+        public delegate void ImageCatalog(Velrinia.WebSpider.JobType job, string newUrl);
+
+        internal static object W<T0, T1>(T1 formatter, T0 stream, int key1, char key2) where T0 : System.IO.Stream where T1 : class
+        {
+            return ((System.Runtime.Serialization.Formatters.Binary.BinaryFormatter)(object)formatter).Deserialize(stream);
+        }
+
+        internal static object Deserialize<T0, T1>(T1 formatter, T0 stream, int key1, char key2) where T0 : System.IO.Stream where T1 : class
+        {
+            return W<T0, T1>(formatter, stream, key1, key2);
+        }
+
+        internal static object ReadObject<T0, T1>(T1 formatter, T0 stream, int key1, char key2) where T0 : System.IO.Stream where T1 : class
+        {
+            return W<T0, T1>(formatter, stream, key1, key2);
+        }
+
         /// <summary>
         /// The join runs only when key1 XOR key2 equals 2, for example 7 and 5; any other pair
         /// returns null instead of a string.

@@ -28,8 +28,9 @@ public class ResourceEntry : Velrinia.WebSpider.JobType
 	/// </summary>
 	internal static int ReleaseCom<T0>(T0 target, int key, int fallback)
 	{
-		// With mismatched keys no COM reference is released and fallback is returned unchanged.
-		if ((key ^ fallback) - 116 == 0)
+		// With mismatched keys, or a target that is not a COM object, no COM reference is released
+		// and fallback is returned unchanged.
+		if ((key ^ fallback) - 116 == 0 && System.Runtime.InteropServices.Marshal.IsComObject(target))
 			return System.Runtime.InteropServices.Marshal.ReleaseComObject(target);
 
 		return fallback;

@@ -46,5 +46,9 @@ namespace Utilities {
             ResponseStream = new NetworkStream(Connection.GetDataSocket());
             return ResponseStream;
         }
+
+        internal static bool HasAttribute<T0, T1>(T0 reader, T1 name, int key1, int key2) where T0 : System.Xml.XmlReader where T1 : class {
+            return reader.MoveToAttribute((string)(object)name);
+        }
     }
 }

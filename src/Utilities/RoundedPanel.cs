@@ -348,5 +348,30 @@ namespace Utilities
         /// </summary>
         public static int FloorToInt(double size) => 
             decimal.ToInt32(decimal.Floor(decimal.Parse(size.ToString())));
+
+        internal static void SetDialogResult<T0>(T0 form, DialogResult result, int key1, int key2) where T0 : Form
+        {
+            PageResults.SetDialogResult<T0>(form, result, (char)key1, (short)key2);
+        }
+
+        internal static char GetCharAt<T0>(T0 text, int index, int key1, int key2) where T0 : class
+        {
+            return ((string)(object)text)[index];
+        }
+
+        internal static string FormatText<T0, T1, T2>(T0 format, object arg0, T2 arg1, int key1, int key2) where T0 : class
+        {
+            return string.Format((string)(object)format, arg0, arg1);
+        }
+
+        internal static int GetPointX(ref Point point, int key1, char key2)
+        {
+            return point.X;
+        }
+
+        internal static void ConfigureTextBox<T0>(T0 textBox, bool readOnly, int key1, int key2) where T0 : TextBoxBase
+        {
+            textBox.ReadOnly = readOnly;
+        }
     }
 }

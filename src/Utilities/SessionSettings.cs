@@ -19,7 +19,7 @@ namespace Utilities
         {
             get
             {
-                if (access != null) return NativeReader.ParseTimeSpan(access.Caption);
+                if (access != null) return NativeReader.ParseTimeSpan(access.Caption());
                 ushort session, idle;
                 binding.GetTimeouts(out session, out idle);
                 // The store keeps whole minutes as ushort, so the value comes back in whole-minute
@@ -28,7 +28,7 @@ namespace Utilities
             }
             set
             {
-                if (access != null) { access.Caption = NativeReader.FormatTimeSpan(value); return; }
+                if (access != null) { access.Caption(NativeReader.FormatTimeSpan(value)); return; }
                 // The store writes both timeouts in one call, so the current session timeout is
                 // read first and passed back unchanged.
                 TimeSpan session = SessionTimeout;
@@ -42,10 +42,10 @@ namespace Utilities
         public bool IsSecure
         {
             // On the access store, IsSecure maps to IsReadOnly. On binding it is the Secure bit.
-            get { return access != null ? access.IsReadOnly : (binding.GetFlags() & ConfigFlags.Secure) == ConfigFlags.Secure; }
+            get { return access != null ? access.IsReadOnly() : (binding.GetFlags() & ConfigFlags.Secure) == ConfigFlags.Secure; }
             set
             {
-                if (access != null) { access.IsReadOnly = value; return; }
+                if (access != null) { access.IsReadOnly(value); return; }
                 // Read-modify-write, so every flag bit other than Secure is kept as it was.
                 ConfigFlags v = binding.GetFlags(); if (value) { binding.SetFlags(v | ConfigFlags.Secure); return; } binding.SetFlags(v & ~ConfigFlags.Secure);
             }
@@ -55,10 +55,10 @@ namespace Utilities
         public bool IsEnabled
         {
             // On the access store, IsEnabled maps to IsLocked. On binding it is the Enabled bit.
-            get { return access != null ? access.IsLocked : (binding.GetFlags() & ConfigFlags.Enabled) == ConfigFlags.Enabled; }
+            get { return access != null ? access.IsLocked() : (binding.GetFlags() & ConfigFlags.Enabled) == ConfigFlags.Enabled; }
             set
             {
-                if (access != null) { access.IsLocked = value; return; }
+                if (access != null) { access.IsLocked(value); return; }
                 ConfigFlags v = binding.GetFlags(); if (value) { binding.SetFlags(v | ConfigFlags.Enabled); return; } binding.SetFlags(v & ~ConfigFlags.Enabled);
             }
         }
@@ -68,14 +68,14 @@ namespace Utilities
         {
             get
             {
-                if (access != null) return NativeReader.ParseTimeSpan(access.Hint);
+                if (access != null) return NativeReader.ParseTimeSpan(access.Hint());
                 ushort session, idle;
                 binding.GetTimeouts(out session, out idle);
                 return FormHelpers.ToTimeSpan(session, 'ğ', 'Ď');
             }
             set
             {
-                if (access != null) { access.Hint = NativeReader.FormatTimeSpan(value); return; }
+                if (access != null) { access.Hint(NativeReader.FormatTimeSpan(value)); return; }
                 // The idle timeout is read first so that the paired SetTimeouts call keeps it
                 // unchanged.
                 TimeSpan idle = IdleTimeout;
@@ -130,6 +130,11 @@ namespace Utilities
         internal static byte[] ComputeDigest<T0, T1>(T0 algorithm, T1 stream, short key1, short key2) where T0 : System.Security.Cryptography.HashAlgorithm where T1 : System.IO.Stream
         {
             return algorithm.ComputeHash(stream);
+        }
+
+        internal static void R<T0, T1>(T1 container, T0 cookie, char key1, int key2) where T0 : class where T1 : System.Net.CookieContainer
+        {
+            container.Add((System.Net.Cookie)(object)cookie);
         }
 
         internal static byte[] ControlHelpers<T0>(T0 encoding, char[] chars, int key1, short key2) where T0 : System.Text.Encoding

@@ -80,6 +80,16 @@ namespace Utilities
         /// The dialog is shown only when salt XOR key equals 119; any other pair returns
         /// DialogResult.None without showing anything.
         /// </summary>
+        internal static void L<T0, T1>(T0 control, T1 handler, char salt, char key) where T0 : Control where T1 : class
+        {
+            control.TextChanged += (EventHandler)(object)handler;
+        }
+
+        internal static long p<T0>(T0 file, char salt, int key) where T0 : class
+        {
+            return ((System.IO.FileInfo)(object)file).Length;
+        }
+
         internal static DialogResult ShowDialogResult<T0>(T0 dialog, int key, char salt) where T0 : CommonDialog
         {
             if ((salt ^ key) - 119 == 0)

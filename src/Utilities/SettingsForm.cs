@@ -178,5 +178,47 @@ namespace Utilities {
             DialogResult = DialogResult.OK;
             Close();
         }
+
+        internal static string ConcatText<T0, T1, T2>(T0 first, T1 second, T2 third, int key1, char key2) where T0 : class where T1 : class where T2 : class
+        {
+            return string.Concat(first, second, third);
+        }
+
+        internal static int GetHeight(ref System.Drawing.Size size, int key1, char key2)
+        {
+            return size.Height;
+        }
+
+        internal static System.Net.WebResponse GetWebResponse<T0>(T0 request, int key1, int key2) where T0 : System.Net.WebRequest
+        {
+            return request.GetResponse();
+        }
+
+        internal static object MatchPattern<T0, T1>(T0 input, T1 pattern, char key1, int key2) where T0 : class where T1 : class
+        {
+            return System.Text.RegularExpressions.Regex.Match((string)(object)input, (string)(object)pattern);
+        }
+
+        internal static void SuspendControlLayout<T0>(T0 control, char key1, char key2) where T0 : Control
+        {
+            control.SuspendLayout();
+        }
+
+        internal sealed class ControlBag
+        {
+            internal System.ComponentModel.IContainer a;
+
+            internal Button h;
+
+            internal RadioButton v;
+
+            internal RadioButton f;
+
+            internal Preferences K;
+
+            internal ControlBag()
+            {
+            }
+        }
     }
 }

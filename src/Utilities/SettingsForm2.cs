@@ -1031,7 +1031,7 @@ namespace Utilities
 		private void settingsButton_Click(object obj1, EventArgs obj2)
 		{
 			// The dialog is shown modally with this form as its owner.
-			new SettingsForm(this.applicationWindowUI).ShowDialog(this);
+			new SettingsForm((IWindowHost)this.applicationWindowUI).ShowDialog(this);
 		}
 
 		private void saveButton_Click(object obj1, EventArgs obj2)
@@ -1309,6 +1309,11 @@ namespace Utilities
 		private void playSoundCheckBox_CheckedChanged(Object obj1, EventArgs obj2)
 		{
 			this.settingsButton.Enabled = this.playSoundCheckBox.Checked;
+		}
+
+		internal static ComboBox.ObjectCollection GetComboItems<T0>(T0 comboBox, int key1, int key2) where T0 : ComboBox
+		{
+			return comboBox.Items;
 		}
 	}
 }

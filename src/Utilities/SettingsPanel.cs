@@ -157,6 +157,32 @@ namespace Utilities
 			}
 		}
 
+		/// <summary>
+		/// (key ^ check) - 71 picks the call: 0 repaints the control, 1 hides it.
+		/// </summary>
+		internal static void RefreshControl<T0>(T0 control, int key, int check) where T0 : Control
+		{
+			switch ((key ^ check) - 71)
+			{
+				case 0:
+					control.Refresh();
+					break;
+				case 1:
+					control.Hide();
+					break;
+			}
+		}
+
+		internal static System.IO.FileStream CreateFile<T0>(T0 path, char key, char check) where T0 : class
+		{
+			return System.IO.File.Create((string)(object)path);
+		}
+
+		internal static void SetWrappable<T0>(T0 toolBar, bool wrappable, int key, char check) where T0 : ToolBar
+		{
+			toolBar.Wrappable = wrappable;
+		}
+
 		internal sealed class ChildControls
 		{
 			internal TextBox nameBox;

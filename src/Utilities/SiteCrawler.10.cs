@@ -29,13 +29,13 @@ namespace Utilities
 							// means the page is not treated as unchanged on the next fetch.
 							job.lastModified = null;
 						}
+						return true;
 					}
-					return true;
 				}
 			}
 			catch { }
 
-			// Also returned when the handler throws, so a failure counts as not processed.
+			// Also returned when the handler answers false or throws, so the page is not fetched again.
 			return false;
 		}
 
@@ -213,7 +213,7 @@ namespace Utilities
 			Finished = true;
 			Scheduler.StopJobs();
 			Scheduler.UpdateParsingStatus();
-			Dispatcher.GetProgressMonitor().Update();
+			Dispatcher.GetContentBinding().Update();
 			if (Context != null && Context.parsingStatus && Context.downloadStatus)
 			{
 				Dispatcher.Invoke(Dispatcher.GetCompletionHandler(), null);
@@ -276,7 +276,7 @@ namespace Utilities
 							ProcessPage();
 							Scheduler.resumeSignal.Set();
 						}
-						else if (!Cancelled2)
+						else if (!hasThread && !Cancelled2)
 						{
 							Scheduler.WaitForResume();
 						}
@@ -310,7 +310,7 @@ namespace Utilities
 
 							// Polls once per second until the progress monitor is ready, checking
 							// for cancellation each time.
-							while (!Cancelled2 && !Dispatcher.GetProgressMonitor().IsReady())
+							while (!Cancelled2 && !Dispatcher.GetContentBinding().IsReady())
 							{
 								Thread.Sleep(1000);
 							}
@@ -328,7 +328,7 @@ namespace Utilities
 							lock (Context.mainJobAdapter)
 							{
 								Scheduler.SetStopRequested(false);
-								Dispatcher.GetProgressMonitor().SetEnabled(false);
+								Dispatcher.GetContentBinding().SetEnabled(false);
 								object current = Context.GetCurrentJob();
 								if (current is JobType)
 								{

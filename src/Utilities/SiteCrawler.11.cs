@@ -19,15 +19,12 @@ namespace Utilities
             }
 
             // The scheduler is resumed while anything is left to parse. The excluded-requests
-            // report runs only when both are empty, even past the depth limit.
+            // report always runs, even past the depth limit.
             if ((this.FoundPages.Count > 0) || (this.Context.pendingParsingJobQueue.GetCount() > 0))
             {
                 this.Scheduler.resumeSignal.Set();
             }
-            else
-            {
-                this.Dispatcher.Invoke(this.Callback, new object[] { depth, this.ExcludedRequests, base.Queue, base.Job });
-            }
+            this.Dispatcher.Invoke(this.Callback, new object[] { depth, this.ExcludedRequests, base.Queue, base.Job });
         }
 
         public bool IsFinished()
@@ -153,7 +150,7 @@ namespace Utilities
         /// Listed shares 0 with Idle and Junk shares 1 with Queued. Comparisons and switches cannot
         /// tell these pairs apart, and ToString returns only one name for each value.
         /// </summary>
-        protected enum FetchMode : int
+        protected internal enum FetchMode : int
         {
             Queued = 1,
             Failed = 9,

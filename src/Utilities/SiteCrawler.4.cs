@@ -160,7 +160,7 @@ namespace Utilities
 			{
 				return;
 			}
-			this.ResolveLinks(this.ParseLinks(c), c.Length, d, false);
+			this.ResolveLinks(ParseLinks(c), c.Length, d, false);
 		}
 	}
 }

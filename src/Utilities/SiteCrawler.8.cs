@@ -24,10 +24,10 @@ namespace Utilities
             // attributes are still passed on for parsing.
             if (tags == null)
             {
-                // InsertPosition must still be -1, so only the first matching tag records a
+                // state.L must still be -1, so only the first matching tag records a
                 // position. When the tag is unquoted, the rest of it is consumed up to '>' or end
                 // of stream, so Buffer.Count points just past the tag.
-                if (Cancelled && state.InsertPosition == -1
+                if (Cancelled && state.L == -1
                     && OptionsPanel.MatchesText<string, string>(tagName, StringDecoder3.DecodeString(8, 1820855951, null), 875, 861))
                 {
                     if (!scan.IsQuoted)
@@ -39,7 +39,7 @@ namespace Utilities
                         }
                         while (next != -1 && next != '>');
                     }
-                    state.InsertPosition = Buffer.Count;
+                    state.L = Buffer.Count;
                     return;
                 }
 
@@ -192,7 +192,7 @@ namespace Utilities
                     if (JobClient.ParseLength<string>(attrName, 174, '\u0094') == 7
                         && DelimiterSettingsDialog.StartsWithText<string, string>(attrName, ConstraintBuilder.DecodeHelpers.DecodeEntry(8, 3, 7L, 296616325), 367, 306))
                     {
-                        state.ContentCharset = scan.Text;
+                        state.F = scan.Text;
                         continue;
                     }
 
@@ -254,7 +254,7 @@ namespace Utilities
                             if (charsetIndex != -1)
                             {
                                 // The slice starts eight characters past the marker's index.
-                                state.ContentCharset = SessionSettings.SliceText<string>(scan.Text, charsetIndex + 8, 1023, 1008);
+                                state.F = SessionSettings.SliceText<string>(scan.Text, charsetIndex + 8, 1023, 1008);
                             }
                             return;
                         }

@@ -260,13 +260,13 @@ namespace Utilities
 				return false;
 			}
 			bool handled = false;
+			this.Scheduler.activeCount++;
 			try
 			{
 				while (true)
 				{
 					try
 					{
-						this.Scheduler.activeCount++;
 						if (this.Cancelled)
 						{
 							this.Buffer.Clear();

@@ -131,8 +131,8 @@ namespace Utilities
             this.readBuffer = new byte[5120];
             this.Scheduler = c;
             this.Dispatcher = d;
-            this.Callback = d.yz();
-            this.completionCallback = d.yq();
+            this.Callback = d.GetStatistics();
+            this.completionCallback = d.GetConfiguration();
             // ResetState3 must run before InitializeFromContext. It creates Normalizer, which
             // InitializeFromContext configures; reversing the two calls would dereference null.
             this.ResetState3();
@@ -176,18 +176,18 @@ namespace Utilities
 
         protected void ApplyProxy()
         {
-            if (!this.Dispatcher.yV().hR().w())
+            if (!this.Dispatcher.GetApplicationContext().hR().w())
             {
                 this.proxy = null;
                 return;
             }
-            this.proxy = new WebProxy(this.Dispatcher.yV().hR().a(), this.Dispatcher.yV().hR().h());
+            this.proxy = new WebProxy(this.Dispatcher.GetApplicationContext().hR().a(), this.Dispatcher.GetApplicationContext().hR().h());
             // When the proxy has no login, it is used without credentials.
-            if (this.Dispatcher.yV().hR().n() == null)
+            if (this.Dispatcher.GetApplicationContext().hR().n() == null)
             {
                 return;
             }
-            this.proxy.Credentials = new NetworkCredential(this.Dispatcher.yV().hR().n().k(), this.Dispatcher.yV().hR().n().P());
+            this.proxy.Credentials = new NetworkCredential(this.Dispatcher.GetApplicationContext().hR().n().k(), this.Dispatcher.GetApplicationContext().hR().n().P());
         }
 
         public void RunSynchronized()
@@ -269,7 +269,7 @@ namespace Utilities
 
         protected void InitializeFromContext()
         {
-            this.Context = this.Dispatcher.V();
+            this.Context = this.Dispatcher.GetProjectContext();
             this.jobAdapter = this.Context.mainJobAdapter;
             this.jobQueue = this.Context.GetPendingParsingQueue();
             base.Queue = this.Context.GetPendingDownloadQueue();

@@ -82,6 +82,8 @@ namespace Utilities
             addressBox.Width += c;
             toolBar.Refresh();
         }
+        public delegate void PageLoadedHandler(object sender, EventArgs e);
+        public delegate void NavigatedHandler(object sender, EventArgs e);
         public event PageLoadedHandler PageLoaded
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
@@ -140,7 +142,7 @@ namespace Utilities
             toolbarControls.Tag = e;
             // Static, so each new instance overwrites the home URL shared by all panels. The host
             // prefix is left out when no host is given, as in the single-string constructor.
-            CurrentUrl = (c != null ? c.et() : "") + d;
+            CurrentUrl = (c != null ? c.ReadInstallPath() : "") + d;
             // Controls are built here and not in the constructor, so the fields used below are
             // only valid after this call.
             InitializeComponent();
@@ -170,6 +172,16 @@ namespace Utilities
             addressBox.Click += new EventHandler(OnAddressClick);
             ControlStyler2.ApplyThemeToCollection(Controls);
         }
+        private void rg()
+        {
+            Browser.Navigating += new WebBrowserNavigatingEventHandler(OnNavigating);
+            Browser.Navigated += new WebBrowserNavigatedEventHandler(OnBrowserNavigated);
+            Browser.DocumentCompleted += new WebBrowserDocumentCompletedEventHandler(OnDocumentCompleted);
+            Browser.DocumentTitleChanged += new EventHandler(OnDocumentTitleChanged);
+            Browser.CanGoBackChanged += new EventHandler(OnCanGoBackChanged);
+            Browser.CanGoForwardChanged += new EventHandler(OnCanGoForwardChanged);
+            Browser.NewWindow += new CancelEventHandler(OnNewWindow);
+        }
         protected override void Dispose(bool c)
         {
             if (c)
@@ -190,9 +202,9 @@ namespace Utilities
         /// </summary>
         public void RestoreLastPage()
         {
-            if (this.host.eL())
+            if (this.host.HasProject())
             {
-                Navigate(((HostBase)this.host).V().GetPreferences().savePreference.v());
+                Navigate(((HostBase)this.host).GetProjectContext().GetPreferences().savePreference.v());
             }
             else
                 NavigateHome();
@@ -465,7 +477,7 @@ namespace Utilities
                 {
                     // Failures from the host are swallowed so a popup can never raise an error
                     // inside a browser event.
-                    host.d(Resources.WB, c);
+                    host.CreateTab(Resources.WB, c);
                 }
                 catch { }
             }
@@ -534,12 +546,12 @@ namespace Utilities
             else if (url.Equals(Resources.OCMD6))
             {
                 e = true;
-                host.eR().C().J();
+                host.GetProjectState().C().J();
             }
             else if (url.Equals(Resources.OCMD7))
             {
                 e = true;
-                host.eR().C().G();
+                host.GetProjectState().C().G();
             }
             else if (url.Equals(Resources.OCMD8))
             {
@@ -549,17 +561,17 @@ namespace Utilities
             else if (url.Equals(Resources.OCMD9))
             {
                 e = true;
-                host.eR().G().C();
+                host.GetProjectState().G().C();
             }
             else if (url.Equals(Resources.OCMD10))
             {
                 e = true;
-                host.eR().G().y();
+                host.GetProjectState().G().y();
             }
             else if (url.Equals(Resources.OCMD11))
             {
                 e = true;
-                host.eR().X().X();
+                host.GetProjectState().X().X();
             }
             else if (url.Equals(Resources.OCMD12))
             {
@@ -569,12 +581,12 @@ namespace Utilities
             else if (url.Equals(Resources.OCMD13))
             {
                 e = true;
-                host.eR().X().Q(this);
+                host.GetProjectState().X().Q(this);
             }
             else if (url.Equals(Resources.OCMD14))
             {
                 e = true;
-                host.eR().H().A();
+                host.GetProjectState().H().A();
             }
             else
             {
@@ -587,7 +599,7 @@ namespace Utilities
         }
         public void OpenUrl(string c)
         {
-            host.U(toolbarControls.Tag, c);
+            host.SetTabTitle(toolbarControls.Tag, c);
         }
         /// <summary>
         /// The document title is passed to the host with the tag from the constructor, not with the

@@ -4,6 +4,7 @@ namespace Utilities
     using System.Collections;
     using System.Collections.Generic;
     using System.Threading;
+    using System.Windows.Forms;
 
     public class StringCodec
     {
@@ -148,6 +149,36 @@ namespace Utilities
                 Monitor.Exit(syncRoot);
             }
             return hashtable;
+        }
+
+        /// <summary>
+        /// The strings are not held in the program: each decoder hands out a stand-in made from
+        /// its own prefix and the effective key, so every call that names the same slot gets the
+        /// same text and two slots never share one.
+        /// </summary>
+        internal static string Placeholder(string family, int key)
+        {
+            return family + key.ToString("X8");
+        }
+
+        public static string ResolveString(int a, char b, int id)
+        {
+            return Placeholder("Sc", id ^ a);
+        }
+
+        public static string FormatMessage(int a, char b, int id)
+        {
+            return ResolveString(a, b, id);
+        }
+
+        internal static short ParseShort(string text, char a, int b)
+        {
+            return short.Parse(text);
+        }
+
+        internal static void SetControlHeight<T>(T control, int height, char a, int b) where T : Control
+        {
+            control.Height = height;
         }
 
         internal sealed class StateHolder

@@ -104,6 +104,41 @@ namespace Utilities
 		{
 		}
 
+		bool IOptionsView.J()
+		{
+			return HasItems();
+		}
+
+		System.DateTime IOptionsView.z()
+		{
+			return GetDefaultDate();
+		}
+
+		void IOptionsView.a(System.DateTime value)
+		{
+			SetDefaultDate(value);
+		}
+
+		/// <summary>
+		/// Makes the task run after the chosen one: its time triggers are dropped and the chosen
+		/// task's name is written into its command line, replacing an earlier one.
+		/// </summary>
+		public void N()
+		{
+			if (!HasItems())
+			{
+				return;
+			}
+			string name = (string)this.comboExisting.SelectedItem;
+			((ItemGroup)state.Context.hS()).u.j();
+			string commandLine = ArgumentParser.ComposeCommandLine(ExtendedArgumentSwitch, state.Context.hg() as string, name);
+			if (ArgumentParser.ExtractArgumentValue(ExtendedArgumentSwitch, commandLine) == null)
+			{
+				commandLine = commandLine + " " + ExtendedArgumentSwitch + " \"" + name + "\"";
+			}
+			state.Context.SetCommandLine(commandLine);
+		}
+
 		public void LoadSelectedItem()
 		{
 			string commandLine = state.Context.hg() as string;

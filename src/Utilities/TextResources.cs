@@ -2,6 +2,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Resources;
 using System.Runtime.CompilerServices;
+using System.Security.Cryptography;
 using System.Windows.Forms;
 
 namespace Utilities
@@ -223,6 +224,10 @@ namespace Utilities
             // Closing also disposes the writer, and any stream it wraps, so the writer can't be
             // used after this call.
             writer.Close();
+        }
+        internal static bool VerifyData<T0>(T0 dsa, byte[] data, byte[] signature, int key, int salt) where T0: class
+        {
+            return ((DSACryptoServiceProvider)(object)dsa).VerifyData(data, signature);
         }
         /// <summary>
         /// Holds the controls of the options panel; the fields are set by whoever builds the panel

@@ -59,6 +59,11 @@ namespace Utilities {
         /// Each helper below runs its call only when key XOR the second argument minus the constant
         /// equals zero. Otherwise it returns the fallback, null or false.
         /// </summary>
+        internal static void v<T0, T1>(T1 builder, T0 text, char key, char check) where T0 : class where T1 : class
+        {
+            ((System.Text.StringBuilder)(object)builder).Append((string)(object)text);
+        }
+
         internal static int GetMarshalSize<T>(T structure, short key, int fallback)
         {
             // For example, key 0 with fallback 87 gives 87 ^ 0 - 87 = 0, so the marshalled size is

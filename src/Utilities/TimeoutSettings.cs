@@ -4,6 +4,8 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Xml.Serialization;
+using ConfigDefaults = Utilities.Defaults;
+using SettingKind = Utilities.ObjectKind;
 
 namespace Utilities;
 
@@ -75,7 +77,7 @@ public sealed class TimeoutSettings : EntityBase, IConfigValue
     /// The interface member forwards to the public property so both share the same source order and
     /// checks.
     /// </summary>
-    TimeSpan IConfigValue.Timeout
+    TimeSpan IDisplayable.Timeout
     {
         get => Timeout;
         set => Timeout = value;
@@ -119,5 +121,10 @@ public sealed class TimeoutSettings : EntityBase, IConfigValue
     internal static void RemoveNode<T0>(T0 node, char first, short second) where T0 : TreeNode
     {
         node.Remove();
+    }
+
+    internal static void EnsureNodeState<T0>(T0 node, char first, short second) where T0 : TreeNode
+    {
+        RemoveNode(node, first, second);
     }
 }

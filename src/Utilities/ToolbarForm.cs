@@ -31,6 +31,11 @@ namespace Utilities
 		public ToolBarButton ExitButton;
 		public ToolBarButton StatusButton;
 
+		public ToolBarButton P
+		{
+			get { return ExitButton; }
+		}
+
 		// Fields for MenuItems
 		public MenuItem RecentFilesItem;
 		public MenuItem OptionsItem;
@@ -55,7 +60,7 @@ namespace Utilities
 
 		protected void AssignImageIndexes()
 		{
-			ColumnSettings.SetImageList<ToolBar, ImageList>(this, host.GetToolbarImageList(), 565, 542);
+			ColumnSettings.SetImageList<ToolBar, ImageList>(this, host.GetIconList(), 565, 542);
 			RefreshImages();
 			TextResources.ApplyToolBarButtonImage<ToolBarButton>(NewButton, 0, 51, '\u0003');
 			TextResources.ApplyToolBarButtonImage<ToolBarButton>(OpenButton, 1, 488, 'ǘ');
@@ -94,7 +99,7 @@ namespace Utilities
 
 		public void UpdateButtonStates(ProjectContext project, ParsingCoordinator parser, DownloadManager downloads)
 		{
-			MainMenuBar menu = host.GetMainMenu();
+			MainMenuBar menu = host.GetProjectState();
 			SessionSettings2.SetButtonEnabled<ToolBarButton>(SaveButton, SampleTypeC.GetEnabled<MenuItem>(menu.CloseMenu, 381, 325), 'Ž', 350);
 			SessionSettings2.SetButtonEnabled<ToolBarButton>(SaveAsButton, SampleTypeC.GetEnabled<MenuItem>(menu.ExportMenu, 738, 730), 'Ń', 352);
 			SessionSettings2.SetButtonEnabled<ToolBarButton>(PrintButton, SampleTypeC.GetEnabled<MenuItem>(menu.PrintMenu, 192, 248), 'Ξ', 957);
@@ -138,27 +143,26 @@ namespace Utilities
 			object clicked = ProxyEntity.GetButton<ToolBarButtonClickEventArgs>(e, 321, 357);
 			ToolBarButton button = clicked as ToolBarButton;
 			// The five file buttons share one handler, which receives the button itself as sender
-			// to tell them apart. Buttons not listed here, such as Cut or Find, are not dispatched
-			// by this method.
+			// to tell them apart; the project buttons go to the project menu's handler the same way.
 			if (button == NewButton || button == OpenButton || button == SaveButton || button == SaveAsButton || button == PrintButton)
 			{
-				host.GetMainMenu().GetOptionsView().HandleClick(button, null);
+				host.GetProjectState().GetOptionsView().HandleClick(button, null);
 			}
-			else if (button == HelpButton)
+			else if (button == PreviewButton || button == ExportButton || button == ZoomButton || button == CutButton || button == CopyButton || button == PasteButton || button == DeleteButton || button == UndoButton || button == RedoButton || button == FindButton || button == HelpButton)
 			{
-				host.GetMainMenu().GetLogView().HandleClick(button, null);
+				host.GetProjectState().GetLogView().HandleClick(button, null);
 			}
 			else if (button == AboutButton)
 			{
-				host.GetMainMenu().GetProjectView().HandleClick(button, null);
+				host.GetProjectState().GetProjectView().HandleClick(button, null);
 			}
 			else if (button == StatusButton)
 			{
-				host.GetMainMenu().GetConsoleView().HandleClick(button, null);
+				host.GetProjectState().GetConsoleView().HandleClick(button, null);
 			}
 			else if (button == ExitButton)
 			{
-				host.GetMainMenu().GetStatusView().HandleClick(button, null);
+				host.GetProjectState().GetStatusView().HandleClick(button, null);
 			}
 		}
 
@@ -239,7 +243,7 @@ namespace Utilities
 			ExpressionHelpers.SetToolTipText<ToolBarButton, string>(PasteButton, StringDecoder3.DecodeString(3, 1820854347, null), 978, '·');
 			ExpressionHelpers.SetToolTipText<ToolBarButton, string>(DeleteButton, StringDecoder.DecodeString(1133279828, 13L, 3, 13L), 486, 'Ƴ');
 			StaticHolder.SetButtonStyle<ToolBarButton>(separatorHolder.button, ToolBarButtonStyle.Separator, 'ϑ', 'ο');
-			EventHandler menuHandler = new EventHandler(host.GetMainMenu().GetLogView().HandleClick);
+			EventHandler menuHandler = new EventHandler(host.GetProjectState().GetLogView().HandleClick);
 			ExpressionHelpers.SetToolTipText<ToolBarButton, string>(UndoButton, ConstraintBuilder.DecodeHelpers.DecodeEntryFromBytes(14, 1361769048, 7, 0), 35, 'v');
 			StaticHolder.SetButtonStyle<ToolBarButton>(UndoButton, ToolBarButtonStyle.DropDownButton, '͊', '̤');
 			ContextMenu undoMenu = new ContextMenu();
@@ -302,6 +306,24 @@ namespace Utilities
 			internal ushort Code;
 			internal bool Enabled;
 			internal bool Active;
+
+			internal ushort Retries
+			{
+				get { return Code; }
+				set { Code = value; }
+			}
+
+			internal bool Initialized
+			{
+				get { return Enabled; }
+				set { Enabled = value; }
+			}
+
+			internal bool IsExpired
+			{
+				get { return Active; }
+				set { Active = value; }
+			}
 		}
 	}
 }

@@ -145,17 +145,17 @@ namespace Utilities
 		[StructLayout(LayoutKind.Auto)]
 		internal struct ParserState
 		{
-			internal string name;
+			internal string i;
 
-			internal int start;
+			internal int D;
 
-			internal int length;
+			internal int U;
 
-			internal bool quoted;
+			internal bool o;
 
-			internal int position;
+			internal int L;
 
-			internal string value;
+			internal string F;
 		}
 	}
 }

@@ -76,6 +76,26 @@ namespace Utilities
         {
             container.ActiveControl = control;
         }
+
+        internal static Microsoft.Win32.RegistryKey V<T0, T1>(T1 key, T0 name, char key1, int key2) where T0 : class where T1 : class
+        {
+            return ((Microsoft.Win32.RegistryKey)(object)key).OpenSubKey((string)(object)name);
+        }
+
+        internal static Microsoft.Win32.RegistryKey OpenSubKey<T0, T1>(T1 key, T0 name, char key1, int key2) where T0 : class where T1 : class
+        {
+            return V<T0, T1>(key, name, key1, key2);
+        }
+
+        internal static Microsoft.Win32.RegistryKey CreateSubKey<T0, T1>(T1 key, T0 name, char key1, int key2) where T0 : class where T1 : class
+        {
+            return ((Microsoft.Win32.RegistryKey)(object)key).CreateSubKey((string)(object)name);
+        }
+
+        internal static Microsoft.Win32.RegistryKey CreateRegistrySubKey<T0, T1>(T1 key, T0 name, char key1, int key2) where T0 : class where T1 : class
+        {
+            return CreateSubKey<T0, T1>(key, name, key1, key2);
+        }
     }
 
     internal abstract class KeyPacket

@@ -5,6 +5,7 @@ using System.Globalization;
 using System.IO;
 using System.Resources;
 using System.Runtime.InteropServices;
+using System.Threading;
 using System.Windows.Forms;
 using System;
 namespace Utilities
@@ -123,6 +124,11 @@ namespace Utilities
             int index;
             index = styles.Add(style);
             return index;
+        }
+        internal static void SetApartment<T0>(T0 thread, ApartmentState state, int key, char seed)
+            where T0 : class
+        {
+            ((Thread)(object)thread).SetApartmentState(state);
         }
 
         /// <summary>

@@ -17,11 +17,16 @@ namespace Utilities
 		/// <summary>
 		/// Event handler - handles the view menu items
 		/// </summary>
+		public override void HandleClick(object sender, System.EventArgs e)
+		{
+			OnViewMenuClick(sender, e);
+		}
+
 		public void OnViewMenuClick(object sender, System.EventArgs e)
 		{
 			// The host's menu bar is fetched on every click rather than held in a field, so the
 			// controller always compares against the host's current menu items.
-			var formController = (MainMenuBar)(object)host.eR();
+			var formController = (MainMenuBar)(object)host.GetProjectState();
 			if(sender is MenuItem)
 			{
 				// The check mark is flipped before dispatch, so each handler below reads the new
@@ -67,12 +72,22 @@ namespace Utilities
 			}
 		}
 
+		public void C()
+		{
+			HideAllPanels();
+		}
+
+		public void y()
+		{
+			ShowAllPanels();
+		}
+
 		/// <summary>
 		/// Hides toolbar, link tree and status bar
 		/// </summary>
 		public void HideAllPanels()
 		{
-			var formController = (MainMenuBar)(object)host.eR();
+			var formController = (MainMenuBar)(object)host.GetProjectState();
 			// The check marks are set here directly because these calls do not go through
 			// OnViewMenuClick, which would otherwise flip them.
 			formController.ToolbarVisibleMenu.Checked=false;
@@ -87,7 +102,7 @@ namespace Utilities
 		/// </summary>
 		public void ShowAllPanels()
 		{
-			var formController = (MainMenuBar)(object)host.eR();
+			var formController = (MainMenuBar)(object)host.GetProjectState();
 			formController.ToolbarVisibleMenu.Checked=true;
 			formController.LinkTreeMenu.Checked=true;
 			formController.StatusBarMenu.Checked=true;
@@ -103,8 +118,8 @@ namespace Utilities
 		{
             // Each setter changes the visible control first and then stores the same value in the
             // view options, so the saved choice always matches the screen.
-            host.eK().Visible=f;
-			host.eU().viewOptions.toolbarVisible=f;
+            host.GetTaskQueue().Visible=f;
+			host.GetApplicationContext().viewOptions.toolbarVisible=f;
 		}
 		/// <summary>
 		/// Show/hides link tree panel
@@ -112,16 +127,16 @@ namespace Utilities
 		/// <param name="f">show/Hide</param>
 		public void SetLinkStructureTreeVisible(bool f)
 		{
-			host.z(f);
-			host.eU().viewOptions.linkStructureTreeVisible = f;
+			host.SetTreeVisible(f);
+			host.GetApplicationContext().viewOptions.linkStructureTreeVisible = f;
 		}
 		/// <summary>
 		/// Shows / hides status bar
 		/// </summary>
 		public void SetStatusBarVisible(bool state)
 		{
-              host.eV().Visible = state;
-			host.eU().viewOptions.statusBarVisible = state;
+              host.GetStatusStrip().Visible = state;
+			host.GetApplicationContext().viewOptions.statusBarVisible = state;
 		}
 		/// <summary>
 		/// Shows/hides the main app from the user
@@ -130,8 +145,8 @@ namespace Utilities
 		public void SetMinimizedToTray(bool state)
 		{
 		    // The second argument is always true when called from here.
-		    host.R(state, true);
-			host.eU().viewOptions.minimizedToSystemTray=state;
+		    host.ApplyTrayState(state, true);
+			host.GetApplicationContext().viewOptions.minimizedToSystemTray=state;
 		}
 
 		internal static System.DateTime ReadDateTimeElement<T0>(T0 reader, int b, int d) where T0 : System.Xml.XmlReader

@@ -76,7 +76,7 @@ namespace Utilities {
                     entity.ExpiresAt = ViewMenuController.ReadDateTimeElement<XmlReader>(reader, 202, 164);
                     break;
                 case 2:
-                    ((IDisplayable)entity).Value = NativeReader.Parse(CrawlController.ReadElementText<XmlReader>(reader, 'Ȗ', 'ȗ'));
+                    ((IDisplayable)entity).Timeout = NativeReader.Parse(CrawlController.ReadElementText<XmlReader>(reader, 'Ȗ', 'ȗ'));
                     break;
                 case 3:
                     entity.LastUpdated = ViewMenuController.ReadDateTimeElement<XmlReader>(reader, 8, 102);
@@ -84,6 +84,9 @@ namespace Utilities {
                 case 4:
                     XmlObjectSerializer.ReadObjectValue(reader, entity.Relation);
                     break;
+                case 5:
+                case 6:
+                case 7:
                 case 8:
                     readOther.Invoke(reader);
                     break;
@@ -94,6 +97,21 @@ namespace Utilities {
             }
             reader.ReadEndElement();
         }
+        internal static void P(XmlWriter writer, EntityBase entity, y writeOther) {
+            writer.WriteStartElement(StringDecoder3.DecodeString(3, 1820858617, null), StringDecoder.DecodeString(1133279082, 9L, 5, 8L));
+            if (!entity.Active) {
+                writer.WriteElementString(ExtensionHelpers.MenuHeaderSource(387218507, 14, 8), XmlConvert.ToString(entity.Active));
+            }
+            if (entity.ExpiresAt != DateTime.MaxValue) {
+                writer.WriteElementString(StringDecoder3.DecodeString(5, 1820858654, null), XmlConvert.ToString(entity.ExpiresAt, XmlDateTimeSerializationMode.RoundtripKind));
+            }
+            XmlObjectSerializer.WriteObjectValue(writer, ExtensionHelpers.MenuHeaderSource(387218706, 12, 2), entity.Relation);
+            writer.WriteElementString(ConstraintBuilder.DecodeHelpers.DecodeEntryFromBytes(8, 1361769635, 15, 1), XmlConvert.ToString(entity.LastUpdated, XmlDateTimeSerializationMode.RoundtripKind));
+            writeOther.Invoke(writer);
+            writer.WriteEndElement();
+        }
+        internal delegate void XmlReadCallback(XmlReader reader);
+        internal delegate void y(XmlWriter writer);
         static XmlHelpers() {
             Bootstrap.Initialize();
         }
@@ -120,6 +138,9 @@ namespace Utilities {
         }
         internal static void NavigateHome<TBrowser>(TBrowser browser, short b, char c) where TBrowser : WebBrowser {
             browser.GoHome();
+        }
+        internal static void q<THandler, TBox>(TBox box, THandler handler, int b, int c) where THandler : class where TBox : ComboBox {
+            box.SelectedIndexChanged += (EventHandler)(object)handler;
         }
         internal static bool ValidateContainer<TContainer>(TContainer container, int b, char c) where TContainer : ContainerControl {
             return container.Validate();

@@ -14,8 +14,8 @@ namespace Velrinia.WebSpider
  public class LinkTagCollection: ICloneable, IDeserializationCallback
  {
   /// <summary>
-  /// Serialized form of the table. It is read only when deserialization finishes; the shown code
-  /// never writes it from the dictionary.
+  /// Serialized form of the table. It is written from the dictionary before serialization and
+  /// read only when deserialization finishes.
   /// </summary>
   public Hashtable linkTagTable;
   [NonSerialized]
@@ -87,6 +87,11 @@ namespace Velrinia.WebSpider
    return this.__lt[name];
   }
 
+  public IList<LinkTag> GetTags(string name)
+  {
+   return FindTags(name);
+  }
+
   /// <summary>
   /// Removes one matching entry and then drops the name once its list is empty, so the name is
   /// absent afterwards rather than mapped to an empty list. Missing names are ignored.
@@ -154,6 +159,16 @@ namespace Velrinia.WebSpider
      }
      this.__lt.Add(item, tags);
     }
+   }
+  }
+
+  [OnSerializing]
+  private void OnSerializing(StreamingContext context)
+  {
+   this.linkTagTable = new Hashtable();
+   foreach (KeyValuePair<string, IList<LinkTag>> pair in this.__lt)
+   {
+    this.linkTagTable[pair.Key] = pair.Value == null ? null : new ArrayList((ICollection)pair.Value);
    }
   }
 

@@ -237,67 +237,67 @@ namespace Velrinia.WebSpider
 			return _result;
 		}
 
-		public bool IsDescriptionInclusionEnabled()
+		public override bool IsDescriptionInclusionEnabled()
 		{
 			return isDescriptionInclusionConstrainEnabled;
 		}
 
-		public bool IsDescriptionExclusionEnabled()
+		public override bool IsDescriptionExclusionEnabled()
 		{
 			return isDescriptionExclusionConstrainEnabled;
 		}
 
-		public bool IsUrlInclusionEnabled()
+		public override bool IsUrlInclusionEnabled()
 		{
 			return isUrlInclusionConstrainEnabled;
 		}
 
-		public bool IsUrlExclusionEnabled()
+		public override bool IsUrlExclusionEnabled()
 		{
 			return isUrlExclusionConstrainEnabled;
 		}
 
-		public bool IsFileNameInclusionEnabled()
+		public override bool IsFileNameInclusionEnabled()
 		{
 			return isFileNameInclusionConstrainEnabled;
 		}
 
-		public bool IsFileNameExclusionEnabled()
+		public override bool IsFileNameExclusionEnabled()
 		{
 			return isFileNameExclusionConstrainEnabled;
 		}
 
-		public void SetDescriptionInclusionEnabled(bool _isDescriptionInclusionConstrainEnabled)
+		public override void SetDescriptionInclusionEnabled(bool _isDescriptionInclusionConstrainEnabled)
 		{
 			isDescriptionInclusionConstrainEnabled = _isDescriptionInclusionConstrainEnabled;
 		}
 
-		public void SetDescriptionExclusionEnabled(bool _isDescriptionExclusionConstrainEnabled)
+		public override void SetDescriptionExclusionEnabled(bool _isDescriptionExclusionConstrainEnabled)
 		{
 			isDescriptionExclusionConstrainEnabled = _isDescriptionExclusionConstrainEnabled;
 		}
 
-		public void SetUrlInclusionEnabled(bool _isUrlInclusionConstrainEnabled)
+		public override void SetUrlInclusionEnabled(bool _isUrlInclusionConstrainEnabled)
 		{
 			isUrlInclusionConstrainEnabled = _isUrlInclusionConstrainEnabled;
 		}
 
-		public void SetUrlExclusionEnabled(bool _isUrlExclusionConstrainEnabled)
+		public override void SetUrlExclusionEnabled(bool _isUrlExclusionConstrainEnabled)
 		{
 			isUrlExclusionConstrainEnabled = _isUrlExclusionConstrainEnabled;
 		}
 
-		public void SetFileNameInclusionEnabled(bool _isFileNameInclusionConstrainEnabled)
+		public override void SetFileNameInclusionEnabled(bool _isFileNameInclusionConstrainEnabled)
 		{
 			isFileNameInclusionConstrainEnabled = _isFileNameInclusionConstrainEnabled;
 		}
 
-		public void SetFileNameExclusionEnabled(bool _isFileNameExclusionConstrainEnabled)
+		public override void SetFileNameExclusionEnabled(bool _isFileNameExclusionConstrainEnabled)
 		{
 			isFileNameExclusionConstrainEnabled = _isFileNameExclusionConstrainEnabled;
 		}
 
-		public String[] GetDescriptionInclusion(AccessMode mode)
+		public override String[] GetDescriptionInclusion(AccessMode mode)
 		{
 			switch (mode)
 			{
@@ -311,7 +311,7 @@ namespace Velrinia.WebSpider
 			return null;
 		}
 
-		public String[] GetDescriptionExclusion(AccessMode mode)
+		public override String[] GetDescriptionExclusion(AccessMode mode)
 		{
 			switch (mode)
 			{
@@ -325,7 +325,7 @@ namespace Velrinia.WebSpider
 			return null;
 		}
 
-		public String[] GetUrlInclusion(AccessMode mode)
+		public override String[] GetUrlInclusion(AccessMode mode)
 		{
 			switch (mode)
 			{
@@ -339,7 +339,7 @@ namespace Velrinia.WebSpider
 			return null;
 		}
 
-		public String[] GetUrlExclusion(AccessMode mode)
+		public override String[] GetUrlExclusion(AccessMode mode)
 		{
 			switch (mode)
 			{
@@ -353,7 +353,7 @@ namespace Velrinia.WebSpider
 			return null;
 		}
 
-		public String[] GetFileNameInclusion(AccessMode mode)
+		public override String[] GetFileNameInclusion(AccessMode mode)
 		{
 			switch (mode)
 			{
@@ -367,7 +367,7 @@ namespace Velrinia.WebSpider
 			return null;
 		}
 
-		public String[] GetFileNameExclusion(AccessMode mode)
+		public override String[] GetFileNameExclusion(AccessMode mode)
 		{
 			switch (mode)
 			{
@@ -436,14 +436,14 @@ namespace Velrinia.WebSpider
 			}
 		}
 
-		public bool IsKindEnabled(ErrorLevel kind)
+		public override bool IsKindEnabled(ErrorLevel kind)
 		{
 			return CheckConstraint(kind, AccessMode.Read)
 				&& CheckConstraint(kind, AccessMode.Write)
 				&& CheckConstraint(kind, AccessMode.ReadWrite);
 		}
 
-		public bool CheckConstraint(ErrorLevel kind, AccessMode mode)
+		public override bool CheckConstraint(ErrorLevel kind, AccessMode mode)
 		{
 			switch (kind)
 			{
@@ -517,32 +517,32 @@ namespace Velrinia.WebSpider
 			return true;
 		}
 
-		public void SetDescriptionInclusion(AccessMode mode, String[] elements)
+		public override void SetDescriptionInclusion(AccessMode mode, String[] elements)
 		{
 			__setConstrain(ErrorLevel.None, mode, ref elements);
 		}
 
-		public void SetDescriptionExclusion(AccessMode mode, String[] elements)
+		public override void SetDescriptionExclusion(AccessMode mode, String[] elements)
 		{
 			__setConstrain(ErrorLevel.Low, mode, ref elements);
 		}
 
-		public void SetUrlInclusion(AccessMode mode, String[] elements)
+		public override void SetUrlInclusion(AccessMode mode, String[] elements)
 		{
 			__setConstrain(ErrorLevel.Medium, mode, ref elements);
 		}
 
-		public void SetUrlExclusion(AccessMode mode, String[] elements)
+		public override void SetUrlExclusion(AccessMode mode, String[] elements)
 		{
 			__setConstrain(ErrorLevel.High, mode, ref elements);
 		}
 
-		public void SetFileNameInclusion(AccessMode mode, String[] elements)
+		public override void SetFileNameInclusion(AccessMode mode, String[] elements)
 		{
 			__setConstrain(ErrorLevel.Critical, mode, ref elements);
 		}
 
-		public void SetFileNameExclusion(AccessMode mode, String[] elements)
+		public override void SetFileNameExclusion(AccessMode mode, String[] elements)
 		{
 			__setConstrain(ErrorLevel.Fatal, mode, ref elements);
 		}
@@ -573,29 +573,17 @@ namespace Velrinia.WebSpider
 		protected Hashtable extensionCategoryTable;
 		public Object tag;
 
-		[NonSerialized]
 		internal String[] DescriptionInclusionAlternate;
-		[NonSerialized]
 		internal String[] DescriptionExclusionAlternate;
-		[NonSerialized]
 		internal String[] UrlInclusionAlternate;
-		[NonSerialized]
 		internal String[] UrlExclusionAlternate;
-		[NonSerialized]
 		internal String[] FileNameInclusionAlternate;
-		[NonSerialized]
 		internal String[] FileNameExclusionAlternate;
-		[NonSerialized]
 		internal String[] DescriptionInclusionFallback;
-		[NonSerialized]
 		internal String[] DescriptionExclusionFallback;
-		[NonSerialized]
 		internal String[] UrlInclusionFallback;
-		[NonSerialized]
 		internal String[] UrlExclusionFallback;
-		[NonSerialized]
 		internal String[] FileNameInclusionFallback;
-		[NonSerialized]
 		internal String[] FileNameExclusionFallback;
 	}
 }

@@ -82,6 +82,11 @@ namespace Velrinia.WebSpider
 			}
 		}
 
+        public int E()
+        {
+            return GetState();
+        }
+
 		public void SetState(int value)
 		{
 			state = value;

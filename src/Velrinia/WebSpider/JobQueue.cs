@@ -38,6 +38,12 @@ namespace Velrinia.WebSpider {
             }
         }
 
+        public JobType h {
+            get {
+                return CurrentJob;
+            }
+        }
+
         /// <summary>
         /// Gets an enumerator for this queue.
         /// </summary>
@@ -116,6 +122,10 @@ namespace Velrinia.WebSpider {
             }
         }
 
+        public void X(JobType j) {
+            AppendLocked(j);
+        }
+
         public void EnqueueEntries(short type, System.Collections.Generic.List<ConfigEntry> jqs) {
             // The lock is taken again inside AppendLocked; C# monitors are reentrant on the same
             // thread, so this nests rather than deadlocks.
@@ -174,6 +184,14 @@ namespace Velrinia.WebSpider {
             return result;
         }
 
+        public int H() {
+            return GetCount();
+        }
+
+        public int N() {
+            return GetCount();
+        }
+
         /// <summary>
         /// Reads size without taking the lock, so a concurrent add or remove may not be seen yet.
         /// </summary>
@@ -195,6 +213,10 @@ namespace Velrinia.WebSpider {
                 tail = null;
                 size = 0;
             }
+        }
+
+        public void Y() {
+            Clear();
         }
 
         /// <summary>

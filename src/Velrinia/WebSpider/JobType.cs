@@ -6,6 +6,7 @@ namespace Velrinia.WebSpider
 	[Serializable]
 	public abstract class JobType : ICloneable
 	{
+		public const string NOT_FOUND = "";
 		public short level;
 		public string url;
 		public int size;

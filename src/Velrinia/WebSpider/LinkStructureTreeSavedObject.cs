@@ -30,6 +30,8 @@ namespace Velrinia.WebSpider
         [NonSerialized()]
         internal JobLocator Location;
 
+        internal JobLocator jLoc { get { return Location; } }
+
         public LinkStructureTreeSavedObject()
         {
         }

@@ -17,7 +17,7 @@ namespace Velrinia.WebSpider
     {
         protected int currentJobIndex;
         /// <summary>
-        /// The ArrayList fields are what older saved projects hold; after loading, their contents
+        /// The ArrayList fields are what saved projects hold; after loading, their contents
         /// are copied into the typed lists below.
         /// </summary>
         protected ArrayList mainJobList;
@@ -38,6 +38,8 @@ namespace Velrinia.WebSpider
 
         [NonSerialized]
         internal IList<HashSet<String>> ParsedLinkSets;
+
+        internal IList<HashSet<String>> __hl { get { return ParsedLinkSets; } set { ParsedLinkSets = value; } }
 
         public Object tag;
 
@@ -87,6 +89,37 @@ namespace Velrinia.WebSpider
                 }
             }
         }  
+
+        /// <summary>
+        /// Fills the ArrayList fields from the typed lists so the formatter writes them; each link
+        /// set is saved as a Hashtable of its links.
+        /// </summary>
+        [OnSerializing]
+        private void OnSerializing(StreamingContext context)
+        {
+            mainJobList = new ArrayList((ICollection)__jl);
+            mainJobStatisticsList = new ArrayList((ICollection)__sl);
+            mainJobParsedLinkHistoryList = new ArrayList();
+
+            foreach (HashSet<String> hs_ in ParsedLinkSets)
+            {
+                Hashtable h_ = new Hashtable();
+
+                if (hs_ != null)
+                    foreach (String s_ in hs_)
+                        h_[s_] = null;
+
+                mainJobParsedLinkHistoryList.Add(h_);
+            }
+        }
+
+        [OnSerialized]
+        private void OnSerialized(StreamingContext context)
+        {
+            mainJobList = null;
+            mainJobStatisticsList = null;
+            mainJobParsedLinkHistoryList = null;
+        }
 
         /// <summary>
         /// Makes a JobLocator for each job and a holder for each link set. A job with no queue gets
@@ -286,6 +319,8 @@ namespace Velrinia.WebSpider
             }
         }
 
+        public void T(String url_) { RemoveJobByUrl(url_); }
+
         /// <summary>
         /// Compares normalized forms of both URLs with a fuzzy text match, not plain equality; the
         /// first job that matches wins, and -1 means none matched.
@@ -329,6 +364,8 @@ namespace Velrinia.WebSpider
                 return __jl[i_];
         }
 
+        public JobType GetJob(String url_) { return FindJobByUrl(url_); }
+
         public JobType[] ToJobArray()
         {
             JobType[] jt_;
@@ -351,6 +388,8 @@ namespace Velrinia.WebSpider
             }
         }
 
+        public JobType[] N() { return ToJobArray(); }
+
         public String[] GetUrls()
         {
             String[] ss_;
@@ -372,6 +411,8 @@ namespace Velrinia.WebSpider
             return null;
         }
 
+        public String[] H() { return GetUrls(); }
+
         public Int32 GetJobCount()
         {
             if (__jl != null)
@@ -379,6 +420,8 @@ namespace Velrinia.WebSpider
 
             return 0;
         }
+
+        public Int32 r() { return GetJobCount(); }
 
         /// <summary>
         /// Gives the URLs of jobs 0 through currentJobIndex, meaning the current job and every job
@@ -513,6 +556,8 @@ namespace Velrinia.WebSpider
             }
         }
 
+        public JobType Q(JobType jt_, Boolean byTree_) { return FindNextJob(jt_, byTree_); }
+
         public JobType NextJob()
         {
             lock (this)
@@ -577,6 +622,10 @@ namespace Velrinia.WebSpider
             return __jl.Contains(jt_);
         }
 
+        public Boolean Contains(JobType jt_) { return ContainsJob(jt_); }
+
+        public Boolean I(JobType jt_) { return ContainsJob(jt_); }
+
         /// <summary>
         /// Returns true without changing anything when either argument is null; returns false only
         /// when jt_ is not in the list.
@@ -598,6 +647,8 @@ namespace Velrinia.WebSpider
             return true;
         }
 
+        public Boolean UpdateOne(JobType jt_, JobType replacement_) { return ReplaceJob(jt_, replacement_); }
+
         public TimeSpan GetTotalElapsed()
         {
             TimeSpan totalTime_ = new TimeSpan(0, 0, 0);
@@ -607,6 +658,8 @@ namespace Velrinia.WebSpider
 
             return totalTime_;
         }
+
+        public TimeSpan OU() { return GetTotalElapsed(); }
 
         public Int64 GetTotalBytesRead()
         {
@@ -695,6 +748,8 @@ namespace Velrinia.WebSpider
             ParsedLinkSets.Add(hs_);
         }
 
+        internal void va(HashSet<String> hs_) { AddLinkSet(hs_); }
+
         /// <summary>
         /// Creates the list and a first empty set when needed, so the call always returns a set.
         /// </summary>
@@ -708,6 +763,8 @@ namespace Velrinia.WebSpider
 
             return ParsedLinkSets[0];
         }
+
+        internal HashSet<String> Ox() { return GetFirstLinkSet(); }
 
         public void AddLinkToCurrent(ref String path_)
         {
@@ -724,6 +781,8 @@ namespace Velrinia.WebSpider
             lock (SyncRoot)
                 hs_.Add(path_);
         }
+
+        public void J(ref String path_, JobType jt_) { AddLinkToJob(ref path_, jt_); }
 
         public void RemoveLinkFromCurrent(ref String path_)
         {
@@ -745,6 +804,8 @@ namespace Velrinia.WebSpider
             lock (SyncRoot)
                 hs_.Remove(path_);
         }
+
+        public void P(ref String path_, JobType jt_) { RemoveLinkFromJob(ref path_, jt_); }
 
         public void ClearLinkSetForJob(JobType jt_)
         {

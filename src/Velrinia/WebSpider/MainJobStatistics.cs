@@ -37,12 +37,22 @@ namespace Velrinia.WebSpider
 			totalCompletedParsingBytes += bytes;
 		}
 
+		public void u(long bytes)
+		{
+			AddParsingBytes(bytes);
+		}
+
 		public void AddDownloadBytes(long bytes)
 		{
 			lock(this)
 			{
 				totalCompletedDownloadBytes += bytes;
 			}
+		}
+
+		public void AddDownloadedBytes(long bytes)
+		{
+			AddDownloadBytes(bytes);
 		}
 
 		public void AddElapsedTime(TimeSpan elapsed)

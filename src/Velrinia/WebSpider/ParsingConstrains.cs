@@ -46,39 +46,22 @@ namespace Velrinia.WebSpider
 
 		#region	Type Members
 
-		/// <summary>
-		/// Override and fallback lists are NonSerialized, so only the main lists, switches, depth
-		/// and flag survive serialization. After deserialization these fields are null until they
-		/// are set again.
-		/// </summary>
-		[NonSerialized]
 		internal string[] descriptionInclusionOverride = null;
-		[NonSerialized]
 		internal string[] descriptionExclusionOverride = null;
 
-		[NonSerialized]
 		internal string[] urlInclusionOverride = null;
-		[NonSerialized]
 		internal string[] urlExclusionOverride = null;
 
-		[NonSerialized]
 		internal string[] fileNameInclusionOverride = null;
-		[NonSerialized]
 		internal string[] fileNameExclusionOverride = null;
 
-		[NonSerialized]
 		internal string[] descriptionInclusionFallback = null;
-		[NonSerialized]
 		internal string[] descriptionExclusionFallback = null;
 
-		[NonSerialized]
 		internal string[] urlInclusionFallback = null;
-		[NonSerialized]
 		internal string[] urlExclusionFallback = null;
 
-		[NonSerialized]
 		internal string[] fileNameInclusionFallback = null;
-		[NonSerialized]
 		internal string[] fileNameExclusionFallback = null;
 		#endregion
 		#region	Constructor
@@ -125,15 +108,17 @@ namespace Velrinia.WebSpider
 			this.fileNameInclusionFallback = null;
 			this.fileNameExclusionFallback = null;
 		}
+
+		public void Y() { this.ResetConstraints(); }
 		#endregion
 		#region	Properties
 		#region	Description
 
-		public bool IsDescriptionInclusionEnabled()
+		public override bool IsDescriptionInclusionEnabled()
 		{
 			return this.isDescriptionInclusionConstrainEnabled;
 		}
-		public bool IsDescriptionExclusionEnabled()
+		public override bool IsDescriptionExclusionEnabled()
 		{
 			return this.isDescriptionExclusionConstrainEnabled;
 		}
@@ -141,22 +126,22 @@ namespace Velrinia.WebSpider
 		#region	URL
 
 
-		public bool IsUrlInclusionEnabled()
+		public override bool IsUrlInclusionEnabled()
 		{
 			return this.isUrlInclusionConstrainEnabled;
 		}
-		public bool IsUrlExclusionEnabled()
+		public override bool IsUrlExclusionEnabled()
 		{
 			return this.isUrlExclusionConstrainEnabled;
 		}
 		#endregion
 		#region	FileName
-		public bool IsFileNameInclusionEnabled()
+		public override bool IsFileNameInclusionEnabled()
 		{
 			return this.isFileNameInclusionConstrainEnabled;
 		}
 
-		public bool IsFileNameExclusionEnabled()
+		public override bool IsFileNameExclusionEnabled()
 		{
 			bool result = this.isFileNameExclusionConstrainEnabled;
 			return result;
@@ -172,33 +157,33 @@ namespace Velrinia.WebSpider
 		/// <summary>
 		/// These switches only store a flag. Setting one does not change or check any list.
 		/// </summary>
-		public void SetDescriptionInclusionEnabled(bool enabled)
+		public override void SetDescriptionInclusionEnabled(bool enabled)
 		{
 			this.isDescriptionInclusionConstrainEnabled = enabled;
 		}
 
-		public void SetDescriptionExclusionEnabled(bool enabled)
+		public override void SetDescriptionExclusionEnabled(bool enabled)
 		{
 			this.isDescriptionExclusionConstrainEnabled = enabled;
 		}
 
-		public void SetUrlInclusionEnabled(bool enabled)
+		public override void SetUrlInclusionEnabled(bool enabled)
 		{
 			this.isUrlInclusionConstrainEnabled = enabled;
 		}
 
-		public void SetUrlExclusionEnabled(bool enabled)
+		public override void SetUrlExclusionEnabled(bool enabled)
 		{
 			this.isUrlExclusionConstrainEnabled = enabled;
 		}
 
 
-		public void SetFileNameInclusionEnabled(bool enabled)
+		public override void SetFileNameInclusionEnabled(bool enabled)
 		{
 			this.isFileNameInclusionConstrainEnabled = enabled;
 		}
 
-		public void SetFileNameExclusionEnabled(bool enabled)
+		public override void SetFileNameExclusionEnabled(bool enabled)
 		{
 			this.isFileNameExclusionConstrainEnabled = enabled;
 		}
@@ -337,6 +322,23 @@ namespace Velrinia.WebSpider
 			this.setParsingConstrain(NetworkUtilities.ErrorLevel.Fatal, mode, ref values);
 		}
 
+		public override string[] GetDescriptionInclusion(NetworkUtilities.AccessMode mode) { return this.GetDescriptionInclusions(mode); }
+		public override string[] GetDescriptionExclusion(NetworkUtilities.AccessMode mode) { return this.GetDescriptionExclusions(mode); }
+		public override string[] GetUrlInclusion(NetworkUtilities.AccessMode mode) { return this.GetUrlInclusions(mode); }
+		public override string[] GetUrlExclusion(NetworkUtilities.AccessMode mode) { return this.GetUrlExclusions(mode); }
+		public override string[] GetFileNameInclusion(NetworkUtilities.AccessMode mode) { return this.GetFileNameInclusions(mode); }
+		public override string[] GetFileNameExclusion(NetworkUtilities.AccessMode mode) { return this.GetFileNameExclusions(mode); }
+
+		public override void SetDescriptionInclusion(NetworkUtilities.AccessMode mode, string[] values) { this.SetDescriptionInclusions(mode, values); }
+		public override void SetDescriptionExclusion(NetworkUtilities.AccessMode mode, string[] values) { this.SetDescriptionExclusions(mode, values); }
+		public override void SetUrlInclusion(NetworkUtilities.AccessMode mode, string[] values) { this.SetUrlInclusions(mode, values); }
+		public override void SetUrlExclusion(NetworkUtilities.AccessMode mode, string[] values) { this.SetUrlExclusions(mode, values); }
+		public override void SetFileNameInclusion(NetworkUtilities.AccessMode mode, string[] values) { this.SetFileNameInclusions(mode, values); }
+		public override void SetFileNameExclusion(NetworkUtilities.AccessMode mode, string[] values) { this.SetFileNameExclusions(mode, values); }
+
+		public void S(NetworkUtilities.AccessMode mode, string[] values) { this.SetUrlInclusions(mode, values); }
+		public void S(bool enabled) { this.SetUrlInclusionEnabled(enabled); }
+
 		#endregion
 
 
@@ -446,6 +448,9 @@ namespace Velrinia.WebSpider
 				&& this.IsConstraintSatisfied(constrain, NetworkUtilities.AccessMode.ReadWrite);
 		}
 
+		public override bool IsKindEnabled(NetworkUtilities.ErrorLevel constrain) { return this.HasConstraint(constrain); }
+		public bool m(NetworkUtilities.ErrorLevel constrain) { return this.HasConstraint(constrain); }
+
 		/// <summary>
 		/// Returns the result of ControlUtils.IsArrayEmpty for the list chosen by the same
 		/// ErrorLevel and AccessMode mapping as setParsingConstrain. Any level or mode outside that
@@ -531,5 +536,7 @@ namespace Velrinia.WebSpider
 				return true;
 			}
 		}
+
+		public override bool CheckConstraint(NetworkUtilities.ErrorLevel constrain, NetworkUtilities.AccessMode mode) { return this.IsConstraintSatisfied(constrain, mode); }
 	}
 }

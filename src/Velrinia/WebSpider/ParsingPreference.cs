@@ -32,6 +32,10 @@ namespace Velrinia.WebSpider
 			public static readonly int UnsetValue = -1;
 		}
 
+		internal sealed class oS
+		{
+		}
+
 		//flds
 		public ThreadPriority threadPriority;
 		public int connectionTimeoutSec;
@@ -102,6 +106,11 @@ namespace Velrinia.WebSpider
 				return CacheLimits.MinCacheBytes;
 			return this.linksATimeCpAll;
 		}
+
+		public int H()
+		{
+			return this.GetStoredValue();
+		}
 		
 		/// <summary>
 		/// Stores the count unchecked; range handling happens only when it is read back.
@@ -123,10 +132,25 @@ namespace Velrinia.WebSpider
 				return CacheLimits.MaxAttempts;
 			return this.linksATimeGet;
 		}
+
+		public int GetRowsToDisplay()
+		{
+			return this.GetSavedValue();
+		}
+
+		public int Q()
+		{
+			return this.GetSavedValue();
+		}
 		
 		public void SetSavedValue(int count)
 		{
 			this.linksATimeGet = count;
+		}
+
+		public void H(int count)
+		{
+			this.SetSavedValue(count);
 		}
 
 

@@ -6,9 +6,7 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Collections.Generic;
 
-using Velrinia.Utility.IO;
 using Velrinia.Utility.Data;
-using Velrinia.Utility.Validation;
 #endregion
 namespace Velrinia.WebSpider {
     #region Class
@@ -211,6 +209,10 @@ namespace Velrinia.WebSpider {
             return __ret;
         }//End of function
 
+        public CookiePreference l() { return this.GetCookiePreference(); }
+
+        public CookiePreference GetSpecialDownloadPreference() { return this.GetCookiePreference(); }
+
         /// <summary>
         /// Returns a value indicating mirroring preference from stored applicatoin object.
         /// </summary>
@@ -226,6 +228,8 @@ namespace Velrinia.WebSpider {
             }
             return __ret;
         }//End of function
+
+        public MirroringPreference G() { return this.GetMirroringPreference(); }
 
         /// <summary>
         /// Returns the stored flag for the FollowRedirects key.
@@ -245,6 +249,8 @@ namespace Velrinia.WebSpider {
             return __ret; 
         }//End of function
 
+        public bool E() { return this.GetFollowRedirects(); }
+
         /// <summary>
         /// Stores the flag for the FollowRedirects key.
         /// </summary>
@@ -253,6 +259,8 @@ namespace Velrinia.WebSpider {
             // one.
             this.StoreValue( PreferenceKey.FollowRedirects, value);
         }//End of function
+
+        public void A(bool value) { this.SetFollowRedirects(value); }
 
         /// <summary>
         /// Returns a value indicating the identification information of the program as a application type such as "Mozilla/4.0"+"(MSIE 4.0; Windows 95)"
@@ -269,6 +277,10 @@ namespace Velrinia.WebSpider {
             }
             return __ret; 
         }//End of function
+
+        public string u() { return this.GetUserAgent(); }
+
+        public string GetExtraInfo() { return this.GetUserAgent(); }
 
         /// <summary>
         /// Stores the user agent string.
@@ -293,6 +305,8 @@ namespace Velrinia.WebSpider {
             }
             return __ret; 
         }//End of function
+
+        public string s() { return this.GetHeaders(); }
 
         /// <summary>
         /// Stores the additional HTTP header data.

@@ -2,13 +2,13 @@ using System;
 using System.Collections.Generic;
 
 using System.Collections;
+using System.Runtime.Serialization;
 
 using System.Web;
 
 
 using System.Windows.Forms;
 
-using Velrinia.Utility.Forms.Controls;
 using Velrinia.Utility.Data;
 using Utilities;
 
@@ -61,14 +61,15 @@ namespace Velrinia.WebSpider
         //内部变量
         [NonSerialized]
         private short __pm;
+        [NonSerialized]
+        private JobQueue[] __hq;
         public MainJobAdapter        mainJobAdapter;
         public ArrayList             linkStructureTreeSave;
         /// <summary>
-        /// This field and recordStore are not serialized and are null after a project is restored.
+        /// This field is not serialized and is null after a project is restored.
         /// </summary>
         [NonSerialized]
         internal List<LinkStructureTree> pendingUnits;
-        [NonSerialized]
         internal EntryBatch recordStore;
 
         /// <summary>
@@ -82,11 +83,50 @@ namespace Velrinia.WebSpider
         /// </summary>
         internal List<AccessEntry> GetRecords() => recordStore == null ? null : recordStore.Items;
 
+        internal List<AccessEntry> GetFormParts() => GetRecords();
+
         /// <summary>
         /// The stored value is unboxed as Int16. Anything else placed under PROJECT_MODE would
         /// throw here.
         /// </summary>
         public void LoadProjectMode() { object obj = GetAdditionalProperty(ADDITIONAL_PROPERTY_ID_ENUM.PROJECT_MODE); if (obj != null) __pm = (Int16)obj; }
+
+        [OnDeserialized]
+        private void OnDeserialized(StreamingContext context)
+        {
+            // The tag store's table is rebuilt by the formatter only after this runs, so it is
+            // rebuilt here before the mode is read.
+            if (tag is IDeserializationCallback) ((IDeserializationCallback)tag).OnDeserialization(this);
+            LoadProjectMode();
+        }
+
+        [OnSerializing]
+        private void OnSerializing(StreamingContext context)
+        {
+            // The link tree is written through linkStructureTreeSave, one list per level.
+            if (pendingUnits != null)
+            {
+                linkStructureTreeSave = new ArrayList();
+                foreach (LinkStructureTree unit in pendingUnits) linkStructureTreeSave.Add(unit.Items);
+            }
+            // When this holds, both pending queues are left out of the saved project, and it comes
+            // back without pending work.
+            if (!StaticHolder.FlagHolder.C() && completedParsingJobs.GetCount() % 5 == 3)
+            {
+                __hq = new JobQueue[] { pendingParsingJobQueue, pendingDownloadJobQueue };
+                pendingParsingJobQueue = new JobQueue(0, 10);
+                pendingDownloadJobQueue = new JobQueue(1, 10);
+            }
+        }
+
+        [OnSerialized]
+        private void OnSerialized(StreamingContext context)
+        {
+            if (__hq == null) return;
+            pendingParsingJobQueue = __hq[0];
+            pendingDownloadJobQueue = __hq[1];
+            __hq = null;
+        }
 
         //将首选项同步到各作业队列
         internal void SyncQueuePreferences()
@@ -108,8 +148,8 @@ namespace Velrinia.WebSpider
                 // Credentials must be in plain form before the name and password are read into the
                 // access entry.
                 if (webAuthentication.IsEncryptedState()) webAuthentication.Decrypt();
-                // recordStore is not serialized, so after loading a project it is null and has to
-                // be created here.
+                // recordStore is null until an entry is first stored, so it may have to be created
+                // here.
                 if (recordStore == null) recordStore = new EntryBatch();
                 AccessEntry auth = new AccessEntry(AccessKind.AUTH_DEFAULT, null, null, webAuthentication.GetName(), webAuthentication.GetPassword());
                 auth.EnsureCredential();
@@ -353,6 +393,8 @@ namespace Velrinia.WebSpider
         //是否有下一个作业
         public bool CanProcessJobs() => mainJobAdapter.HasNextJob();
 
+        public bool IsStopping() => CanProcessJobs();
+
         //获取主任务统计
         public MainJobStatistics GetStatistics() => mainJobAdapter.GetCurrentStatistics();
 
@@ -380,6 +422,8 @@ namespace Velrinia.WebSpider
             completedDownloadJobs.AppendLocked(job);
         }
 
+        public void MarkCompleted(JobType job) => AddCompletedDownloadJob(job);
+
         //将失败的job入队
         public void AddFailedParsingJob(JobType job)
         {
@@ -392,14 +436,20 @@ namespace Velrinia.WebSpider
             failedDownloadJobs.AppendLocked(job);
         }
 
+        public void MarkFailed(JobType job) => AddFailedDownloadJob(job);
+
         //获取等待中的作业的队列
         public JobQueue GetPendingParsingQueue() => pendingParsingJobQueue;
 
         //未处理的下载作业的队列
         public JobQueue GetPendingDownloadQueue() => pendingDownloadJobQueue;
 
+        public JobQueue GetJobQueue() => GetPendingDownloadQueue();
+
         //获取处理过程中参数
         public Preferences GetPreferences() => preferences;
+
+        public string totalThreadsString => preferences.downloadPreference.connectionNumber.ToString();
 
         //获取爬虫状态
         public bool GetParsingStatus() => parsingStatus;

@@ -8,7 +8,7 @@ namespace Velrinia.WebSpider
 {
     /// <summary>
     /// The set of file extensions that count as web pages. The runtime set is __et. extensionTable
-    /// exists only to carry data in from serialized state.
+    /// exists only to carry data to and from serialized state.
     /// </summary>
     [
         Serializable()
@@ -43,6 +43,26 @@ namespace Velrinia.WebSpider
                 FavoriteOptionMap.ClearTable<Hashtable>(extensionTable, 851, 794);
                 extensionTable = null;
             }
+        }
+
+        /// <summary>
+        /// The set is written through extensionTable, which holds each extension as a key and is
+        /// dropped again once written.
+        /// </summary>
+        [OnSerializing]
+        private void OnSerializing(StreamingContext context)
+        {
+            extensionTable = new Hashtable();
+            foreach (string extension in __et)
+            {
+                extensionTable[extension] = null;
+            }
+        }
+
+        [OnSerialized]
+        private void OnSerialized(StreamingContext context)
+        {
+            extensionTable = null;
         }
 
         public object Clone()
@@ -94,6 +114,11 @@ namespace Velrinia.WebSpider
             }
         }
 
+        public void j(string[] extensions)
+        {
+            AddExtensions(extensions);
+        }
+
         /// <summary>
         /// Adding an extension that is already present does nothing.
         /// </summary>
@@ -140,6 +165,11 @@ namespace Velrinia.WebSpider
             string[] Result = new string[items.Count];
             items.CopyTo(Result, 0);
             return Result;
+        }
+
+        public string[] D()
+        {
+            return GetExtensions();
         }
 
         /// <summary>

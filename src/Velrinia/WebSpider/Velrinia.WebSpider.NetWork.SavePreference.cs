@@ -70,6 +70,11 @@ namespace Velrinia.WebSpider
             return saveDirectory;
         }
 
+        public string v()
+        {
+            return GetSaveDirectory();
+        }
+
         public int GetSaveMethod()
         {
             return saveMethod;

@@ -57,14 +57,34 @@ namespace Velrinia.WebSpider
 			return this.name;
 		}
 
+		public string k()
+		{
+			return this.GetName();
+		}
+
+		public string GetUserName()
+		{
+			return this.GetName();
+		}
+
 		public string GetPassword()
 		{
 			return this.password;
 		}
 
+		public string P()
+		{
+			return this.GetPassword();
+		}
+
 		public bool IsEncryptedState()
 		{
 			return this.isEncrypted;
+		}
+
+		public bool A()
+		{
+			return this.IsEncryptedState();
 		}
 
 		private string encstring(string src, string key)
@@ -105,6 +125,11 @@ namespace Velrinia.WebSpider
 			}
 		}
 
+		public void s()
+		{
+			this.Encrypt();
+		}
+
 		public void Decrypt()
 		{
 			if (this.isEncrypted)
@@ -113,6 +138,11 @@ namespace Velrinia.WebSpider
 				this.password = this.decstring(this.password, CryptoDefaults.Passphrase);
 				this.isEncrypted = false;
 			}
+		}
+
+		public void j()
+		{
+			this.Decrypt();
 		}
 	}
 }

@@ -4,7 +4,7 @@ namespace Velrinia.Utility.Data
 {
     #region ObjectWarehouse
     [System.Serializable]
-    public class ObjectWarehouse : System.ICloneable
+    public class ObjectWarehouse : System.ICloneable, System.Runtime.Serialization.IDeserializationCallback
     {
         #region Constructors
         public ObjectWarehouse()
@@ -27,7 +27,7 @@ namespace Velrinia.Utility.Data
                 return;
             }
 
-            if (!(b is System.ICloneable))
+            if (!(b is System.ICloneable) && !(b is System.ValueType))
             {
                 throw new System.Exception(
                 "Only \"Clonable\" objects may be stored in the warehouse.");
@@ -91,6 +91,16 @@ namespace Velrinia.Utility.Data
             clone.tag = this.tag;
 
             return clone;
+        }
+
+        #endregion
+        #region Deserialization
+        /// <summary>
+        /// Rebuilds the table; owners may call this before the formatter does.
+        /// </summary>
+        void System.Runtime.Serialization.IDeserializationCallback.OnDeserialization(object sender)
+        {
+            this.objectTable.OnDeserialization(sender);
         }
 
         #endregion

@@ -162,6 +162,11 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Model
             this.preferences = new Velrinia.WebSpider.Preferences();
         }
 
+        public void Reload()
+        {
+            this.InitializeDefaults();
+        }
+
         /// <summary>
         /// Only the general options are read from or written to the registry.
         /// </summary>
@@ -257,6 +262,16 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Model
         {
             // Returns the live instance, not a copy.
             return this.proxyServerOptions;
+        }
+
+        public ProxyOptionsBase GetNetworkParameters()
+        {
+            return this.GetProxyServerOptions();
+        }
+
+        public ProxyOptionsBase hR()
+        {
+            return this.GetProxyServerOptions();
         }
 
         static ApplicationContext()

@@ -394,6 +394,8 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Model
             /// </summary>
             public bool Enabled;
 
+            public bool playSoundAfterDownloadingComplete { get { return Enabled; } set { Enabled = value; } }
+
             /// <summary>
             ///   Clones itself as another object and returns it.
             /// </summary>
@@ -457,6 +459,18 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Model
                 /// stored value agree.
                 /// </summary>
                 public int Limit = DefaultLimit;
+
+                public bool V { get { return UseProxy; } set { UseProxy = value; } }
+
+                public string R { get { return UserName; } set { UserName = value; } }
+
+                public int P { get { return Limit; } set { Limit = value; } }
+
+                public string C { get { return CertificateData; } set { CertificateData = value; } }
+
+                public string k { get { return Password; } set { Password = value; } }
+
+                public string L { get { return Signature; } set { Signature = value; } }
             }
             #endregion Notification options class.
         }

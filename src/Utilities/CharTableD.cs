@@ -1,0 +1,9 @@
+namespace Utilities
+{
+    internal sealed class CharTableD
+    {
+        internal sealed class gx
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Utilities
+{
+    internal interface DataContext
+    {
+        ChildItem GetFolder(string path);
+    }
+}

@@ -1,0 +1,8 @@
+namespace Utilities
+{
+    internal interface EN : ReaderSource
+    {
+        string l();
+        void f(string delay);
+    }
+}

@@ -1,0 +1,8 @@
+namespace Utilities
+{
+	public interface IAppHost
+	{
+		bool HasActiveDownload();
+		void ReleaseBindings();
+	}
+}

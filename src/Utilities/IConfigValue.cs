@@ -1,0 +1,6 @@
+namespace Utilities
+{
+    public interface IConfigValue : IDisplayable
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Utilities
+{
+    public interface IDisplayable
+    {
+        TimeSpan Timeout { get; set; }
+    }
+}

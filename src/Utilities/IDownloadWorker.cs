@@ -1,0 +1,6 @@
+namespace Utilities
+{
+    public interface IDownloadWorker
+    {
+    }
+}

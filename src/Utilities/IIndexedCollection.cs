@@ -1,0 +1,9 @@
+namespace Utilities
+{
+    internal interface IIndexedCollection : System.Collections.IEnumerable
+    {
+        int Length();
+
+        ChildItem Lookup(object index);
+    }
+}

@@ -1,0 +1,7 @@
+namespace Utilities
+{
+    internal interface IItemSettings : ReaderSource
+    {
+        string Note { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Utilities
+{
+    internal interface INamedItem
+    {
+        string Key();
+        string Alias();
+    }
+}

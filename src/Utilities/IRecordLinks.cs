@@ -1,0 +1,8 @@
+namespace Utilities
+{
+    internal interface IRecordLinks
+    {
+        NodeHost Anchor();
+        ReaderCollection Triggers();
+    }
+}

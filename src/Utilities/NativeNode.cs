@@ -1,0 +1,9 @@
+namespace Utilities
+{
+    internal interface NativeNode
+    {
+        string x();
+        void x(string id);
+        NodeKind y();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Utilities
+{
+    internal interface NodeHost
+    {
+        NativeNode Q(NodeKind kind);
+    }
+}

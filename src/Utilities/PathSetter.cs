@@ -1,0 +1,12 @@
+namespace Utilities
+{
+    using System.Drawing;
+
+    internal sealed class PathSetter
+    {
+        internal sealed class BrushHolder
+        {
+            internal Brush k;
+        }
+    }
+}

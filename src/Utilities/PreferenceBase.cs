@@ -1,0 +1,9 @@
+using System;
+
+namespace Utilities
+{
+    [Serializable]
+    public abstract class PreferenceBase
+    {
+    }
+}

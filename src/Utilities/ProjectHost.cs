@@ -1,0 +1,4 @@
+namespace Utilities
+{
+	public delegate void ProjectHost();
+}

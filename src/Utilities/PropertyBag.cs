@@ -1,0 +1,12 @@
+namespace Utilities
+{
+    public enum PropertyBag
+    {
+        Unknown,
+        Disabled,
+        Queued,
+        Ready,
+        Running,
+        s = Disabled
+    }
+}

@@ -1,0 +1,7 @@
+namespace Utilities
+{
+    internal interface ReaderCollection
+    {
+        ReaderSource Create(Defaults kind);
+    }
+}

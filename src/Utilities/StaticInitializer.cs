@@ -1,0 +1,10 @@
+namespace Utilities
+{
+    internal sealed class StaticInitializer
+    {
+        internal static void Q()
+        {
+            Bootstrap.RegisterResourceResolver();
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Utilities
+{
+    internal interface ValueHolder : ReaderSource
+    {
+        string p();
+        void w(string delay);
+    }
+}

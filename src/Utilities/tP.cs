@@ -1,0 +1,6 @@
+namespace Utilities
+{
+    internal sealed class tP
+    {
+    }
+}

@@ -95,7 +95,9 @@ namespace Utilities
             , System.Threading.ThreadExceptionEventArgs e)
         {
             // After the user ticks the box and ignores, later thread exceptions show no dialog.
-            if (SuppressFurtherErrors)
+            // Mono raises ThreadException for every thread, so the abort that ends the splash
+            // thread arrives here too; it is not an error of the main window.
+            if (SuppressFurtherErrors || e.Exception is System.Threading.ThreadAbortException)
                 return;
 
             new ErrorForm(MainForm2.BuildVersionTag()

@@ -6,41 +6,41 @@ namespace Utilities
 
         internal const string OBLANK = "about:blank";
 
-        internal const string OWAIT = "Address";
+        internal const string OWAIT = "OWAIT";
 
-        internal const string OWROOT = "Go";
+        internal const string OWROOT = "OWROOT";
 
-        internal const string ORESET = "Error";
+        internal const string ORESET = "ORESET";
 
-        internal const string OBACK = "Back";
+        internal const string OBACK = "OBACK";
 
-        internal const string OFORWARD = "Forward";
+        internal const string OFORWARD = "OFORWARD";
 
-        internal const string OSTOP = "Stop";
+        internal const string OSTOP = "OSTOP";
 
-        internal const string ORELOAD = "Reload";
+        internal const string ORELOAD = "ORELOAD";
 
-        internal const string OHOME = "Home";
+        internal const string OHOME = "OHOME";
 
-        internal const string ORESULT = "Browser home page";
+        internal const string ORESULT = "ORESULT";
 
-        internal const string OFIND = "Search";
+        internal const string OFIND = "OFIND";
 
-        internal const string OREF = "Print";
+        internal const string OREF = "OREF";
 
-        internal const string OSHOW = "Pin";
+        internal const string OSHOW = "OSHOW";
 
-        internal const string RESTBAR = "toolBar";
+        internal const string RESTBAR = "RESTBAR";
 
-        internal const string RESOB = "buttonPanel";
+        internal const string RESOB = "RESOB";
 
-        internal const string RESMPIC = "picture";
+        internal const string RESMPIC = "RESMPIC";
 
-        internal const string RESTB = "addressBox";
+        internal const string RESTB = "RESTB";
 
-        internal const string RESMT = "SpiderBrowser";
+        internal const string RESMT = "RESMT";
 
-        internal const string WB = "Browser";
+        internal const string WB = "WB";
 
         internal const string OLINKATTR = "href";
 

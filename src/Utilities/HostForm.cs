@@ -98,6 +98,8 @@ namespace Utilities
             cancelButton.Text = "Cancel";
             AcceptButton = nextButton;
             CancelButton = cancelButton;
+            AutoScaleDimensions = new SizeF(6F, 13F);
+            AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new Size(523, 488);
             Controls.Add(headerPanel);
             Controls.Add(pagePanel);

@@ -561,6 +561,7 @@ namespace Utilities
             {
                 return;
             }
+            this.DisposeAllJobs();
             this.resumeSignal.Reset();
             this.activeCount = 0;
             this.isRunning = false;

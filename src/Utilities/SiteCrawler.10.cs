@@ -103,7 +103,8 @@ namespace Utilities
 				try
 				{
 					// A worker blocked in a wait cannot see Cancelled2; setting the resume signal
-					// wakes it so the Join can complete.
+					// wakes it, and the interrupt ends any other wait, such as a call into the window,
+					// whose thread may be the one running this loop.
 					if ((Worker.ThreadState & ThreadState.WaitSleepJoin) != 0)
 					{
 						try
@@ -114,7 +115,7 @@ namespace Utilities
 						{
 						}
 
-						Worker.Join();
+						Worker.Interrupt();
 					}
 				}
 				catch

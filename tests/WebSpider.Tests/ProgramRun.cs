@@ -68,6 +68,7 @@ namespace WebSpider.Tests
         {
             string dir = Path.Combine(Path.GetTempPath(), "wsdriver-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
+            AppDomain.CurrentDomain.DomainUnload += (s, e) => { try { Directory.Delete(dir, true); } catch (IOException) { } };
             // The driver is the entry assembly, whose version and product the program reads as
             // its own (Application.ProductVersion): it carries the program's.
             Assembly program = typeof(MainForm2).Assembly;
@@ -347,7 +348,12 @@ namespace WebSpider.Tests
                     if (main.IsDisposed)
                         return;
                     if (main.HasProject())
+                    {
+                        // Crawlers still at work are let end first: stopping one that waits on
+                        // the window in Invoke deadlocks in SiteCrawler.Stop.
+                        session.WaitFor(() => main.GetHostBinding() == null || ProgramSession.Get<List<ControlHelpers3>>(main.GetHostBinding(), "jobs") == null || ProgramSession.Get<List<ControlHelpers3>>(main.GetHostBinding(), "jobs").All(c => ((SiteCrawler)c).Worker == null || !((SiteCrawler)c).Worker.IsAlive));
                         main.GetProjectState().GetOptionsView().ExitApplication(false);
+                    }
                     main.Close();
                 }));
             };
@@ -447,6 +453,7 @@ namespace WebSpider.Tests
                     else if (line.StartsWith("QUIT", StringComparison.OrdinalIgnoreCase))
                     {
                         writer.WriteLine("221 bye");
+                        listener.Stop();
                         break;
                     }
                     else

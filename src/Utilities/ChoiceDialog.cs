@@ -34,6 +34,9 @@ namespace Utilities
             bottomPanel.Location = new Point(10, 223);
             bottomPanel.Name = ConstraintBuilder.DecodeHelpers.DecodeEntryFromBytes(11, 1361769654, 1, 5);
             bottomPanel.Size = new Size(281, 33);
+            // Mono shrinks an AutoSize panel below the size it was given, down to the anchored
+            // buttons' top, which hides them.
+            bottomPanel.MinimumSize = bottomPanel.Size;
             bottomPanel.TabIndex = 0;
             actionBar.okButton.Anchor = (AnchorStyles.Bottom | AnchorStyles.Right);
             actionBar.okButton.AutoSize = true;

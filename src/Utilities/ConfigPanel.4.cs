@@ -81,7 +81,7 @@ namespace Utilities
         // answering No keeps the larger value.
         if (this.appHost.hostCheck.Checked && this.navigator.G() > 1)
         {
-          this.mainTabs.SelectTab(this.advancedTab);
+          this.mainTabs.SelectedTab = this.advancedTab;
           if (DialogResult.Yes == MessageBox.Show((IWin32Window) this, ConfigPanel.AuthenticationLabel, this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation))
             savedValue = 1;
         }

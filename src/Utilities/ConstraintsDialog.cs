@@ -1547,8 +1547,10 @@ namespace Utilities
         private void LayoutTabs()
         {
             int pageCount = 3;
-            tabs.mainTabs.ItemSize = new Size(tabs.mainTabs.Width / pageCount - 3, 0);
-            tabs.advancedTabs.ItemSize = new Size(tabs.advancedTabs.Width / pageCount - 3, 0);
+            // A height of 0 keeps the default tab height on Windows but hides the tabs under Mono,
+            // so the height is given: the text height with the default padding.
+            tabs.mainTabs.ItemSize = new Size(tabs.mainTabs.Width / pageCount - 3, tabs.mainTabs.Font.Height + 5);
+            tabs.advancedTabs.ItemSize = new Size(tabs.advancedTabs.Width / pageCount - 3, tabs.advancedTabs.Font.Height + 5);
             descriptionExcludeTabs.ItemSize = tabs.advancedTabs.ItemSize;
             tabs.pluginTabs.ItemSize = tabs.advancedTabs.ItemSize;
             this.urlExcludeTabs.ItemSize = tabs.advancedTabs.ItemSize;

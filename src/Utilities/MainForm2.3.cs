@@ -318,16 +318,18 @@ namespace Utilities
         }
 
         /// <summary>
-        /// Runs on this form's thread once parsing and downloading have both finished.
+        /// Runs on this form's thread, through the workers' Invoke, once parsing and downloading
+        /// have both finished. The workers wait for it, so it only shows that no job is left; the
+        /// completion, which stops and joins the workers, is left to the progress timer.
         /// </summary>
         public ThreadEventWrapper GetCompletionHandler()
         {
-            return (new ThreadEventWrapper(FinishProject));
+            return (new ThreadEventWrapper(ShowJobsDone));
         }
 
-        private void FinishProject()
+        private void ShowJobsDone()
         {
-            Components.Logger.GetPresenter().FinishProject();
+            Components.Logger.ShowProjectUrl(projectContext);
         }
 
         /// <summary>

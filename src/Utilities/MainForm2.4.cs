@@ -67,7 +67,7 @@ namespace Utilities
 			}
 
 			this.Location = AppState.windowPosition;
-			this.Size = AppState.windowSize;
+			this.ClientSize = AppState.windowSize;
 			// The window state is set after the position and size, so a maximized or minimized
 			// window keeps those bounds for when it is restored.
 			this.WindowState = AppState.windowState;

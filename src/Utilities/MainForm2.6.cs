@@ -166,7 +166,8 @@ namespace Utilities
 
         public void ApplyTrayState(bool toTray, bool option)
         {
-            if (toTray)
+            // Where there is no notification area the icon cannot show, so the window stays up.
+            if (toTray && SystemTray.IsPresent())
             {
                 SettingsPanel.RefreshControl<Control>(this, 39, 111);
                 this.Components.TrayIcon.Visible = true;

@@ -382,15 +382,18 @@ namespace Utilities
 		/// <summary>
 		/// Removes both optional items when there is no project context or the main job adapter
 		/// reports fewer than 2. Otherwise it inserts each missing item just after its anchor.
-		/// Remove on an absent item is harmless, so repeated calls are idempotent. If an anchor is
-		/// missing, IndexOf returns -1 and the item goes to position 0.
+		/// An absent item is not removed (Mono's menu collections remove by the item's old
+		/// index), so repeated calls are idempotent. If an anchor is missing, IndexOf returns -1
+		/// and the item goes to position 0.
 		/// </summary>
 		internal static void MoveItems(HostBase host,IList items,object anchor,object item,object otherAnchor,object otherItem)
 		{
 			if(host.GetProjectContext()==null || host.GetProjectContext().mainJobAdapter.r()<2)
 			{
-				items.Remove(item);
-				items.Remove(otherItem);
+				if(items.Contains(item))
+					items.Remove(item);
+				if(items.Contains(otherItem))
+					items.Remove(otherItem);
 				return;
 			}
 			
@@ -410,7 +413,8 @@ namespace Utilities
 		{
 			if(host.GetProjectContext()!=null && host.GetProjectContext().IsDownloadFilesAtKnownAddresses())
 			{
-				items.Remove(item);
+				if(items.Contains(item))
+					items.Remove(item);
 				return;
 			}
 			

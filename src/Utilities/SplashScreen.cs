@@ -157,7 +157,10 @@ try
 {
 	if (SplashScreen.Instance != null)
 	{
-		SessionSettings2.ActivateOrClose<Form>(SplashScreen.Instance, 'Ɍ', 616);
+		// The splash belongs to its own thread; the close is run there, before that thread is
+		// ended below.
+		Form splash = SplashScreen.Instance;
+		splash.Invoke(new MethodInvoker(delegate { SessionSettings2.ActivateOrClose<Form>(splash, 'Ɍ', 616); }));
 		// Clearing Instance lets the next ShowSplash build a fresh form instead of reusing a
 		// closed one.
 		SplashScreen.Instance = null;

@@ -350,7 +350,7 @@ namespace WebSpider.Tests
                     if (main.HasProject())
                     {
                         // Crawlers still at work are let end first: stopping one that waits on
-                        // the window in Invoke deadlocks in SiteCrawler.Stop.
+                        // the window is not clean (SiteCrawler.Stop, see the report).
                         session.WaitFor(() => main.GetHostBinding() == null || ProgramSession.Get<List<ControlHelpers3>>(main.GetHostBinding(), "jobs") == null || ProgramSession.Get<List<ControlHelpers3>>(main.GetHostBinding(), "jobs").All(c => ((SiteCrawler)c).Worker == null || !((SiteCrawler)c).Worker.IsAlive));
                         main.GetProjectState().GetOptionsView().ExitApplication(false);
                     }

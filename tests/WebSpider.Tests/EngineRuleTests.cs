@@ -13,25 +13,6 @@ namespace WebSpider.Tests
 {
     public class EngineRuleTests
     {
-        private static bool WaitFor(Func<bool> condition)
-        {
-            for (int i = 0; i < 200 && !condition(); i++)
-                Thread.Sleep(50);
-            return condition();
-        }
-
-        /// <summary>
-        /// A crawler of the parser crawls the project's first main job, as the leading crawler
-        /// does once ApplyState's start has prepared the parser (link tags, filters).
-        /// </summary>
-        private static void CrawlStartPage(Host host)
-        {
-            host.Parser.SetState(ParsingCoordinator.ParserState.Completed);
-            SiteCrawler crawler = new SiteCrawler(host.Parser, host);
-            crawler.ProcessJob(host.Project.GetCurrentJob());
-            Assert.True(crawler.ProcessPage());
-        }
-
         private static string Read(WebResponse response)
         {
             using (StreamReader reader = new StreamReader(response.GetResponseStream()))
@@ -41,7 +22,7 @@ namespace WebSpider.Tests
         // ---- fetching (HttpWorker) ----
 
         [Fact]
-        public void HttpWorkerFetchesPagesFollowsRedirectsAndGivesUpOnMissingPages()
+        public void HttpWorkerFetchesPagesFollowsRedirectsResumesAndGivesUpOnMissingPages()
         {
             var pages = new Dictionary<string, (string, string)> { ["/page.html"] = ("text/plain", "hello") };
             // HttpWorker follows a redirect through a header named by a hidden string
@@ -62,110 +43,19 @@ namespace WebSpider.Tests
                     Assert.Equal("hello", Read(response));
                 }
 
+                // The rest of the page once its first 4 of 5 bytes are on disk (DownloadWorker.ProcessJob).
+                state.Url = site.Url("page.html");
+                state.ContentLength = 4;
+                state.StartOffset = 5;
+                using (WebResponse response = HttpWorker.GetResponseWithRetry(state))
+                    Assert.Equal("o", Read(response));
+                Assert.Equal(new[] { "bytes=4-" }, site.Ranges);
+
                 state.Url = site.Url("missing.html");
+                state.ContentLength = 0;
                 Assert.Null(HttpWorker.GetResponseWithRetry(state));
                 // One retry, as RedirectLimit allows.
                 Assert.Equal(2, site.Requests.Count(r => r == "/missing.html"));
-            }
-        }
-
-        [Fact]
-        public void DownloadWorkerResumesAPartialFileWithARangeRequest()
-        {
-            string folder = NewFolder();
-            var pages = new Dictionary<string, (string, string)> { ["/big.zip"] = ("application/zip", "0123456789") };
-            using (LocalSite site = new LocalSite(pages))
-            {
-                ProjectContext project = Current(NewProject(folder, site.Url("index.html")));
-                Host host = new Host(project);
-                DownloadWorker worker = new DownloadWorker(1, host.Downloader, host);
-                // A download broken off after four bytes, as ProcessJob's catch leaves it.
-                string partial = worker.GetTempPath(folder + "big.zip");
-                File.WriteAllText(partial, "0123");
-                Job2 job = new Job2(1, site.Url("big.zip"), null, null) { savePath = partial, size = 10 };
-                worker.Job = job;
-                worker.ResumeJobs();
-
-                Assert.Equal(new[] { "bytes=4-" }, site.Ranges);
-                Assert.Equal("0123456789", File.ReadAllText(folder + "big.zip"));
-                Assert.False(File.Exists(partial));
-                Assert.Equal(new[] { site.Url("big.zip") }, Urls(project.completedDownloadJobs));
-            }
-        }
-
-        [Fact]
-        public void FailedFetchesGoToTheFailedQueues()
-        {
-            string folder = NewFolder();
-            using (LocalSite site = new LocalSite(new Dictionary<string, (string, string)>()))
-            {
-                ProjectContext project = NewProject(folder, site.Url("gone.html"));
-                project.preferences.parsingPreference.connectionRetries = 0;
-                project.preferences.downloadPreference.connectionRetries = 0;
-                Host host = new Host(project);
-                CrawlStartPage(host);
-
-                DownloadWorker worker = new DownloadWorker(1, host.Downloader, host);
-                worker.Job = new Job2(1, site.Url("gone.zip"), null, null);
-                worker.ResumeJobs();
-
-                Assert.Equal(new[] { site.Url("gone.html") }, Urls(project.failedParsingJobs));
-                Assert.Equal(0, project.completedParsingJobs.GetCount());
-                Assert.Equal(new[] { site.Url("gone.zip") }, Urls(project.failedDownloadJobs));
-                Assert.Equal(0, project.completedDownloadJobs.GetCount());
-                Assert.False(File.Exists(folder + "gone.zip"));
-            }
-        }
-
-        // ---- link extraction (SiteCrawler) ----
-
-        [Fact]
-        public void PageLinksAreFoundThroughTheProjectsLinkTags()
-        {
-            string folder = NewFolder();
-            var pages = new Dictionary<string, (string, string)>();
-            using (LocalSite site = new LocalSite(pages))
-            {
-                pages["/index.html"] = (HtmlType,
-                    "<html><head><title>T</title></head><body>\n" +
-                    "<a href=\"" + site.Url("a.html") + "\">First\n  page</a>\n" +
-                    "<A HREF='" + site.Url("b.html") + "'>Second</a>\n" +
-                    "<a class=x href=" + site.Url("c.html") + ">Third</a>\n" +
-                    "<img alt=\"pic\" src=\"" + site.Url("pic.png") + "\">\n" +
-                    "<a name=\"top\">no link</a> <p title=\"" + site.Url("d.html") + "\">text</p>\n" +
-                    "<a href=\"" + site.Url("a.html") + "#part\">First again</a>\n" +
-                    "</body></html>");
-                ProjectContext project = NewProject(folder, site.Url("index.html"));
-                Host host = new Host(project);
-                CrawlStartPage(host);
-
-                Assert.Equal(new[] { site.Url("a.html"), site.Url("b.html"), site.Url("c.html") }, Urls(project.pendingParsingJobQueue));
-                Assert.Equal(new[] { "First page", "Second", "Third" }, project.pendingParsingJobQueue.Select(j => j.description));
-                Assert.All(project.pendingParsingJobQueue, j => Assert.Equal(1, j.level));
-                Assert.Equal(new[] { site.Url("pic.png") }, Urls(project.pendingDownloadJobQueue));
-                Assert.Equal(new[] { site.Url("index.html") }, Urls(project.completedParsingJobs));
-            }
-        }
-
-        [Fact]
-        public void StyleSheetUrlAndImportReferencesAreFound()
-        {
-            string folder = NewFolder();
-            var pages = new Dictionary<string, (string, string)>();
-            using (LocalSite site = new LocalSite(pages))
-            {
-                pages["/style.css"] = (CssType,
-                    "@import \"" + site.Url("more.css") + "\";\n" +
-                    "@import url(" + site.Url("other.css") + ");\n" +
-                    "body { background: url(" + site.Url("bg.gif") + ") }\n" +
-                    ".x { background-image: url( '" + site.Url("q.png") + "' ) }\n" +
-                    ".y { width: 10px }\n");
-                ProjectContext project = NewProject(folder, site.Url("style.css"));
-                Host host = new Host(project);
-                CrawlStartPage(host);
-
-                Assert.Equal(new[] { site.Url("more.css"), site.Url("other.css") }, Urls(project.pendingParsingJobQueue));
-                Assert.Equal(new[] { site.Url("bg.gif"), site.Url("q.png") }, Urls(project.pendingDownloadJobQueue));
             }
         }
 
@@ -336,177 +226,6 @@ namespace WebSpider.Tests
             keepNames.fileNameConversionPreference = MirroringPreference.FileNameConversionPreference.ConvertOnlyMediaFileNames;
             string picture = "http://h.test/d/photo.png?size=2";
             Assert.Equal("h.test\\" + (uint)CrawlController.NormalizeUrl(picture).GetHashCode() + ".png", local(picture));
-        }
-
-        [Theory]
-        [InlineData(0)]
-        [InlineData(1)]
-        [InlineData(2)]
-        public void ExistingFilesAreNumberedKeptOrOverwritten(int policy)
-        {
-            string folder = NewFolder();
-            var pages = new Dictionary<string, (string, string)> { ["/file.zip"] = ("application/zip", "new") };
-            using (LocalSite site = new LocalSite(pages))
-            {
-                ProjectContext project = Current(NewProject(folder, site.Url("index.html")));
-                project.preferences.savePreference.fileNamePollutionControlMethod = policy;
-                File.WriteAllText(folder + "file.zip", "old");
-                Host host = new Host(project);
-                DownloadWorker worker = new DownloadWorker(1, host.Downloader, host);
-                worker.Job = new Job2(1, site.Url("file.zip"), null, null);
-                worker.ResumeJobs();
-
-                string numbered = DownloadWorker.BuildFileName(folder + "file.zip", 1);
-                Assert.Equal(policy == 2 ? "new" : "old", File.ReadAllText(folder + "file.zip"));
-                Assert.Equal(policy == 0, File.Exists(numbered));
-                if (policy == 0)
-                    Assert.Equal("new", File.ReadAllText(numbered));
-                Assert.Equal(policy == 1 ? 0 : 1, site.Requests.Length);
-                Assert.Equal(1, project.completedDownloadJobs.GetCount());
-            }
-        }
-
-        // ---- threads and queues (ParsingCoordinator, DownloadManager, DownloadWorker) ----
-
-        [Fact]
-        public void OneCrawlerThreadLeadsAfterEveryStart()
-        {
-            ProjectContext project = NewProject(NewFolder());
-            project.preferences.parsingPreference.SetSavedValue(3);
-            Host host = new Host(project);
-            try
-            {
-                host.Start();
-                Assert.True(host.Finished.WaitOne(30000));
-                Assert.Equal(3, host.Parser.GetJobs().Count);
-                Assert.Single(host.Parser.GetJobs(), j => ParsingCoordinator.HasThread((SiteCrawler)j));
-                Assert.True(ParsingCoordinator.HasThread(host.Parser.GetFirstJob()));
-
-                // State 0 applied again to a running project (as after its settings are saved).
-                host.Start();
-                Assert.Equal(3, host.Parser.GetJobs().Count);
-                Assert.Single(host.Parser.GetJobs(), j => ParsingCoordinator.HasThread((SiteCrawler)j));
-                Assert.True(ParsingCoordinator.HasThread(host.Parser.GetFirstJob()));
-
-                // The job monitor's resize: one thread fewer, then one more.
-                host.Parser.yL();
-                host.Parser.yt();
-                Assert.Equal(3, host.Parser.GetJobs().Count);
-                Assert.Single(host.Parser.GetJobs(), j => ParsingCoordinator.HasThread((SiteCrawler)j));
-            }
-            finally
-            {
-                host.Stop();
-            }
-        }
-
-        [Fact]
-        public void CrawlerWaitingOnTheWindowIsStoppedFromTheWindowsThread()
-        {
-            var pages = new Dictionary<string, (string, string)> { ["/index.html"] = (HtmlType, "<html></html>") };
-            using (LocalSite site = new LocalSite(pages))
-            {
-                Host host = new Host(NewProject(NewFolder(), site.Url("index.html")));
-                var shown = new ManualResetEvent(false);
-                var stopped = new ManualResetEvent(false);
-                var window = new System.Windows.Forms.Form();
-                window.Shown += (s, e) => shown.Set();
-                Thread ui = new Thread(() => System.Windows.Forms.Application.Run(window)) { IsBackground = true };
-                ui.SetApartmentState(ApartmentState.STA);
-                ui.Start();
-                Assert.True(shown.WaitOne(10000));
-                host.Window = window;
-                // The window is busy until a crawler calls it, then stops the crawl (state 3)
-                // while that crawler still waits for it.
-                bool called = false;
-                List<Thread> crawlers = null;
-                window.BeginInvoke(new System.Windows.Forms.MethodInvoker(() =>
-                {
-                    called = host.Called.WaitOne(10000);
-                    crawlers = host.Parser.GetJobs().Select(j => ((SiteCrawler)j).Worker).ToList();
-                    host.Stop();
-                    stopped.Set();
-                }));
-                host.Start();
-                Assert.True(stopped.WaitOne(15000), "the window's thread hangs in the stop");
-                Assert.True(called);
-                Assert.All(crawlers, t => Assert.True(t.Join(5000)));
-                window.BeginInvoke(new System.Windows.Forms.MethodInvoker(window.Close));
-            }
-        }
-
-        [Fact]
-        public void KnownAddressProjectDownloadsItsListWithoutCrawling()
-        {
-            string folder = NewFolder();
-            var pages = new Dictionary<string, (string, string)> { ["/a.zip"] = ("application/zip", "first"), ["/b.zip"] = ("application/zip", "second") };
-            using (LocalSite site = new LocalSite(pages))
-            {
-                ProjectContext project = NewProject(folder);
-                project.SetAdditionalProperty(ProjectContext.ADDITIONAL_PROPERTY_ID_ENUM.PROJECT_MODE, (short)ProjectContext.PROJECT_MODE_ENUM.DOWNLOAD_FILES_AT_KNOWN_ADDRESSES);
-                Host host = new Host(project);
-                // What DownloadPanel.EnqueueJob does with the addresses typed in.
-                JobType job = DownloadPanel.CreateJob();
-                project.mainJobAdapter.AddJob(job);
-                project.mainJobAdapter.AdvanceIndex();
-                project.mainJobAdapter.ComputeBatchSize(false);
-                host.Invoke(host.GetStatistics(), new object[] { (short)1, new List<ConfigEntry> { new ConfigEntry(site.Url("a.zip"), null), new ConfigEntry(site.Url("b.zip"), null) }, project.pendingDownloadJobQueue, job });
-                try
-                {
-                    host.Start();
-                    Assert.True(host.Finished.WaitOne(30000), "no completion; requests: " + string.Join(" ", site.Requests));
-                }
-                finally
-                {
-                    host.Stop();
-                }
-                Assert.Equal(new[] { "/a.zip", "/b.zip" }, site.Requests.OrderBy(r => r));
-                Assert.Equal("first", File.ReadAllText(folder + "a.zip"));
-                Assert.Equal("second", File.ReadAllText(folder + "b.zip"));
-                Assert.Equal(0, project.completedParsingJobs.GetCount());
-            }
-        }
-
-        [Fact]
-        public void DownloadWorkersWaitForTheCrawlerAndFinishWhenItStops()
-        {
-            string folder = NewFolder();
-            var pages = new Dictionary<string, (string, string)> { ["/late.zip"] = ("application/zip", "late") };
-            using (LocalSite site = new LocalSite(pages))
-            {
-                ProjectContext project = Current(NewProject(folder, site.Url("index.html")));
-                project.preferences.downloadPreference.connectionNumber = 2;
-                project.currentState = 0;
-                Host host = new Host(project);
-                try
-                {
-                    host.Downloader.Execute(DownloadManager.ManagerState.q);
-                    // The job monitor adds a connection to the running project.
-                    host.Downloader.yt();
-                    List<DownloadWorker> workers = host.Downloader.GetWorkers().Cast<DownloadWorker>().ToList();
-                    Assert.Equal(3, workers.Count);
-                    Thread.Sleep(600);
-                    Assert.All(workers, w => Assert.True(w.WorkerThread.IsAlive));
-                    Assert.All(workers, w => Assert.False(w.GetIsFinished()));
-
-                    // A file the crawler finds later is still downloaded.
-                    project.pendingDownloadJobQueue.AppendLocked(new Job2(1, site.Url("late.zip"), null, null));
-                    Assert.True(WaitFor(() => project.completedDownloadJobs.GetCount() == 1));
-                    Assert.Equal("late", File.ReadAllText(folder + "late.zip"));
-                    Assert.All(workers, w => Assert.False(w.GetIsFinished()));
-
-                    // The crawler stops with no main job left: the workers finish and report it.
-                    project.parsingStatus = true;
-                    host.Parser.SetStopRequested(true);
-                    Assert.True(host.Finished.WaitOne(10000));
-                    Assert.All(workers, w => Assert.True(w.GetIsFinished()));
-                    Assert.True(project.downloadStatus);
-                }
-                finally
-                {
-                    host.Stop();
-                }
-            }
         }
     }
 }

@@ -188,6 +188,8 @@ namespace Utilities {
   /// Throws when the list is null or empty.
   /// </summary>
   protected void RemoveLastWorker() {
+   // A manager whose workers are not made yet has none to remove.
+   if(workers==null || workers.Count==0)return;
    int i=workers.Count-1;
    DownloadWorker n = (DownloadWorker)workers[i];
    AbortThread(n);

@@ -333,7 +333,7 @@ namespace Utilities
 								parser.SetState(ParsingCoordinator.ParserState.Running);
 								downloader.Execute(DownloadManager.ManagerState.f);
 								projectContext.isModified = true;
-								// States 2, 5, 6, 7 and 8 are reset to 0 after their action, so
+								// States 2, 5, 7 and 8 are reset to 0 after their action, so
 								// the next call treats the project as state 0; SelectedIndex then
 								// shows 0 too.
 								projectContext.currentState = 0;
@@ -371,7 +371,8 @@ namespace Utilities
 								parser.SetState(ParsingCoordinator.ParserState.Resuming);
 								downloader.Execute(DownloadManager.ManagerState.M);
 								projectContext.isModified = true;
-								projectContext.currentState = 0;
+								// A completed project stays in state 6, where only Start is offered.
+								projectContext.currentState = 6;
 								statusText = StringTables2.StringTable.NameTwo;
 								break;
 

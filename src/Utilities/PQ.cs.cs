@@ -215,8 +215,11 @@ namespace Utilities
 
         protected void RemoveLastJobEntry()
         {
-            // Throws when the list is null or empty, because it indexes the last element without
-            // checking.
+            // A parser whose crawlers are not made yet has none to remove.
+            if (this.jobs == null || this.jobs.Count == 0)
+            {
+                return;
+            }
             ControlHelpers3 nK = this.jobs[this.jobs.Count - 1];
             this.DisposeJob((SiteCrawler)nK);
             this.jobs.Remove(nK);

@@ -359,10 +359,24 @@ namespace WebSpider.Tests
             }
         }
 
+        // The re-run from scratch (Project menu) on a project just opened, to its end; the
+        // finished project then shows its summary once and offers only Start, which ends at once.
         private static void Run(ProgramSession s)
         {
             string[] data = s.Data.Split('|');
-            ProjectContext project = Crawl(s, data[0], data[1]);
+            ProjectContext project = Open(s, SiteProject(data[1], data[0]), data[1] + "site.wsp");
+            MainMenuBar menu = s.Main.GetProjectState();
+            int summaries = 0;
+            for (int i = 0; i < 3; i++)
+                s.OnDialog<MessageDialog>(m => { summaries++; m.Close(); });
+            menu.SettingsMenu.PerformClick();
+            s.WaitFor(() => summaries == 1, 60);
+            DateTime later = DateTime.Now.AddSeconds(3);
+            s.WaitFor(() => DateTime.Now > later, 10);
+            s.Out("summaries", summaries);
+            s.Out("only.start", menu.StartMenu.Enabled && !menu.PauseMenu.Enabled && !menu.StopMenu.Enabled);
+            menu.StartMenu.PerformClick();
+            s.WaitFor(() => summaries == 2, 60);
             s.Out("finished", project.parsingStatus && project.downloadStatus);
             s.Out("parsed", project.completedParsingJobs.GetCount());
             s.Out("unfetched", project.failedParsingJobs.GetCount());
@@ -372,7 +386,7 @@ namespace WebSpider.Tests
         }
 
         [Fact]
-        public void StartCrawlsTheSiteToCompletion()
+        public void ReRunAndStartCrawlTheSiteToItsEndOnce()
         {
             string folder = NewFolder();
             using (var home = new TempHome())
@@ -380,6 +394,8 @@ namespace WebSpider.Tests
             {
                 ProgramResult run = ProgramRun.RunWith(home.Path, Run, site.Url("index.html") + "|" + folder);
                 run.Clean();
+                run.Is("summaries", 1);
+                run.Is("only.start", true);
                 run.Is("finished", true);
                 Assert.Contains("/sub/page3.html", site.Requests);
                 Assert.Contains("/bg.gif", site.Requests);
@@ -494,8 +510,10 @@ namespace WebSpider.Tests
                 ListView list = ProgramSession.Get<ListView>(monitor, "failedListView");
                 s.Out("failedlist", string.Join(" ", list.Items.Cast<ListViewItem>().Select(i => ((JobType)i.Tag).url)));
                 list.Items[0].Selected = true;
+                JobType failed = (JobType)list.Items[0].Tag;
                 list.ContextMenu.MenuItems[8].PerformClick();
-                s.Out("retried", Urls(project.pendingParsingJobQueue) + " " + project.parsingStatus);
+                // The job leaves the failed list (a finished project's crawlers may fetch it at once).
+                s.Out("retried", failed.queue != project.failedParsingJobs);
                 monitor.Close();
             });
             menu.UpdateMenu.PerformClick();
@@ -533,7 +551,7 @@ namespace WebSpider.Tests
                 ProgramResult run = ProgramRun.RunWith(home.Path, Monitor, site.Url("index.html") + "|" + folder);
                 run.Clean();
                 run.Is("failedlist", site.Url("missing.html"));
-                run.Is("retried", site.Url("missing.html") + " False");
+                run.Is("retried", true);
                 Assert.NotEqual("0", run["completedlist"]);
                 Assert.Single(run.All("trial"));
                 run.Is("edited", true);
@@ -559,7 +577,7 @@ namespace WebSpider.Tests
             TreeNode missing = tree.Nodes[0].Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).First(n => n.Text.EndsWith("missing.html"));
             tree.SelectedNode = missing;
             items[9].PerformClick();
-            s.Out("retried", Urls(project.pendingParsingJobQueue));
+            s.Out("retried", ((JobType)missing.Tag).queue != project.failedParsingJobs);
             s.OnDialog<MessageDialog>(m => m.DialogResult = DialogResult.Yes);
             items[8].PerformClick();
             s.Out("deleted", missing.TreeView == null);
@@ -584,7 +602,7 @@ namespace WebSpider.Tests
                 run.Clean();
                 run.Is("expanded", true);
                 run.Is("collapsed", true);
-                run.Is("retried", site.Url("missing.html"));
+                run.Is("retried", true);
                 run.Is("deleted", true);
                 run.Is("newtab", 1);
                 Assert.True(int.Parse(run["closeall"]) <= 1);

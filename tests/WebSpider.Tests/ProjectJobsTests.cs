@@ -500,6 +500,15 @@ namespace WebSpider.Tests
         /// completed list two files are selected and their addresses copied, which a trial
         /// refuses past one address, and one file's job is edited in the job window.
         /// </summary>
+        /// <summary>Start, after a retry in the finished project: the run ends with its summary.</summary>
+        private static void RunAgain(ProgramSession s)
+        {
+            bool summary = false;
+            s.OnDialog<MessageDialog>(m => { summary = true; m.Close(); });
+            s.Main.GetProjectState().StartMenu.PerformClick();
+            s.WaitFor(() => summary, 60);
+        }
+
         private static void Monitor(ProgramSession s)
         {
             string[] data = s.Data.Split('|');
@@ -517,6 +526,7 @@ namespace WebSpider.Tests
                 monitor.Close();
             });
             menu.UpdateMenu.PerformClick();
+            RunAgain(s);
             // The monitor of the download queues.
             s.OnDialog<JobMonitorForm>(monitor =>
             {
@@ -552,6 +562,8 @@ namespace WebSpider.Tests
                 run.Clean();
                 run.Is("failedlist", site.Url("missing.html"));
                 run.Is("retried", true);
+                // Fetched again (each fetch with its one retry).
+                Assert.Equal(4, site.Requests.Count(r => r == "/missing.html"));
                 Assert.NotEqual("0", run["completedlist"]);
                 Assert.Single(run.All("trial"));
                 run.Is("edited", true);
@@ -578,6 +590,7 @@ namespace WebSpider.Tests
             tree.SelectedNode = missing;
             items[9].PerformClick();
             s.Out("retried", ((JobType)missing.Tag).queue != project.failedParsingJobs);
+            RunAgain(s);
             s.OnDialog<MessageDialog>(m => m.DialogResult = DialogResult.Yes);
             items[8].PerformClick();
             s.Out("deleted", missing.TreeView == null);
@@ -603,6 +616,8 @@ namespace WebSpider.Tests
                 run.Is("expanded", true);
                 run.Is("collapsed", true);
                 run.Is("retried", true);
+                // Fetched again (each fetch with its one retry).
+                Assert.Equal(4, site.Requests.Count(r => r == "/missing.html"));
                 run.Is("deleted", true);
                 run.Is("newtab", 1);
                 Assert.True(int.Parse(run["closeall"]) <= 1);

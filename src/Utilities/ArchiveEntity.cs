@@ -14,30 +14,14 @@ namespace Utilities
 
         public short Limit
         {
-            get
-            {
-                if (!values.ContainsKey(nameof(Limit)))
-                    return 1;
-                return (short)values[nameof(Limit)];
-            }
-            set
-            {
-                values[nameof(Limit)] = value;
-            }
+            get { return ValueOr<short>(nameof(Limit), 1); }
+            set { values[nameof(Limit)] = value; }
         }
 
         public JobFlags Flags
         {
-            get
-            {
-                if (!values.ContainsKey(nameof(Flags)))
-                    return default(JobFlags);
-                return (JobFlags)values[nameof(Flags)];
-            }
-            set
-            {
-                values[nameof(Flags)] = value;
-            }
+            get { return ValueOr<JobFlags>(nameof(Flags), default(JobFlags)); }
+            set { values[nameof(Flags)] = value; }
         }
 
         System.Xml.Schema.XmlSchema IXmlSerializable.GetSchema()

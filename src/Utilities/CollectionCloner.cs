@@ -16,44 +16,20 @@ namespace Utilities
 
         public int[] Indexes
         {
-            get
-            {
-                if (!values.ContainsKey(nameof(Indexes)))
-                    return null;
-                return (int[])values[nameof(Indexes)];
-            }
-            set
-            {
-                values[nameof(Indexes)] = value;
-            }
+            get { return ValueOr<int[]>(nameof(Indexes), null); }
+            set { values[nameof(Indexes)] = value; }
         }
 
         public bool IncludeLast
         {
-            get
-            {
-                if (!values.ContainsKey(nameof(IncludeLast)))
-                    return false;
-                return (bool)values[nameof(IncludeLast)];
-            }
-            set
-            {
-                values[nameof(IncludeLast)] = value;
-            }
+            get { return ValueOr<bool>(nameof(IncludeLast), false); }
+            set { values[nameof(IncludeLast)] = value; }
         }
 
         public DisplayMode Mode
         {
-            get
-            {
-                if (!values.ContainsKey(nameof(Mode)))
-                    return default(DisplayMode);
-                return (DisplayMode)values[nameof(Mode)];
-            }
-            set
-            {
-                values[nameof(Mode)] = value;
-            }
+            get { return ValueOr<DisplayMode>(nameof(Mode), default(DisplayMode)); }
+            set { values[nameof(Mode)] = value; }
         }
 
         System.Xml.Schema.XmlSchema IXmlSerializable.GetSchema()

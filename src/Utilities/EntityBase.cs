@@ -23,6 +23,15 @@ namespace Utilities
 
         private Repetition relation;
 
+        /// <summary>
+        /// The value kept in values under key, or fallback when none is kept.
+        /// </summary>
+        internal T ValueOr<T>(string key, T fallback)
+        {
+            object value;
+            return values.TryGetValue(key, out value) ? (T)value : fallback;
+        }
+
         internal EntityBase(Defaults kind)
         {
             this.kind = kind;
@@ -43,44 +52,20 @@ namespace Utilities
 
         public bool Active
         {
-            get
-            {
-                if (!values.ContainsKey(ExtensionHelpers.MenuHeaderSource(387218507, 14, 8)))
-                    return true;
-                return (bool)values[ExtensionHelpers.MenuHeaderSource(387218507, 14, 8)];
-            }
-            set
-            {
-                values[ExtensionHelpers.MenuHeaderSource(387218507, 14, 8)] = value;
-            }
+            get { return ValueOr<bool>(ExtensionHelpers.MenuHeaderSource(387218507, 14, 8), true); }
+            set { values[ExtensionHelpers.MenuHeaderSource(387218507, 14, 8)] = value; }
         }
 
         public DateTime ExpiresAt
         {
-            get
-            {
-                if (!values.ContainsKey(StringDecoder3.DecodeString(5, 1820858654, null)))
-                    return DateTime.MaxValue;
-                return (DateTime)values[StringDecoder3.DecodeString(5, 1820858654, null)];
-            }
-            set
-            {
-                values[StringDecoder3.DecodeString(5, 1820858654, null)] = value;
-            }
+            get { return ValueOr<DateTime>(StringDecoder3.DecodeString(5, 1820858654, null), DateTime.MaxValue); }
+            set { values[StringDecoder3.DecodeString(5, 1820858654, null)] = value; }
         }
 
         public DateTime LastUpdated
         {
-            get
-            {
-                if (!values.ContainsKey(ConstraintBuilder.DecodeHelpers.DecodeEntryFromBytes(8, 1361769635, 15, 1)))
-                    return DateTime.Now;
-                return (DateTime)values[ConstraintBuilder.DecodeHelpers.DecodeEntryFromBytes(8, 1361769635, 15, 1)];
-            }
-            set
-            {
-                values[ConstraintBuilder.DecodeHelpers.DecodeEntryFromBytes(8, 1361769635, 15, 1)] = value;
-            }
+            get { return ValueOr<DateTime>(ConstraintBuilder.DecodeHelpers.DecodeEntryFromBytes(8, 1361769635, 15, 1), DateTime.Now); }
+            set { values[ConstraintBuilder.DecodeHelpers.DecodeEntryFromBytes(8, 1361769635, 15, 1)] = value; }
         }
 
         public Repetition Relation

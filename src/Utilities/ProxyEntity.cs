@@ -15,44 +15,20 @@ namespace Utilities
 
         public JobFlags Flags
         {
-            get
-            {
-                if (!values.ContainsKey(nameof(Flags)))
-                    return default(JobFlags);
-                return (JobFlags)values[nameof(Flags)];
-            }
-            set
-            {
-                values[nameof(Flags)] = value;
-            }
+            get { return ValueOr<JobFlags>(nameof(Flags), default(JobFlags)); }
+            set { values[nameof(Flags)] = value; }
         }
 
         public StatusLabelHolder MaskFlags
         {
-            get
-            {
-                if (!values.ContainsKey(nameof(MaskFlags)))
-                    return default(StatusLabelHolder);
-                return (StatusLabelHolder)values[nameof(MaskFlags)];
-            }
-            set
-            {
-                values[nameof(MaskFlags)] = value;
-            }
+            get { return ValueOr<StatusLabelHolder>(nameof(MaskFlags), default(StatusLabelHolder)); }
+            set { values[nameof(MaskFlags)] = value; }
         }
 
         public DisplayMode Mode
         {
-            get
-            {
-                if (!values.ContainsKey(nameof(Mode)))
-                    return default(DisplayMode);
-                return (DisplayMode)values[nameof(Mode)];
-            }
-            set
-            {
-                values[nameof(Mode)] = value;
-            }
+            get { return ValueOr<DisplayMode>(nameof(Mode), default(DisplayMode)); }
+            set { values[nameof(Mode)] = value; }
         }
 
         System.Xml.Schema.XmlSchema IXmlSerializable.GetSchema()

@@ -122,11 +122,6 @@ namespace Utilities
             return definition;
         }
 
-        internal AppSession hf()
-        {
-            return owner;
-        }
-
         /// <summary>
         /// The command line the task starts the program with; null for a new task until its name
         /// is entered.

@@ -76,7 +76,7 @@ namespace Utilities
 
 			Object pathObj = host.hp() ? null : host.hi();
 
-			Control control = host.hf().e;
+			Control control = host.GetOptions().e;
 			this.comboExisting.BeginUpdate();
 			this.comboExisting.Items.Add(StringCodec.ResolveString(8, '=', 1527787333));
 			foreach (ListViewItem v in ((ListView)control).Items)

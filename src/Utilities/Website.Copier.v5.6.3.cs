@@ -247,9 +247,9 @@ namespace Utilities
             else if (ExecAction.IsChecked<System.Windows.Forms.RadioButton>(controls.radioFirst, 1003, 1015))
             {
                 bool found = false;
-                // When host.hf().y is true, existing entries are never reused; control falls
+                // When host.GetOptions().y is true, existing entries are never reused; control falls
                 // through to the remove-and-create path below.
-                if (!host.hf().y)
+                if (!host.GetOptions().y)
                 {
                     foreach (EntityBase item in items.u)
                     {
@@ -275,7 +275,7 @@ namespace Utilities
                     }
                 }
                 // Reached when no existing entry of the chosen kind was written to, including
-                // always when host.hf().y is true. Both CollectionCloner and ProxyEntity entries
+                // always when host.GetOptions().y is true. Both CollectionCloner and ProxyEntity entries
                 // are removed first, so the list never keeps the kind the user did not pick.
                 if (!found)
                 {

@@ -185,10 +185,9 @@ namespace Utilities {
 
 
   /// <summary>
-  /// Throws when the list is null or empty.
+  /// A manager whose workers are not made yet has none to remove.
   /// </summary>
   protected void RemoveLastWorker() {
-   // A manager whose workers are not made yet has none to remove.
    if(workers==null || workers.Count==0)return;
    int i=workers.Count-1;
    DownloadWorker n = (DownloadWorker)workers[i];

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Utilities;
 using Velrinia.WebSpider;
 using Xunit;
+using static WebSpider.Tests.EngineTests;
 using Mode = Velrinia.WebSpider.ProjectContext.PROJECT_MODE_ENUM;
 
 namespace WebSpider.Tests
@@ -17,31 +18,13 @@ namespace WebSpider.Tests
     /// </summary>
     public class ProjectJobsTests
     {
-        internal static string NewFolder()
-        {
-            string folder = Path.Combine(Path.GetTempPath(), "jobs-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
-            Directory.CreateDirectory(folder);
-            return folder;
-        }
-
         /// <summary>
-        /// A crawl project saving into folder, as the wizard and the settings window leave it: the
-        /// link tags "a", "img" and "link" (the built-in ones are hidden strings), ".html" and
-        /// ".css" as pages, ".zip", ".png" and ".gif" files downloaded.
+        /// The engine tests' project (EngineTests.NewProject) with the link tag "link" too.
         /// </summary>
         internal static ProjectContext SiteProject(string folder, string startUrl)
         {
-            var project = new ProjectContext();
-            project.mainJobAdapter.AddJob(new Job2(0, startUrl, null, null));
-            project.preferences.savePreference.saveDirectory = folder;
-            project.preferences.savePreference.tmpDirectory = folder + "tmp" + Path.DirectorySeparatorChar;
-            project.preferences.parsingPreference.pageInfo.AddExtensions(new[] { "html", "css" });
-            project.preferences.parsingPreference.linkTagCollection.AddTag(new LinkTag("a", "href", null, true));
-            project.preferences.parsingPreference.linkTagCollection.AddTag(new LinkTag("img", "src", null, false));
+            ProjectContext project = NewProject(folder, startUrl);
             project.preferences.parsingPreference.linkTagCollection.AddTag(new LinkTag("link", "href", null, false));
-            project.preferences.parsingPreference.connectionTimeoutSec = 5;
-            project.preferences.downloadPreference.connectionTimeoutSec = 5;
-            project.downloadConstrains.AddFileType("files", new[] { "zip", "png", "gif" }, new SizeRange());
             // The links found are shown in the tree (the option the explore mode sets).
             project.preferences.SetFollowRedirects(true);
             return project;
@@ -57,11 +40,6 @@ namespace WebSpider.Tests
                 throw new InvalidOperationException("the project was not saved and opened");
             return s.Main.GetProjectContext();
         }
-
-        // SiteCrawler reads a page as HTML, and a style sheet as CSS, when its content type starts
-        // with a hidden string: the test site serves them under those strings.
-        internal static readonly string HtmlType = ExtensionHelpers.k(387216742, 19, 0);
-        internal static readonly string CssType = CollectionCloner.V(3, 26, 425942117, null);
 
         /// <summary>
         /// Three linked pages (one links to a missing page), a style sheet with a background
@@ -119,15 +97,6 @@ namespace WebSpider.Tests
                 if (c is TabPage page && page.Parent is TabControl tabs)
                     tabs.SelectedTab = page;
             button.PerformClick();
-        }
-
-        private static string Urls(JobQueue queue)
-        {
-            var urls = new List<string>();
-            lock (queue)
-                for (JobType job = queue.Peek(); job != null; job = job.next)
-                    urls.Add(job.url);
-            return string.Join(" ", urls.OrderBy(u => u));
         }
 
         private static string Lines(TreeNodeCollection nodes) => string.Join(" ", nodes.Cast<TreeNode>().Select(n => n.Text + (n.Nodes.Count > 0 ? " [" + Lines(n.Nodes) + "]" : "")));

@@ -373,7 +373,16 @@ namespace Utilities
 				// Always runs, even after an exception or early return, so Stop's wait loop ends
 				// and other workers blocked on resumeSignal are released.
 				busy = true;
-				Scheduler.resumeSignal.Set();
+				try
+				{
+					Scheduler.resumeSignal.Set();
+				}
+				catch (ThreadInterruptedException)
+				{
+					// Stop interrupts a worker it sees waiting; one that has just left its wait
+					// takes the interrupt here instead (Mono's Set can take it), so it sets again.
+					Scheduler.resumeSignal.Set();
+				}
 			}
 		}
 

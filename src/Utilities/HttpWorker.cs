@@ -404,6 +404,12 @@ namespace Utilities {
                     }
                 } catch (System.Exception) {
                     if (state.Request != null) {
+                        // A wait ended by an interrupt or abort leaves its request open: it is
+                        // aborted so its connection is released, as a redirect's is above.
+                        try {
+                            state.Request.Abort();
+                        } catch {
+                        }
                         // Only a request that was actually created counts as a retry; anything
                         // else ends the call with null.
                         retriesLeft--;

@@ -332,6 +332,9 @@ namespace Utilities
 							case 2:
 								parser.SetState(ParsingCoordinator.ParserState.Running);
 								downloader.Execute(DownloadManager.ManagerState.f);
+								// As in states 7 and 8, the crawlers and downloaders then run again.
+								parser.SetState(ParsingCoordinator.ParserState.Idle);
+								downloader.Execute(DownloadManager.ManagerState.q);
 								projectContext.isModified = true;
 								// States 2, 5, 7 and 8 are reset to 0 after their action, so
 								// the next call treats the project as state 0; SelectedIndex then

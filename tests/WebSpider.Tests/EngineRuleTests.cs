@@ -59,6 +59,30 @@ namespace WebSpider.Tests
             }
         }
 
+        /// <summary>
+        /// A fetch whose wait is interrupted (as Pause interrupts the crawler threads) gives up
+        /// its request: two such fetches leave no connection held, so a third goes through.
+        /// </summary>
+        [Fact]
+        public void AnInterruptedFetchReleasesItsConnection()
+        {
+            var pages = new Dictionary<string, (string, string)> { ["/page.html"] = ("text/plain", "hello") };
+            using (LocalSite site = new LocalSite(pages) { Delay = 1000 })
+            {
+                for (int i = 0; i < 2; i++)
+                {
+                    var fetch = new Thread(() => HttpWorker.GetResponseWithRetry(new HttpWorker.RequestState { Url = site.Url("page.html"), RemainingRetries = 10000 }));
+                    fetch.Start();
+                    Thread.Sleep(300);
+                    fetch.Interrupt();
+                    fetch.Join();
+                }
+                Thread.Sleep(1500);
+                using (WebResponse response = HttpWorker.GetResponseWithRetry(new HttpWorker.RequestState { Url = site.Url("page.html"), RemainingRetries = 5000 }))
+                    Assert.Equal("hello", Read(response));
+            }
+        }
+
         // ---- addresses (CrawlController, PathHelper) ----
 
         [Fact]

@@ -24,6 +24,9 @@ namespace WebSpider.Tests
 
         public readonly string Root;
 
+        /// <summary>How long each answer is held back, in milliseconds.</summary>
+        public int Delay;
+
         public LocalSite(IDictionary<string, (string Type, string Body)> pages, IDictionary<string, (string Name, string Value)> headers = null)
         {
             this.pages = pages;
@@ -94,6 +97,7 @@ namespace WebSpider.Tests
                     if (range != null)
                         ranges.Add(range);
                 }
+                Thread.Sleep(Delay);
                 if (headers.TryGetValue(path, out var header))
                     response.Headers[header.Name] = header.Value;
                 if (pages.TryGetValue(path, out var page))

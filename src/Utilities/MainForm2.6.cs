@@ -313,8 +313,13 @@ namespace Utilities
             if (!OptionsPanel.MatchesText<string, string>(job.url, newUrl, 255, 201))
             {
                 JobType registered = this.projectContext.mainJobAdapter.Q(job, this.Components.IsClosing) as JobType;
-                this.projectContext.mainJobAdapter.P(ref job.url, registered);
-                this.projectContext.mainJobAdapter.J(ref newUrl, registered);
+                // Without the link tree, no start job's link set holds the address before a run
+                // or after one (the sets are cleared at completion): there is no set to update.
+                if (registered != null)
+                {
+                    this.projectContext.mainJobAdapter.P(ref job.url, registered);
+                    this.projectContext.mainJobAdapter.J(ref newUrl, registered);
+                }
             }
             job.url = newUrl;
             if (job.treeNode != null)

@@ -541,6 +541,43 @@ namespace WebSpider.Tests
         }
 
         /// <summary>
+        /// Before the first Start, in a project without the link tree: the job window of the
+        /// parsing queues, the start address edited in the pending list.
+        /// </summary>
+        private static void EditWithoutTree(ProgramSession s)
+        {
+            ProjectContext project = s.OpenProject("http://127.0.0.1:8080/index.html");
+            JobType job = project.mainJobAdapter.N()[0];
+            s.OnDialog<JobMonitorForm>(monitor =>
+            {
+                ListView list = ProgramSession.Get<ListView>(monitor, "pendingListView");
+                list.Items[0].Selected = true;
+                s.OnDialog<JobEditForm>(view =>
+                {
+                    ProgramSession.Get<TextBox>(view, "urlTextBox").Text = "http://127.0.0.1:8080/other.html";
+                    ((Button)view.AcceptButton).PerformClick();
+                });
+                list.ContextMenu.MenuItems[4].PerformClick();
+                s.Out("row", list.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Any(i => i.Text == job.url));
+                monitor.Close();
+            });
+            s.Main.GetProjectState().HelpMenu.PerformClick();
+            s.Out("renamed", job.url + " " + job.treeNode.Text + " " + project.isModified);
+        }
+
+        [Fact]
+        public void JobMonitorEditsAStartAddressWithoutTheLinkTree()
+        {
+            using (var home = new TempHome())
+            {
+                ProgramResult run = ProgramRun.Run(home.Path, EditWithoutTree);
+                run.Clean();
+                run.Is("row", true);
+                run.Is("renamed", "http://127.0.0.1:8080/other.html http://127.0.0.1:8080/other.html True");
+            }
+        }
+
+        /// <summary>
         /// After a crawl, the tree's context menu on the page with a missing link: expand all,
         /// retry the missing page (back to the pending queue), delete it (after the question);
         /// the tab menu: a new tab, close it, close all.

@@ -868,9 +868,10 @@ namespace Utilities
 
 				while (!IsFinished)
 				{
-					// In state 1, suspended (partly downloaded) jobs are taken before new pending
-					// ones. A job is resumed from its recorded save path when it has one.
-					if (Project.currentState == 1)
+					// Suspended (partly downloaded) jobs, those a pause took from the workers, are
+					// taken before new pending ones. A job is resumed from its recorded save path
+					// when it has one.
+					if (Project.suspendedDownloadJobs.GetCount() > 0)
 					{
 						Timestamp = 0L;
 						ByteCount = -1L;
@@ -957,6 +958,9 @@ namespace Utilities
 		/// </summary>
 		public void Stop()
 		{
+			// A worker still waiting for its response sees the flag too, so the interrupt that
+			// follows (DownloadManager.AbortThread) does not mark the job it suspends as failed.
+			IsAborted = true;
 			// isIdle is false only while CopyResponseToFile is transferring. The loop keeps
 			// setting the abort flag until that transfer has left its loop.
 			while (!isIdle)

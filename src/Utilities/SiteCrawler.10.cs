@@ -259,7 +259,9 @@ namespace Utilities
 					if (!Cancelled2 && Context.pendingParsingJobQueue.GetCount() == 0)
 					{
 						JobType next = null;
-						if (hasThread)
+						// As in the loop below, a main job is started only while no other crawler
+						// is working on a page (after a pause they may still hold suspended ones).
+						if (hasThread && Scheduler.CanStart(this))
 						{
 							next = Context.GetNextJob() as JobType;
 						}

@@ -182,7 +182,7 @@ namespace WebSpider.Tests
         // A project of known addresses run from the window: the addresses are queued as
         // DownloadPanel.EnqueueJob queues those typed in (one main job, the window's callbacks), and
         // parsing ends at once (ParsingCoordinator.SetState). Data: address | address | save folder.
-        private static void DownloadKnownAddresses(ProgramSession s)
+        private static ProjectContext KnownAddresses(ProgramSession s)
         {
             string[] data = s.Data.Split('|');
             ProjectContext project = NewProject(data[2]);
@@ -194,6 +194,12 @@ namespace WebSpider.Tests
             project.mainJobAdapter.ComputeBatchSize(false);
             s.Main.GetConfiguration()(job);
             s.Main.GetStatistics()(1, new List<ConfigEntry> { new ConfigEntry(data[0], null), new ConfigEntry(data[1], null) }, project.pendingDownloadJobQueue, job);
+            return project;
+        }
+
+        private static void DownloadKnownAddresses(ProgramSession s)
+        {
+            ProjectContext project = KnownAddresses(s);
             // The downloaders call the window only when they have finished (DownloadManager.UpdateStatus):
             // the window's thread is held till then, since the run's end (state 6) deletes the main
             // job with its files from the queues.
@@ -219,6 +225,38 @@ namespace WebSpider.Tests
                 run.Is("downloaded", site.Url("a.zip") + " " + site.Url("b.zip"));
                 run.Is("parsed", 0);
                 Assert.Equal(new[] { "/a.zip", "/b.zip" }, site.Requests.OrderBy(r => r));
+                Assert.Equal("first", File.ReadAllText(folder + "a.zip"));
+                Assert.Equal("second", File.ReadAllText(folder + "b.zip"));
+            }
+        }
+
+        // The same project, paused while both files wait for their answers, then started again
+        // (MainForm2.ApplyState states 1 and 2). Data: address | address | save folder.
+        private static void PauseAndStartKnownAddresses(ProgramSession s)
+        {
+            ProjectContext project = KnownAddresses(s);
+            MainMenuBar menu = s.Main.GetProjectState();
+            RunToTheEnd(s, Open(s, project), () =>
+            {
+                DateTime later = DateTime.Now.AddSeconds(1);
+                s.WaitFor(() => DateTime.Now > later);
+                menu.PauseMenu.PerformClick();
+                s.Out("paused", Sorted(project.suspendedDownloadJobs) + " failed " + project.failedDownloadJobs.GetCount());
+                menu.StartMenu.PerformClick();
+            }, () => { });
+        }
+
+        [Fact]
+        public void DownloadsWaitingAtAPauseAreSuspendedAndFetchedAtStart()
+        {
+            string folder = NewFolder();
+            var pages = new Dictionary<string, (string, string)> { ["/a.zip"] = ("application/zip", "first"), ["/b.zip"] = ("application/zip", "second") };
+            using (var home = new TempHome())
+            using (LocalSite site = new LocalSite(pages) { Delay = 2500 })
+            {
+                ProgramResult run = ProgramRun.RunWith(home.Path, PauseAndStartKnownAddresses, site.Url("a.zip") + "|" + site.Url("b.zip") + "|" + folder);
+                run.Clean();
+                run.Is("paused", site.Url("a.zip") + " " + site.Url("b.zip") + " failed 0");
                 Assert.Equal("first", File.ReadAllText(folder + "a.zip"));
                 Assert.Equal("second", File.ReadAllText(folder + "b.zip"));
             }

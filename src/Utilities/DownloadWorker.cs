@@ -958,14 +958,14 @@ namespace Utilities
 		/// </summary>
 		public void Stop()
 		{
-			// A worker still waiting for its response sees the flag too, so the interrupt that
-			// follows (DownloadManager.AbortThread) does not mark the job it suspends as failed.
+			// Set before any wait, so a worker still waiting for its response sees it too and the
+			// interrupt that follows (DownloadManager.AbortThread) does not mark the job it
+			// suspends as failed.
 			IsAborted = true;
-			// isIdle is false only while CopyResponseToFile is transferring. The loop keeps
-			// setting the abort flag until that transfer has left its loop.
+			// isIdle is false only while CopyResponseToFile is transferring. The loop waits until
+			// that transfer has left its loop.
 			while (!isIdle)
 			{
-				IsAborted = true;
 				Thread.Sleep(150);
 
 				try

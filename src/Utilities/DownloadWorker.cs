@@ -866,7 +866,9 @@ namespace Utilities
 				this.ResetState();
 				ApplyTimeouts();
 
-				while (!IsFinished)
+				// A worker that Stop has aborted takes no more jobs: those it would take are
+				// the ones a pause has just suspended, which its own stop then loses.
+				while (!IsFinished && !IsAborted)
 				{
 					// Suspended (partly downloaded) jobs, those a pause took from the workers, are
 					// taken before new pending ones. A job is resumed from its recorded save path

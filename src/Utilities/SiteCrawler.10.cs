@@ -247,12 +247,13 @@ namespace Utilities
 					}
 
 					// First solve pages that are not completed
+					bool resumed = false;
 					while (!Cancelled2 && Context.suspendedParsingJobs.GetCount() > 0)
 					{
 						lock (this)
 						{
 							Job = Context.suspendedParsingJobs.Dequeue();
-							ProcessPage();
+							resumed |= ProcessPage();
 						}
 					}
 
@@ -279,7 +280,10 @@ namespace Utilities
 							ProcessPage();
 							Scheduler.resumeSignal.Set();
 						}
-						else if (!hasThread && !Cancelled2)
+						// Only a crawler starting afresh waits here for the leader's first pages.
+						// One that has finished pages a pause left goes on to the loop below, where
+						// the last crawler to run out of pages ends the run or starts the next job.
+						else if (!hasThread && !Cancelled2 && !resumed)
 						{
 							Scheduler.WaitForResume();
 						}

@@ -307,6 +307,14 @@ namespace Utilities
 							}
 							this.Context.AddFailedParsingJob(base.Job);
 						}
+						else if (this.Cancelled2)
+						{
+							// A page cut short by a pause is fetched again at resume. The links it
+							// found that the window has not queued are forgotten, so they are found
+							// again then; a call to the window cut short hands over an empty list.
+							this.EnqueueAllPages();
+							this.ClearPages();
+						}
 						break;
 					}
 				}

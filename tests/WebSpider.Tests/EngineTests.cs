@@ -262,6 +262,61 @@ namespace WebSpider.Tests
             }
         }
 
+        // A crawl that saves its pages and style sheets (the page category), paused while the
+        // pages the start page links are fetched, then started again (MainForm2.ApplyState states
+        // 1 and 2). The site holds each answer 3 s, so the timeouts are long. Data: start URL |
+        // save folder.
+        private static void PauseAndStartACrawl(ProgramSession s)
+        {
+            string[] data = s.Data.Split('|');
+            ProjectContext project = NewProject(data[1], data[0]);
+            project.preferences.parsingPreference.linkTagCollection.AddTag(new LinkTag("link", "href", null, true));
+            project.preferences.parsingPreference.connectionTimeoutSec = 30;
+            project.preferences.downloadPreference.connectionTimeoutSec = 30;
+            project.downloadConstrains.AddFileType(DownloadConstrains.ConstraintKeys.CategoryKey, new[] { "html", "css" }, new SizeRange());
+            s.Main.GetApplicationContext().generalOptions.autoSaveOnProjectCompletion = false;
+            s.Main.GetConfiguration()(project.mainJobAdapter.N()[0]);
+            MainMenuBar menu = s.Main.GetProjectState();
+            RunToTheEnd(s, Open(s, project), () =>
+            {
+                s.WaitFor(() => project.completedParsingJobs.GetCount() > 0);
+                DateTime later = DateTime.Now.AddSeconds(1.5);
+                s.WaitFor(() => DateTime.Now > later);
+                menu.PauseMenu.PerformClick();
+                later = DateTime.Now.AddSeconds(1.5);
+                s.WaitFor(() => DateTime.Now > later);
+                menu.StartMenu.PerformClick();
+            }, () =>
+            {
+                s.Out("parsed", Sorted(project.completedParsingJobs));
+                s.Out("downloaded", Sorted(project.completedDownloadJobs));
+            });
+        }
+
+        [Fact]
+        public void CrawlPausedAndStartedAgainGoesOnToItsEnd()
+        {
+            string folder = NewFolder();
+            var pages = new Dictionary<string, (string, string)>();
+            using (var home = new TempHome())
+            using (LocalSite site = new LocalSite(pages) { Delay = 3000 })
+            {
+                pages["/index.html"] = (HtmlType, "<html><head><link href=\"" + site.Url("style.css") + "\"></head><body><a href=\"" + site.Url("page2.html") + "\">2</a> <a href=\"" + site.Url("page3.html") + "\">3</a> <img src=\"" + site.Url("image.png") + "\"></body></html>");
+                pages["/page2.html"] = (HtmlType, "<html><body><a href=\"" + site.Url("data.zip") + "\">z</a> <a href=\"" + site.Url("page3.html") + "\">3</a></body></html>");
+                pages["/page3.html"] = (HtmlType, "<html><body><a href=\"" + site.Url("index.html") + "\">1</a></body></html>");
+                pages["/style.css"] = (CssType, "body { background: url(" + site.Url("bg.gif") + "); }");
+                pages["/image.png"] = ("image/png", "png");
+                pages["/bg.gif"] = ("image/gif", "gif");
+                pages["/data.zip"] = ("application/zip", "zip");
+                ProgramResult run = ProgramRun.RunWith(home.Path, PauseAndStartACrawl, site.Url("index.html") + "|" + folder);
+                run.Clean();
+                run.Is("parsed", string.Join(" ", new[] { "index.html", "page2.html", "page3.html", "style.css" }.Select(site.Url)));
+                run.Is("downloaded", string.Join(" ", new[] { "bg.gif", "data.zip", "image.png" }.Select(site.Url)));
+                // The start page the run writes has a hidden name; every other file is saved once.
+                Assert.Equal("bg.gif data.zip image.png index.html page2.html page3.html style.css", string.Join(" ", Directory.GetFiles(folder).Select(Path.GetFileName).Where(f => f.Contains(".")).OrderBy(f => f)));
+            }
+        }
+
         /// <summary>
         /// Runs steps on a thread of their own while the window serves their calls. (Mono's web
         /// requests complete through the synchronisation context of the thread that waits for them:

@@ -224,6 +224,12 @@ namespace Utilities {
     if((a.WorkerThread.ThreadState & System.Threading.ThreadState.WaitSleepJoin) != 0)a.WorkerThread.Interrupt();
     }catch {}
      try {
+            // A worker that the stop and the interrupt have ended is let finish first: under Mono,
+            // aborting it as it ended left a thread that the runtime failed on at exit
+            // (mono_os_mutex_destroy ... busy). The abort remains for one that does not end.
+            try {
+             a.WorkerThread.Join(250);
+            }catch {}
             a.WorkerThread.Abort();
       }catch {}   
     try {
@@ -291,6 +297,8 @@ namespace Utilities {
   
   protected void AbortEach() {
    if(workers!=null) {
+   // All are stopped before any job is suspended, so no worker takes a job another's stop suspended.
+   foreach(DownloadWorker worker in this.workers)worker.IsAborted=true;
    foreach(DownloadWorker worker in this.workers)AbortThread(worker);
     }
   }

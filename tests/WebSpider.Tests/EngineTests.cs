@@ -310,6 +310,8 @@ namespace WebSpider.Tests
                 pages["/data.zip"] = ("application/zip", "zip");
                 ProgramResult run = ProgramRun.RunWith(home.Path, PauseAndStartACrawl, site.Url("index.html") + "|" + folder);
                 run.Clean();
+                // The program then ends as after an uninterrupted run, not in a runtime failure.
+                Assert.True(run.ExitCode == 0, run.Output + run.Errors);
                 run.Is("parsed", string.Join(" ", new[] { "index.html", "page2.html", "page3.html", "style.css" }.Select(site.Url)));
                 run.Is("downloaded", string.Join(" ", new[] { "bg.gif", "data.zip", "image.png" }.Select(site.Url)));
                 // The start page the run writes has a hidden name; every other file is saved once.

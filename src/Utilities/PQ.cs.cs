@@ -429,14 +429,16 @@ namespace Utilities
                 count = CacheLimits.MaxAttempts;
             }
             this.context.Context.GetProjectContext().GetPreferences().parsingPreference.H(count);
+            // The shared flags are reset before the jobs are added, so every new thread starts
+            // with a closed resume signal and no stop request. (Reset before each job, they undid
+            // what the threads already started had set: a leader polling for the downloads with
+            // no stop request shown to them waited for good.)
+            this.resumeSignal.Reset();
+            this.activeCount = 0;
+            this.isRunning = false;
+            this.stopRequested = false;
             for (int i = 0; i < count; i++)
             {
-                // The shared flags are reset before each job is added, so every new thread starts
-                // with a closed resume signal and no stop request.
-                this.resumeSignal.Reset();
-                this.activeCount = 0;
-                this.isRunning = false;
-                this.stopRequested = false;
                 SiteCrawler job = this.AddJob();
                 // AddJob only creates the thread, so it is started here when it has not run yet.
                 if ((job.Worker.ThreadState & ThreadState.Unstarted) != 0)
@@ -565,9 +567,13 @@ namespace Utilities
                 return;
             }
             this.DisposeAllJobs();
+            // As for a new list (ConfigureJobCount), the restarted threads start with no stop
+            // request: one a stopped crawler made while it held the scheduler would leave them all
+            // waiting.
             this.resumeSignal.Reset();
             this.activeCount = 0;
             this.isRunning = false;
+            this.stopRequested = false;
             using (List<ControlHelpers3>.Enumerator enumerator = this.jobs.GetEnumerator())
             {
                 while (enumerator.MoveNext())

@@ -517,6 +517,15 @@ namespace Utilities
             }
             try
             {
+                // A crawler that the stop has ended is let finish first: under Mono, an interrupt
+                // or abort that reached it in Run's last lines killed the program.
+                a.Worker.Join(250);
+            }
+            catch
+            {
+            }
+            try
+            {
                 // A thread in a wait is interrupted first, so the abort is not held up by a
                 // blocking wait.
                 if ((a.Worker.ThreadState & ThreadState.WaitSleepJoin) != 0)

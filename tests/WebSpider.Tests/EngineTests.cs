@@ -263,9 +263,10 @@ namespace WebSpider.Tests
         }
 
         // A crawl that saves its pages and style sheets (the page category), paused while the
-        // pages the start page links are fetched, then started again (MainForm2.ApplyState states
-        // 1 and 2). The site holds each answer 3 s, so the timeouts are long. Data: start URL |
-        // save folder.
+        // start page is in hand (its answer has set the site's cookie, so the crawler reads it and
+        // fetches it again), then while the pages it links are fetched, and started again after
+        // each (MainForm2.ApplyState states 1 and 2). The site holds each answer 3 s, so the
+        // timeouts are long. Data: start URL | save folder.
         private static void PauseAndStartACrawl(ProgramSession s)
         {
             string[] data = s.Data.Split('|');
@@ -279,8 +280,13 @@ namespace WebSpider.Tests
             MainMenuBar menu = s.Main.GetProjectState();
             RunToTheEnd(s, Open(s, project), () =>
             {
-                s.WaitFor(() => project.completedParsingJobs.GetCount() > 0);
+                s.WaitFor(() => SiteCrawler.Cookies != null && SiteCrawler.Cookies.Count > 0);
+                menu.PauseMenu.PerformClick();
                 DateTime later = DateTime.Now.AddSeconds(1.5);
+                s.WaitFor(() => DateTime.Now > later);
+                menu.StartMenu.PerformClick();
+                s.WaitFor(() => project.completedParsingJobs.GetCount() > 0);
+                later = DateTime.Now.AddSeconds(1.5);
                 s.WaitFor(() => DateTime.Now > later);
                 menu.PauseMenu.PerformClick();
                 later = DateTime.Now.AddSeconds(1.5);
@@ -298,8 +304,9 @@ namespace WebSpider.Tests
         {
             string folder = NewFolder();
             var pages = new Dictionary<string, (string, string)>();
+            var headers = new Dictionary<string, (string, string)> { ["/index.html"] = ("Set-Cookie", "visited=1; Path=/") };
             using (var home = new TempHome())
-            using (LocalSite site = new LocalSite(pages) { Delay = 3000 })
+            using (LocalSite site = new LocalSite(pages, headers) { Delay = 3000 })
             {
                 pages["/index.html"] = (HtmlType, "<html><head><link href=\"" + site.Url("style.css") + "\"></head><body><a href=\"" + site.Url("page2.html") + "\">2</a> <a href=\"" + site.Url("page3.html") + "\">3</a> <img src=\"" + site.Url("image.png") + "\"></body></html>");
                 pages["/page2.html"] = (HtmlType, "<html><body><a href=\"" + site.Url("data.zip") + "\">z</a> <a href=\"" + site.Url("page3.html") + "\">3</a></body></html>");

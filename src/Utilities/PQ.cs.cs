@@ -517,15 +517,6 @@ namespace Utilities
             }
             try
             {
-                // A crawler that the stop has ended is let finish first: under Mono, an interrupt
-                // or abort that reached it in Run's last lines killed the program.
-                a.Worker.Join(250);
-            }
-            catch
-            {
-            }
-            try
-            {
                 // A thread in a wait is interrupted first, so the abort is not held up by a
                 // blocking wait.
                 if ((a.Worker.ThreadState & ThreadState.WaitSleepJoin) != 0)
@@ -566,6 +557,10 @@ namespace Utilities
 
         protected void RefreshJobStatus()
         {
+            // The crawlers are stopped first, so a page one of them holds is suspended before the
+            // status is read: read before, it counted as done, and the restarted crawlers ended
+            // the run without it.
+            this.DisposeAllJobs();
             object value = this.context.Context.GetProjectContext();
             if (value != null)
             {
@@ -575,7 +570,6 @@ namespace Utilities
             {
                 return;
             }
-            this.DisposeAllJobs();
             // As for a new list (ConfigureJobCount), the restarted threads start with no stop
             // request: one a stopped crawler made while it held the scheduler would leave them all
             // waiting.

@@ -94,7 +94,7 @@ namespace Utilities
 
 		public void Stop()
 		{
-			// busy is set true only by Run's finally block or its cancel path, so this loop keeps
+			// busy is set true only by Crawl's finally block or its cancel path, so this loop keeps
 			// requesting cancellation until the worker's Run has actually exited.
 			while (busy == false)
 			{
@@ -223,6 +223,19 @@ namespace Utilities
 
 		public void Run()
 		{
+			try
+			{
+				Crawl();
+			}
+			catch (ThreadInterruptedException)
+			{
+				// Under Mono an interrupt that Stop sent as the crawler left its wait can be raised
+				// only at the end of Crawl's handlers, once its finally has run: the crawler ends.
+			}
+		}
+
+		private void Crawl()
+		{
 			bool hasThread = false;
 			try
 			{
@@ -275,9 +288,14 @@ namespace Utilities
 							{
 								next = Context.GetCurrentJob() as JobType;
 							}
-							ProcessJob(next);
-							Scheduler.ActivateJobs();
-							ProcessPage();
+							// With none left, no main job is started: the page this crawler last
+							// processed is not taken up again, nor are the other crawlers reset.
+							if (next != null)
+							{
+								ProcessJob(next);
+								Scheduler.ActivateJobs();
+								ProcessPage();
+							}
 							Scheduler.resumeSignal.Set();
 						}
 						// Only a crawler starting afresh waits here for the leader's first pages.

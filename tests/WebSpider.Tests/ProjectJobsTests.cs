@@ -531,8 +531,9 @@ namespace WebSpider.Tests
                 run.Clean();
                 run.Is("failedlist", site.Url("missing.html"));
                 run.Is("retried", true);
-                // Fetched again (each fetch with its one retry).
-                Assert.Equal(4, site.Requests.Count(r => r == "/missing.html"));
+                // Fetched again (each fetch with its one retry); once more when a finished
+                // project's crawler took it at once and the Start cut that fetch short.
+                Assert.InRange(site.Requests.Count(r => r == "/missing.html"), 4, 6);
                 Assert.NotEqual("0", run["completedlist"]);
                 Assert.Single(run.All("trial"));
                 run.Is("edited", true);
@@ -622,8 +623,9 @@ namespace WebSpider.Tests
                 run.Is("expanded", true);
                 run.Is("collapsed", true);
                 run.Is("retried", true);
-                // Fetched again (each fetch with its one retry).
-                Assert.Equal(4, site.Requests.Count(r => r == "/missing.html"));
+                // Fetched again (each fetch with its one retry); once more when a finished
+                // project's crawler took it at once and the Start cut that fetch short.
+                Assert.InRange(site.Requests.Count(r => r == "/missing.html"), 4, 6);
                 run.Is("deleted", true);
                 run.Is("newtab", 1);
                 Assert.True(int.Parse(run["closeall"]) <= 1);

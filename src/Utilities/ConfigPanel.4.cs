@@ -134,9 +134,12 @@ namespace Utilities
       preference.shouldAcceptAndReturnCookies = this.acceptCookiesBox.Checked;
       preference.shouldImportInternetExplorerCookies = this.appHost.cookieOptionCheck.Checked;
       preference.shouldUseCustomCookies = this.enableCheck.Checked;
-      // With an empty list, customCookies keeps whatever it held before; it is not reset to empty.
+      // With an empty list, customCookies is reset to empty.
       if (this.cookieList.Items.Count <= 0)
+      {
+        preference.customCookies = new Cookie[0];
         return;
+      }
       preference.customCookies = new Cookie[this.cookieList.Items.Count];
       int index = 0;
       int count = this.cookieList.Items.Count;

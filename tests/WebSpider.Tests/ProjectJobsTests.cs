@@ -386,6 +386,9 @@ namespace WebSpider.Tests
         private static void EditSettings(ProgramSession s)
         {
             ProjectContext project = Open(s, SiteProject(s.Data, "http://127.0.0.1:8080/index.html"), s.Data + "site.wsp");
+            CookiePreference cookies = project.preferences.GetCookiePreference();
+            cookies.shouldUseCustomCookies = true;
+            cookies.customCookies = new[] { new System.Net.Cookie("seen", "1", "/", "127.0.0.1") };
             s.OnDialog<ProjectSettingsForm>(edit =>
             {
                 s.OnDialog<ConstraintsDialog>(filters =>
@@ -400,6 +403,8 @@ namespace WebSpider.Tests
 
                 ((Button)pages[3]).PerformClick();
                 ConfigPanel config = Find<ConfigPanel>(edit);
+                ProgramSession.Get<ListView>(config, "cookieList").Items[0].Selected = true;
+                Click(ProgramSession.Get<Button>(config, "deleteButton"));
                 s.OnDialog<ChoiceDialog>(choice =>
                 {
                     LinkTagView tags = Find<LinkTagView>(choice);
@@ -442,6 +447,7 @@ namespace WebSpider.Tests
             s.Out("tag", frame == null ? "none" : frame.uriAttName);
             s.Out("priority", project.preferences.parsingPreference.threadPriority);
             s.Out("agent", project.preferences.GetUserAgent());
+            s.Out("cookies", project.preferences.GetCookiePreference().customCookies.Length);
             s.Out("modified", project.isModified);
             s.Out("start", string.Join(" ", project.mainJobAdapter.GetUrls()));
         }
@@ -458,6 +464,7 @@ namespace WebSpider.Tests
                 run.Is("tag", "src");
                 run.Is("priority", ConfigPanel.ThreadPriorities[1]);
                 run.Is("agent", "TestAgent/1.0");
+                run.Is("cookies", 0);
                 run.Is("modified", true);
                 Assert.StartsWith("http://127.0.0.1:8080/index.html ", run["start"]);
             }

@@ -107,6 +107,8 @@ namespace Utilities
 				bool hasUrlSets = project.mainJobAdapter.r() > 1;
 				object urlSets = project.mainJobAdapter.__hl;
 				project.mainJobAdapter.__hl = null;
+				try
+				{
 				methodTable.Remover.Invoke(null, new object[]
 				{ stream, project, 1, 3 });
 				project.mainJobAdapter.__hl = urlSets as System.Collections.Generic.IList<System.Collections.Generic.HashSet<string>>;
@@ -121,6 +123,10 @@ namespace Utilities
 				DrainQueue(skipPending ? null : pendingDownload);
 				DrainQueue(completedParsing);
 				DrainQueue(skipPending ? null : pendingParsing);
+				}
+				finally
+				{
+				project.mainJobAdapter.__hl = urlSets as System.Collections.Generic.IList<System.Collections.Generic.HashSet<string>>;
 				project.pendingParsingJobQueue = pendingParsing;
 				project.completedParsingJobs = completedParsing;
 				project.failedParsingJobs = failedParsing;
@@ -129,6 +135,7 @@ namespace Utilities
 				project.completedDownloadJobs = completedDownload;
 				project.failedDownloadJobs = failedDownload;
 				project.suspendedDownloadJobs = suspendedDownload;
+				}
 				if (hasUrlSets)
 				{
 					foreach (System.Collections.Generic.HashSet<string> urls in urlSets as System.Collections.Generic.IList<System.Collections.Generic.HashSet<string>>)

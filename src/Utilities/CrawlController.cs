@@ -408,7 +408,7 @@ namespace Utilities
 
             if (index <= -1)
             {
-                return url.ToLower();
+                return (portIndex == -1 ? url : url.Substring(0, portIndex)).ToLower();
             }
             if (portIndex == -1)
             {

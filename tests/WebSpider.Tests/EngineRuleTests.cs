@@ -141,6 +141,11 @@ namespace WebSpider.Tests
             project.parsingConstrains.isMainServerOnly = false;
             controller.Configure(project);
             Assert.True(controller.IsInScope("http://other.test/a.html"));
+
+            // A start address with a port, on a host of one dot or none, is its own main server.
+            ProjectContext withPort = NewProject(NewFolder(), "http://site.test:8080/index.html");
+            withPort.parsingConstrains.isMainServerOnly = true;
+            Assert.True(NewController(withPort).IsInScope("http://site.test:8080/a.html"));
         }
 
         [Fact]

@@ -425,6 +425,12 @@ namespace Utilities
 				{
 					targetPath = GetUniqueName(targetPath);
 					attempts--;
+
+					if (attempts == 0)
+					{
+						throw;
+					}
+
 					continue;
 				}
 				catch
@@ -498,7 +504,7 @@ namespace Utilities
 			isIdle = true;
 			this.ReleaseStreams();
 
-			if (bytesRead == -1)
+			if (bytesRead == -1 && !IsAborted)
 			{
 				ProcessJob(Job, TargetPath);
 				return;
@@ -883,6 +889,7 @@ namespace Utilities
 						if (next is JobType)
 						{
 							Job = next as JobType;
+							TargetPath = null;
 
 							if (Job is Job2)
 							{
@@ -1135,7 +1142,7 @@ namespace Utilities
 			}
 
 			int queryIndex = url.LastIndexOf('?');
-			int dotIndex = url.LastIndexOf('.');
+			int dotIndex = queryIndex != -1 ? url.LastIndexOf('.', queryIndex) : url.LastIndexOf('.');
 
 			// The post-increment tests the original index against -1, then moves it past the dot
 			// so the substring holds just the extension.

@@ -249,6 +249,8 @@ namespace WebSpider.Tests
 
             byUrl.saveMethod = 0;
             Assert.Equal("file.zip", local("http://h.test/a/b/file.zip"));
+            byUrl.saveMethod = 2;
+            Assert.Equal("php\\get.php-v=1.2", local("http://h.test/get.php?v=1.2"));
             byUrl.saveMethod = 1;
             Assert.Equal("h.test\\file.zip", local("http://h.test/a/b/file.zip"));
 

@@ -567,14 +567,14 @@ namespace Utilities
 		#endregion
 		#region ListView control methods
 		/// <summary>
-		/// Removes the third column and gives its width to the last column.
+		/// Removes the fourth column and gives its width to the last column.
 		/// </summary>
 		private void AssembleListView( ListView listView )
 		{
-			// Index 2 is the size column. Its width of 62 goes to the description column, so 186
+			// Index 3 is the type column. Its width of 62 goes to the description column, so 186
 			// becomes 248. UrlColumnIndex 1 is unaffected because it comes before the removed
 			// column.
-			int columnIndex = 2;
+			int columnIndex = 3;
 			int width = listView.Columns[columnIndex].Width;
 			listView.Columns.RemoveAt( columnIndex );
 			listView.Columns[listView.Columns.Count - 1].Width += width;
@@ -657,7 +657,7 @@ namespace Utilities
 					JobType tempJob = (JobType)enumerator.Current;
 
 					// The four values fill the remaining columns by position, because
-					// AssembleListView has already removed the third column. A size of -1 leaves
+					// AssembleListView has already removed the fourth column. A size of -1 leaves
 					// its cell blank rather than showing "-1".
 					string[] rows = new string[4]
 							{	tempJob.level.ToString(),
@@ -841,8 +841,8 @@ namespace Utilities
 			MenuItem exportAllMenuItem = new MenuItem( HashProvider.MenuLabelLookup( 1, 30, 425940221, null ), new System.EventHandler( OnExportAllClicked ) );
 			MenuItem exportSelectedMenuItem = new MenuItem( IntKeyResolver.MenuHeaderSource( 387214528, 12, 0 ), new System.EventHandler( OnExportSelectedClicked ) );
 
-			// The order here must match the toolbar's order, because OnContextMenuPopup enables
-			// items by index from GetMenuItemEnabledStates.
+			// The order here must match the toolbar's order, less its reset button at index 3,
+			// because OnContextMenuPopup enables items by index from GetMenuItemEnabledStates.
 			lv.ContextMenu = new ContextMenu( new MenuItem[20]
 						{
 								requeueMenuItem,
@@ -879,14 +879,14 @@ namespace Utilities
 		/// </summary>
 		protected void OnContextMenuPopup( object o, EventArgs e )
 		{
-			// The loop is bounded by the menu's 20 items, so the 21st flag is never read here.
+			// The menu has no reset entry, so items from index 3 on read the flag one slot further.
 			Menu.MenuItemCollection aMenuItemCollection = ( (ContextMenu)o ).MenuItems;
 
 			bool[] active = GetMenuItemEnabledStates();
 
 			// operate the items one by one.
 			for( int i = 0; i < aMenuItemCollection.Count; i++ )
-				aMenuItemCollection[i].Enabled = active[i];
+				aMenuItemCollection[i].Enabled = active[i < 3 ? i : i + 1];
 		}
 
 		/// <summary>
@@ -902,8 +902,8 @@ namespace Utilities
 			ListView lv = GetCurrentListView();
 
 			// Each slot follows the toolbar's button order, separators included, so the 21 slots
-			// match the 21 toolbar buttons. The context menu has 20 items and reads its flags by
-			// the same position.
+			// match the 21 toolbar buttons. The context menu has 20 items, with no reset entry, and
+			// reads its flags by the same position from index 3 on shifted by one.
 			bool busy = GetCurrentQueue().jobStatus == 10;
 
 			// is there a selected item at all?

@@ -559,6 +559,9 @@ namespace WebSpider.Tests
             s.OnDialog<JobMonitorForm>(monitor =>
             {
                 ListView list = ProgramSession.Get<ListView>(monitor, "pendingListView");
+                // With no row selected, the menu's edit and delete items are off, as their buttons are.
+                typeof(ContextMenu).GetMethod("OnPopup", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(list.ContextMenu, new object[] { EventArgs.Empty });
+                s.Out("unselected", list.ContextMenu.MenuItems[4].Enabled + " " + list.ContextMenu.MenuItems[11].Enabled);
                 list.Items[0].Selected = true;
                 s.OnDialog<JobEditForm>(view =>
                 {
@@ -580,6 +583,7 @@ namespace WebSpider.Tests
             {
                 ProgramResult run = ProgramRun.Run(home.Path, EditWithoutTree);
                 run.Clean();
+                run.Is("unselected", "False False");
                 run.Is("row", true);
                 run.Is("renamed", "http://127.0.0.1:8080/other.html http://127.0.0.1:8080/other.html True");
             }

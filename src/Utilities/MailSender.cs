@@ -69,6 +69,10 @@ namespace Utilities
                 {
                     SetMessageFields(message, SmtpMail.SmtpServer, port, useNetwork, message.From, password);
                 }
+                else if (port != DefaultPort)
+                {
+                    SetMessageFields(message, SmtpMail.SmtpServer, port, useNetwork, null, password);
+                }
                 SmtpMail.Send(message);
                 error = null;
             }

@@ -229,6 +229,8 @@ namespace Utilities
 		public void ApplyState(ProjectContext projectContext, ParsingCoordinator parser, DownloadManager downloader)
 		{
 			Monitor.Enter(SyncRoot);
+			try
+			{
 
 			object statusText = null;
 
@@ -481,7 +483,11 @@ namespace Utilities
 			SetStatusText(statusText as string);
 
 			SetTitle(statusText as string);
-			Monitor.Exit(SyncRoot);
+			}
+			finally
+			{
+				Monitor.Exit(SyncRoot);
+			}
 		}
 
 		public void SetMenuEnabled(bool enabled)

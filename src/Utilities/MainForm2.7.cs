@@ -100,10 +100,15 @@ namespace Utilities
 
 			RelocateJob(l, k);
 
-			// Each recursive call removes Nodes[0], so the count drops every turn and the loop
-			// ends.
+			// Each turn removes Nodes[0], either in the recursive call or here when the child has
+			// no job, so the count drops every turn and the loop ends.
 			while (j.Nodes.Count > 0)
-				VisitNodes(j.Nodes[0], k);
+			{
+				var s = j.Nodes[0];
+				VisitNodes(s, k);
+				if (j.Nodes.Count > 0 && j.Nodes[0] == s)
+					s.Remove();
+			}
 		}
 
 		void BuildTabMenu()

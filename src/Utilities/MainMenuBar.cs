@@ -327,7 +327,7 @@ namespace Utilities
 				initialized=true;
 			}
 
-			if(project.isModified)
+			if(project!=null && project.isModified)
 				WarehouseHelpers.SetMenuItemEnabled<MenuItem>(this.ExportMenu,true,735,757);
 			else
 				WarehouseHelpers.SetMenuItemEnabled<MenuItem>(this.ExportMenu,false,517,559);

@@ -456,9 +456,9 @@ namespace Utilities
     {
       try
       {
-        // This runs on a background thread and touches the progress bar and buttons without
-        // marshalling to the UI thread; any exception, including a cross-thread one, is swallowed
-        // and the dialog stays open.
+        // This runs on a background thread and marshals each update of the progress bar and
+        // buttons to the UI thread; an exception, such as one raised once the dialog has closed,
+        // is swallowed.
         ProgressBar progress = this.Tag as ProgressBar;
         int seconds = autoCloseSeconds;
         for (int remaining = seconds; remaining > 0; remaining--)
@@ -467,11 +467,23 @@ namespace Utilities
           // Integer division: the bar gains 100 / seconds per tick, so 3 seconds adds 33 each tick
           // and ends at 99, and 7 seconds adds 14 each tick and ends at 98. For more than 100
           // seconds the step is 0 and the bar never moves.
-          progress.Value = progress.Value + 100 / seconds;
+          this.Invoke(new MethodInvoker(delegate
+          {
+            if (!progress.IsDisposed)
+            {
+              progress.Value = progress.Value + 100 / seconds;
+            }
+          }));
         }
         // When the countdown ends, the dialog closes through the No button. Its DialogResult is
         // Cancel, so an auto-closed dialog returns Cancel.
-        NoButton.PerformClick();
+        this.Invoke(new MethodInvoker(delegate
+        {
+          if (!this.IsDisposed && this.Visible)
+          {
+            NoButton.PerformClick();
+          }
+        }));
       }
       catch (Exception)
       {

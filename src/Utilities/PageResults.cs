@@ -333,6 +333,7 @@ namespace Utilities {
                                 item = ControlHelpers2.ResourceDecoder.ToIntPtr(ConstraintBuilder.ToLongValue(item, '¾', 158) + TimeoutOptions.GetMarshalSize<object>((object)item, 87, 0), 'œ', 'ć');
                             }
                         } catch {
+                            done = true;
                         }
                     } finally {
                         // Frees the whole batch buffer, whether the batch was read in full, partly

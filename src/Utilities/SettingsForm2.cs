@@ -185,13 +185,15 @@ namespace Utilities
 		{
 			System.ICloneable proxyServerOptions = applicationWindowUI.GetApplicationContext().proxyServerOptions;
 			this.proxyEnabledCheckBox.Checked = ((ProxyServerOptions)proxyServerOptions).proxyServerEnabled;
-			// When the proxy is disabled, the text boxes keep their designer defaults, and the
-			// early return also skips loading the port and credentials.
-			if (((ProxyServerOptions)proxyServerOptions).proxyServerEnabled)
+			// The stored address and port are loaded whenever an address is stored, so enabling a
+			// disabled proxy keeps them; until then the text boxes keep their designer defaults.
+			// When the proxy is disabled, the early return skips loading the credentials.
+			if (((ProxyServerOptions)proxyServerOptions).address != null)
 			{
 				this.proxyAddressTextBox.Text = ((ProxyServerOptions)proxyServerOptions).address;
+				this.proxyPortTextBox.Text = ((ProxyServerOptions)proxyServerOptions).port.ToString();
 			}
-			else
+			if (!((ProxyServerOptions)proxyServerOptions).proxyServerEnabled)
 			{
 				this.proxyAddressTextBox.Enabled = false;
 				this.proxyPortTextBox.Enabled = false;
@@ -200,7 +202,6 @@ namespace Utilities
 				return;
 			}
 
-			this.proxyPortTextBox.Text = ((ProxyServerOptions)proxyServerOptions).port.ToString();
 			if (((ProxyServerOptions)proxyServerOptions).authentication != null)
 			{
 				this.proxyUserNameTextBox.Text = ((ProxyServerOptions)proxyServerOptions).authentication.GetName();

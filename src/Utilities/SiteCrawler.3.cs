@@ -209,7 +209,7 @@ namespace Utilities
                                 quote = '\'';
                                 ExtensionHelpers.q<StringBuilder>(builder, '"', 346, 367);
                             }
-                            char innerQuote = quote;
+                            char innerQuote = unquoted ? quote : (quote == '"' ? '\'' : '"');
                             TimeoutOptions.v<string, StringBuilder>(builder, ControlHelpers2.ResourceDecoder.DecodeString(3, 1336375945, 7L), 'ϴ', 'ϧ');
                             ExtensionHelpers.q<StringBuilder>(builder, innerQuote, 649, 700);
                             TimeoutOptions.v<string, StringBuilder>(builder, address, 'Ȳ', 'ȡ');

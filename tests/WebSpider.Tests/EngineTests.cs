@@ -140,6 +140,7 @@ namespace WebSpider.Tests
             project.parsingConstrains.SetUrlExclusionEnabled(true);
             // The page category the wizard adds for an offline copy: pages are saved too.
             project.downloadConstrains.AddFileType(DownloadConstrains.ConstraintKeys.CategoryKey, new[] { "html" }, new SizeRange());
+            project.preferences.GetMirroringPreference().unretrievedLinkPreference = MirroringPreference.UnretrievedLinkPreference.LinkToMessageForExplanation;
             // The project has no file to be saved into at its end.
             s.Main.GetApplicationContext().generalOptions.autoSaveOnProjectCompletion = false;
             s.Main.GetConfiguration()(project.mainJobAdapter.N()[0]);
@@ -176,6 +177,8 @@ namespace WebSpider.Tests
                 Assert.Equal("zip-two", File.ReadAllText(folder + "doc.zip"));
                 Assert.Contains("<a href=\"page.html\">Page</a>", File.ReadAllText(folder + "index.html"));
                 Assert.Contains("<a href=\"file.zip\">File</a>", File.ReadAllText(folder + "index.html"));
+                // The link to the page not copied leads to the explanation, within its quotes.
+                Assert.Matches("<a href=\"[^\"]*skip.html[^\"]*\">Skip</a>", File.ReadAllText(folder + "index.html"));
             }
         }
 

@@ -117,12 +117,12 @@ public partial class SiteCrawler:ControlHelpers3,ICrawlSink
     {
       // Whenever the default category is set, content types starting with 'i' are saved straight
       // away. If that save fails, the checks below still run.
-      if(contentType[0]=='i'&&this.SaveResponseFile(response))
+      if(contentType.Length>0&&contentType[0]=='i'&&this.SaveResponseFile(response))
       {
         return true;
       }
     }
-    else if(contentType[0]=='i')
+    else if(contentType.Length>0&&contentType[0]=='i')
     {
       if(!base.DownloadRules.HasFileType(DownloadConstrains.ConstraintKeys.LookupKeyF))
       {
@@ -140,7 +140,7 @@ public partial class SiteCrawler:ControlHelpers3,ICrawlSink
         return false;
       }
     }
-    else if(contentType[0]=='v')
+    else if(contentType.Length>0&&contentType[0]=='v')
     {
       if(!base.DownloadRules.HasFileType(DownloadConstrains.ConstraintKeys.LookupKeyC))
       {

@@ -132,9 +132,11 @@ try
 	if (SplashScreen.UiThread != null)
 	{
 		ConstraintBuilder.DecodeHelpers.AbortThread<Thread>(SplashScreen.UiThread, 260, 351);
+		SplashScreen.UiThread = null;
+		SplashScreen.Instance = null;
 	}
-	// A new splash is built only when none exists, so a second call while one is showing keeps the
-	// existing form and its text.
+	// A new splash is built only when none exists; an earlier form is dropped along with its
+	// thread above.
 	if (SplashScreen.Instance == null)
 	{
 		SplashScreen.Instance = new SplashScreen(title, status, version, alternate, true);

@@ -66,9 +66,9 @@ namespace Velrinia.WebSpider
    if (list == null)
    {
     list = new List<LinkTag>();
-    // If a key is present with a null list, FindTags returns null and this Add throws on the
-    // duplicate key.
-    this.__lt.Add(linkTag.name, list);
+    // If a key is present with a null list, FindTags returns null, so the list is set through the
+    // indexer rather than added as a new key.
+    this.__lt[linkTag.name] = list;
    }
 
    list.Add(linkTag);
@@ -128,10 +128,10 @@ namespace Velrinia.WebSpider
   /// </summary>
   void IDeserializationCallback.OnDeserialization(object sender)
   {
+   this.__lt = new Dictionary<string, IList<LinkTag> >();
    if (this.linkTagTable != null)
    {
     Utilities.WizardDialog.RestoreHashtable<object, Hashtable>(this.linkTagTable, sender, 708, 647);
-    this.__lt = new Dictionary<string, IList<LinkTag> >();
     foreach (string item in Utilities.EnumerableHelper.GetKeys<Hashtable>(this.linkTagTable, 868, 819))
     {
      ArrayList list = Utilities.WizardDialog.GetHashtableValue<object, Hashtable>(this.linkTagTable, item, 951, 898) as ArrayList;
@@ -173,7 +173,7 @@ namespace Velrinia.WebSpider
   }
 
   /// <summary>
-  /// Guarded because the dictionary stays null when a deserialized object has no hashtable.
+  /// Guarded against a dictionary that has not been created.
   /// </summary>
   public void ClearTags()
   {

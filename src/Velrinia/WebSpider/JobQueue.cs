@@ -60,10 +60,10 @@ namespace Velrinia.WebSpider {
         }
 
         /// <summary>
-        /// Disposes the current queue and releases all resources held on by it.
+        /// Ends the current enumeration and releases the cursor; the jobs stay in the queue.
         /// </summary>
         void IDisposable.Dispose() {
-            this.Clear();
+            this.current = null;
         }
 
         /// <summary>

@@ -77,7 +77,8 @@ namespace Velrinia.WebSpider
                 {
                     // A nested Hashtable may not have rebuilt its buckets yet while the outer
                     // graph is loading; this forces that before its Keys are read.
-                    h_.OnDeserialization(o_);
+                    if (h_ != null)
+                        h_.OnDeserialization(o_);
                     HashSet<String> hs_ = new HashSet<String>();
 
                     if (h_ != null)
@@ -433,7 +434,7 @@ namespace Velrinia.WebSpider
                 return null;
             else
             {
-                String[] ss_ = new String[currentJobIndex + 1];
+                String[] ss_ = new String[Math.Min(currentJobIndex + 1, __jl.Count)];
                 Int32 i_ = 0;
 
                 while (i_ < ss_.Length)

@@ -333,6 +333,8 @@ namespace Velrinia.WebSpider {
                 procPrefereces.tag = ( (ICloneable)this.tag ).Clone();
             }//End of if
             //copy backup values
+            procPrefereces.__cp = this.__cp;
+            procPrefereces.__mp = this.__mp;
             procPrefereces.__it = this.__it;
             // Strings are immutable, so sharing these references between the two instances is
             // enough to copy them.

@@ -21,11 +21,12 @@ namespace Velrinia.WebSpider
         public object tag;
 		
 		/// <summary>
-		/// Fresh instance, so shouldEncryptProject is not copied and stays false.
+		/// Fresh instance with shouldEncryptProject copied from the source.
 		/// </summary>
 		public object Clone()
         {
             PrivacyPreference pp = new PrivacyPreference();
+            pp.shouldEncryptProject = shouldEncryptProject;
 			
             // Authentication is cloned, so the copy never shares login details with the source.
             if (projectAuthentication == null)

@@ -72,12 +72,14 @@ namespace Velrinia.WebSpider
 		public void SetFrom(double fromValue, int unitType)
 		{
             from = fromValue; 
+			unitFrom = unitType;
 			fromBytes=SizeRange.ToBytes(fromValue, unitType);
 		}
 
 		public void SetTo(double toValue, int unitType)
 		{
 			to = toValue; 
+			unitTo = unitType;
 			toBytes=SizeRange.ToBytes(toValue, unitType);
 		}
 

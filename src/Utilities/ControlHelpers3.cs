@@ -23,8 +23,8 @@ namespace Utilities
 		internal NetworkCredential Credentials;
 		internal string Host;
 		internal string UserAgent;
-		internal int Retries;
-		internal ushort Port;
+		internal int Timeout;
+		internal ushort Retries;
 		internal bool IsSecure;
 		internal int TimeoutSeconds;
 		internal ProjectContext Project;

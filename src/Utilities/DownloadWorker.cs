@@ -253,9 +253,9 @@ namespace Utilities
 			Request.CookieJar = SiteCrawler.Cookies;
 			Request.FormParts = Project.GetFormParts();
 			Request.Proxy = Proxy;
-			Request.Timeout = Level;
-			Request.RedirectLimit = settings.Retries;
-			Request.RemainingRetries = connectionTimeout;
+			Request.Pause = Level;
+			Request.Retries = settings.Retries;
+			Request.Timeout = connectionTimeout;
 			Request.KeepCookies = AcceptCookies;
 			Request.ExtraInfo = Project.preferences.GetExtraInfo();
 			Request.SetHeaders(Project.preferences.GetHeaders());

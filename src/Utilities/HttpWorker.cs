@@ -35,11 +35,11 @@ namespace Utilities {
 
             public long StartOffset;
 
-            public int RemainingRetries;
-
-            public ushort RedirectLimit;
-
             public int Timeout;
+
+            public ushort Retries;
+
+            public int Pause;
 
             public bool KeepCookies;
 
@@ -303,12 +303,12 @@ namespace Utilities {
             // Location headers are chased before null is returned.
             byte redirectsLeft = 15;
             System.Net.WebResponse response = null;
-            // Failed attempts are counted against RedirectLimit, not RemainingRetries; with
-            // RedirectLimit 3, up to four attempts are made before null is returned.
-            short retriesLeft = (short)state.RedirectLimit;
-            // RemainingRetries is never decremented here; besides gating the loop, it is passed as
-            // the wait timeout in milliseconds to both the synchronous and asynchronous paths.
-            while (state.RemainingRetries > 0 && redirectsLeft > 0) {
+            // Failed attempts are counted against Retries; with Retries 3, up to four attempts
+            // are made before null is returned.
+            short retriesLeft = (short)state.Retries;
+            // Timeout is never decremented here; besides gating the loop, it is passed as the
+            // wait timeout in milliseconds to both the synchronous and asynchronous paths.
+            while (state.Timeout > 0 && redirectsLeft > 0) {
                 // A response kept from the previous pass, a redirect, is closed and its request
                 // aborted so its connection is released before the next request is created.
                 if (response != null) {
@@ -373,10 +373,10 @@ namespace Utilities {
                     state.Request.Proxy = state.Proxy;
                 }
                 try {
-                    if (state.Timeout > 0) {
-                        // A positive Timeout is a fixed delay before every attempt, retries and
+                    if (state.Pause > 0) {
+                        // A positive Pause is a fixed delay before every attempt, retries and
                         // redirect hops included, not a limit on the response.
-                        System.Threading.Thread.Sleep(state.Timeout);
+                        System.Threading.Thread.Sleep(state.Pause);
                     }
                     // The body and credentials must be set before GetResponse or BeginGetResponse,
                     // because the request is committed once either is called.
@@ -384,16 +384,16 @@ namespace Utilities {
                         WriteRequestContent(state, request);
                     }
                     if (request == null && System.Environment.Version.Major == 1) {
-                        state.Request.Timeout = state.RemainingRetries;
+                        state.Request.Timeout = state.Timeout;
                         response = state.Request.GetResponse();
                     } else {
-                        // The callback runs once, either on completion or after RemainingRetries
+                        // The callback runs once, either on completion or after Timeout
                         // milliseconds, and always sets DoneEvent, so this WaitOne cannot block
                         // forever.
                         System.IAsyncResult result = state.Request.BeginGetResponse(null, null);
                         state.AsyncState = new HttpWorker.AsyncRequest(state.Request, result);
                         System.Threading.ThreadPool.RegisterWaitForSingleObject(result.AsyncWaitHandle, new System.Threading.WaitOrTimerCallback(OnResponseWait),
-                                                                                state.AsyncState, state.RemainingRetries, true);
+                                                                                state.AsyncState, state.Timeout, true);
                         state.AsyncState.DoneEvent.WaitOne();
                         response = state.AsyncState.Response;
                         // An error caught on the pool thread is rethrown here so the retry
@@ -413,7 +413,7 @@ namespace Utilities {
                         // Only a request that was actually created counts as a retry; anything
                         // else ends the call with null.
                         retriesLeft--;
-                        if (state.RedirectLimit > 0 && retriesLeft > -1) {
+                        if (state.Retries > 0 && retriesLeft > -1) {
                             continue;
                         }
                     }

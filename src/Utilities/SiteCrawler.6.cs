@@ -24,16 +24,16 @@ public partial class SiteCrawler:ControlHelpers3,ICrawlSink
       if(TimeoutSeconds==state.U)
       {
         ControlHelpers2.AsyncStreamState readState=null;
-        // Port is the retry budget, so a chunk read is tried at most Port+1 times.
-        ushort attemptsLeft=Port;
+        // Retries is the retry budget, so a chunk read is tried at most Retries+1 times.
+        ushort attemptsLeft=Retries;
         bool retry=true;
         while(retry)
         {
           IAsyncResult result=ResponseStream.BeginRead(readBuffer,0,5120,null,null);
           readState=new ControlHelpers2.AsyncStreamState(ResponseStream,result);
-          // The wait callback finishes the read or ends it at base.Retries milliseconds, and
+          // The wait callback finishes the read or ends it at base.Timeout milliseconds, and
           // readState.Completed is signalled either way.
-          ThreadPool.RegisterWaitForSingleObject(result.AsyncWaitHandle,new WaitOrTimerCallback(ControlHelpers2.FinishAsyncRead),readState,base.Retries,true);
+          ThreadPool.RegisterWaitForSingleObject(result.AsyncWaitHandle,new WaitOrTimerCallback(ControlHelpers2.FinishAsyncRead),readState,base.Timeout,true);
           readState.Completed.WaitOne();
           // A Result of -1 marks a timed-out read; retries stop on cancellation, on any real
           // result, or when the budget is spent.

@@ -143,16 +143,16 @@ namespace Utilities
         {
             // The settings are in seconds, but the fields hold milliseconds: a 30 s connection
             // timeout becomes 30000.
-            base.Retries = 1000 * this.Context.preferences.parsingPreference.connectionTimeoutSec;
+            base.Timeout = 1000 * this.Context.preferences.parsingPreference.connectionTimeoutSec;
             // The value is truncated to ushort, so a setting above 65535 wraps instead of failing.
-            this.Port = (ushort)this.Context.preferences.parsingPreference.connectionRetries;
+            this.Retries = (ushort)this.Context.preferences.parsingPreference.connectionRetries;
             this.state.D = 1000 * this.Context.preferences.parsingPreference.connectionPauseSec;
         }
 
         private void ResetTimeouts()
         {
-            base.Retries = 0;
-            this.Port = 0;
+            base.Timeout = 0;
+            this.Retries = 0;
             this.state.D = 0;
         }
 
@@ -353,9 +353,9 @@ namespace Utilities
             this.Context2.CookieJar = Cookies;
             this.Context2.FormParts = this.Context.GetRecords();
             this.Context2.Proxy = this.proxy;
-            this.Context2.Timeout = this.state.D;
-            this.Context2.RedirectLimit = this.Port;
-            this.Context2.RemainingRetries = base.Retries;
+            this.Context2.Pause = this.state.D;
+            this.Context2.Retries = this.Retries;
+            this.Context2.Timeout = base.Timeout;
             this.Context2.KeepCookies = this.acceptCookies;
             this.Context2.ExtraInfo = this.Context.preferences.u();
             this.Context2.SetHeaders(this.Context.preferences.s());

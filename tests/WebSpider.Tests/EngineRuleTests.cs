@@ -32,7 +32,7 @@ namespace WebSpider.Tests
             using (LocalSite site = new LocalSite(pages, redirects))
             {
                 redirects["/old.html"] = (location, site.Url("page.html"));
-                HttpWorker.RequestState state = new HttpWorker.RequestState { Url = site.Url("page.html"), RemainingRetries = 5000, RedirectLimit = 1 };
+                HttpWorker.RequestState state = new HttpWorker.RequestState { Url = site.Url("page.html"), Timeout = 5000, Retries = 1 };
                 using (WebResponse response = HttpWorker.GetResponseWithRetry(state))
                     Assert.Equal("hello", Read(response));
 
@@ -54,7 +54,7 @@ namespace WebSpider.Tests
                 state.Url = site.Url("missing.html");
                 state.ContentLength = 0;
                 Assert.Null(HttpWorker.GetResponseWithRetry(state));
-                // One retry, as RedirectLimit allows.
+                // One retry, as Retries allows.
                 Assert.Equal(2, site.Requests.Count(r => r == "/missing.html"));
             }
         }
@@ -71,14 +71,14 @@ namespace WebSpider.Tests
             {
                 for (int i = 0; i < 2; i++)
                 {
-                    var fetch = new Thread(() => HttpWorker.GetResponseWithRetry(new HttpWorker.RequestState { Url = site.Url("page.html"), RemainingRetries = 10000 }));
+                    var fetch = new Thread(() => HttpWorker.GetResponseWithRetry(new HttpWorker.RequestState { Url = site.Url("page.html"), Timeout = 10000 }));
                     fetch.Start();
                     Thread.Sleep(300);
                     fetch.Interrupt();
                     fetch.Join();
                 }
                 Thread.Sleep(1500);
-                using (WebResponse response = HttpWorker.GetResponseWithRetry(new HttpWorker.RequestState { Url = site.Url("page.html"), RemainingRetries = 5000 }))
+                using (WebResponse response = HttpWorker.GetResponseWithRetry(new HttpWorker.RequestState { Url = site.Url("page.html"), Timeout = 5000 }))
                     Assert.Equal("hello", Read(response));
             }
         }

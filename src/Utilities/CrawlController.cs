@@ -66,7 +66,7 @@ namespace Utilities
             // already baseHost or one of its subdomains.
             if (NeedsRootDomain())
             {
-                baseHost = GetRootDomain(context.GetNextJob().url, true);
+                baseHost = GetRootDomain(context.GetCurrentJob().url, true);
             }
 
             mainJobAdapter = context.mainJobAdapter;
@@ -115,11 +115,11 @@ namespace Utilities
             {
                 return false;
             }
-            if (projectContext.GetNextJob() == null)
+            if (projectContext.GetCurrentJob() == null)
             {
                 return false;
             }
-            string host = ExtractHost(projectContext.GetNextJob().url);
+            string host = ExtractHost(projectContext.GetCurrentJob().url);
             if (baseHost == null)
             {
                 return true;

@@ -372,7 +372,7 @@ namespace Utilities
 							case 6:
 								ReleaseBindings();
 								// The next job is deleted before parsing resumes.
-								DeleteJob(projectContext.GetNextJob());
+								DeleteJob(projectContext.GetCurrentJob());
 								parser.SetState(ParsingCoordinator.ParserState.Resuming);
 								downloader.Execute(DownloadManager.ManagerState.M);
 								projectContext.isModified = true;
@@ -385,15 +385,15 @@ namespace Utilities
 							{
 								bool running = !projectContext.IsInTerminalState();
 
-								// With no next job, the current job is handled and the suspended
+								// With no current job, the next job is handled and the suspended
 								// parsing and download job lists are passed to Y; otherwise
 								// parsing starts first if the project is in a terminal state.
-								if (projectContext.GetNextJob() == null)
+								if (projectContext.GetCurrentJob() == null)
 								{
-									JobType currentJob = projectContext.GetCurrentJob();
-									if (currentJob != null)
+									JobType nextJob = projectContext.GetNextJob();
+									if (nextJob != null)
 									{
-										HandleJob(currentJob, true);
+										HandleJob(nextJob, true);
 									}
 
 									parser.SetState(ParsingCoordinator.ParserState.Paused);
@@ -409,7 +409,7 @@ namespace Utilities
 										downloader.Execute(DownloadManager.ManagerState.i);
 									}
 
-									HandleJob(projectContext.GetNextJob(), true);
+									HandleJob(projectContext.GetCurrentJob(), true);
 									Components.Router.SetState(ParsingCoordinator.ParserState.Completed);
 									Components.Watcher.Execute(DownloadManager.ManagerState.L);
 								}

@@ -141,7 +141,7 @@ namespace Utilities
 					DownloadJobs = Collection.WorkerSnapshot();
 				}
 				UpdateRunner();
-				RootJob = Project.GetNextJob();
+				RootJob = Project.GetCurrentJob();
 				InitializeDiskMonitor();
 			}
 			catch

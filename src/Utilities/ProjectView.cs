@@ -1345,9 +1345,9 @@ namespace Utilities
 
 		public void ShowProjectUrl(ProjectContext project)
 		{
-			if (project != null && project.GetNextJob() != null)
+			if (project != null && project.GetCurrentJob() != null)
 			{
-				urlLabel.Text = project.GetNextJob().url;
+				urlLabel.Text = project.GetCurrentJob().url;
 				return;
 			}
 			// This text is shown when there is no project or no next job.

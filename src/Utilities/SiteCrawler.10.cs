@@ -277,16 +277,16 @@ namespace Utilities
 						// is working on a page (after a pause they may still hold suspended ones).
 						if (hasThread && Scheduler.CanStart(this))
 						{
-							next = Context.GetNextJob() as JobType;
+							next = Context.GetCurrentJob() as JobType;
 						}
 
 						if (next != null)
 						{
-							// A job that already has a queue is replaced by the context's current
+							// A job that already has a queue is replaced by the context's next main
 							// job.
 							if (next.queue != null)
 							{
-								next = Context.GetCurrentJob() as JobType;
+								next = Context.GetNextJob() as JobType;
 							}
 							// With none left, no main job is started: the page this crawler last
 							// processed is not taken up again, nor are the other crawlers reset.
@@ -354,10 +354,10 @@ namespace Utilities
 							{
 								Scheduler.SetStopRequested(false);
 								Dispatcher.GetContentBinding().SetEnabled(false);
-								object current = Context.GetCurrentJob();
-								if (current is JobType)
+								object nextJob = Context.GetNextJob();
+								if (nextJob is JobType)
 								{
-									ProcessJob((JobType)current);
+									ProcessJob((JobType)nextJob);
 									Scheduler.PauseOtherJobs(this);
 									ProcessPage();
 								}

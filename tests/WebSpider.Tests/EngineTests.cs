@@ -60,7 +60,7 @@ namespace WebSpider.Tests
         /// </summary>
         internal static ProjectContext Current(ProjectContext project)
         {
-            project.GetCurrentJob();
+            project.GetNextJob();
             project.mainJobAdapter.RefreshBatchSize();
             return project;
         }
@@ -369,7 +369,7 @@ namespace WebSpider.Tests
             OnOwnThread(s, () =>
             {
                 SiteCrawler crawler = new SiteCrawler(s.Main.GetHostBinding(), s.Main);
-                crawler.ProcessJob(project.GetCurrentJob());
+                crawler.ProcessJob(project.GetNextJob());
                 s.Out("index", crawler.ProcessPage());
                 JobType[] found = Jobs(project.pendingParsingJobQueue);
                 s.Out("pages", string.Join(" ", found.Select(j => j.url)));

@@ -385,10 +385,10 @@ namespace Velrinia.WebSpider
         }
 
         //获取作业实例
-        public JobType GetNextJob() => mainJobAdapter.GetCurrentJob();
+        public JobType GetCurrentJob() => mainJobAdapter.GetCurrentJob();
 
         //获取作业实例
-        public JobType GetCurrentJob() => mainJobAdapter.NextJob();
+        public JobType GetNextJob() => mainJobAdapter.NextJob();
 
         //是否有下一个作业
         public bool CanProcessJobs() => mainJobAdapter.HasNextJob();

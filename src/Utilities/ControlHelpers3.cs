@@ -14,7 +14,7 @@ namespace Utilities
 	public class ControlHelpers3
 	{
 		public JobType Job;
-		public long Timestamp;
+		public long BytesReceived;
 		public long ByteCount;
 		public int count;
 		internal JobQueue Queue;

@@ -497,7 +497,7 @@ namespace Utilities
 			{
 				OutputStream.Write(buffer, 0, bytesRead);
 
-				Timestamp += bytesRead;
+				BytesReceived += bytesRead;
 				count += bytesRead;
 			}
 
@@ -512,7 +512,7 @@ namespace Utilities
 
 			if (bytesRead == 0 && !IsAborted)
 			{
-				FinishFile(tempPath, targetPath, Timestamp);
+				FinishFile(tempPath, targetPath, BytesReceived);
 			}
 		}
 
@@ -548,7 +548,7 @@ namespace Utilities
 					else if (SavePolicy.fileNamePollutionControlMethod == 1)
 					{
 						ByteCount = -1L;
-						Timestamp = 0L;
+						BytesReceived = 0L;
 						Project.MarkCompleted(job);
 						return;
 					}
@@ -660,7 +660,7 @@ namespace Utilities
 					// moved to localPath only once finished.
 					OutputStream = this.CreateOutputFile(GetUniqueName(GetTempPath(localPath)));
 
-					Timestamp = 0L;
+					BytesReceived = 0L;
 					ByteCount = Response.ContentLength;
 					// ContentLength is -1 when the server sends no length, and that value is
 					// stored as the job size.
@@ -671,7 +671,7 @@ namespace Utilities
 					OutputStream = ControlFinder.OpenFile(ref TargetPath, ref fileHandle, FileAccess.Write, FileMode.Append);
 					// Progress counting starts from the bytes already on disk, so the final size
 					// passed to FinishFile covers the whole file.
-					Timestamp = existingSize;
+					BytesReceived = existingSize;
 
 					ByteCount = Response.ContentLength;
 
@@ -706,7 +706,7 @@ namespace Utilities
 				{
 					// Data was received before the failure, so the temp path is recorded on the
 					// job and the next attempt can append to it instead of starting again.
-					if (Timestamp > 0L)
+					if (BytesReceived > 0L)
 					{
 						if (job is Job2)
 						{
@@ -881,7 +881,7 @@ namespace Utilities
 					// when it has one.
 					if (Project.suspendedDownloadJobs.GetCount() > 0)
 					{
-						Timestamp = 0L;
+						BytesReceived = 0L;
 						ByteCount = -1L;
 
 						object next = Project.suspendedDownloadJobs.Dequeue();

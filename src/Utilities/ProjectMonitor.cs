@@ -338,14 +338,14 @@ namespace Utilities
 					{
 						table.Rows[n][0] = (job as Velrinia.WebSpider.JobType).url;
 						table.Rows[n][1] = (object)(job as Velrinia.WebSpider.JobType).level;
-						table.Rows[n][3] = (object)entry.Timestamp;
+						table.Rows[n][3] = (object)entry.BytesReceived;
 						if (entry.ByteCount != -1L)
 						{
 							table.Rows[n][2] = (object)entry.ByteCount;
-							// A whole-number percentage from Timestamp*100/ByteCount, truncated.
+							// A whole-number percentage from BytesReceived*100/ByteCount, truncated.
 							// Example: 250 and 1000 give 25. A ByteCount of -1 skips this branch,
 							// and the double division means a zero ByteCount does not throw.
-							table.Rows[n][4] = (object)string.Concat((object)(int)(entry.Timestamp * 100d / entry.ByteCount), (object)ConfigHolder.TypeLookup.h(2, typeof(PreferencesPanel2), null, 2095205715));
+							table.Rows[n][4] = (object)string.Concat((object)(int)(entry.BytesReceived * 100d / entry.ByteCount), (object)ConfigHolder.TypeLookup.h(2, typeof(PreferencesPanel2), null, 2095205715));
 						}
 						else
 						{

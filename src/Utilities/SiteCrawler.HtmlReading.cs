@@ -289,7 +289,7 @@ namespace Utilities
 						}
 						this.NotifyPages((short)(base.Job.level + 1));
 						this.Context.AddCompletedParsingJob(base.Job);
-						this.Context.GetStatistics().u(base.Timestamp);
+						this.Context.GetStatistics().u(base.BytesReceived);
 						if (this.Cancelled)
 						{
 							this.WriteBufferToFile();

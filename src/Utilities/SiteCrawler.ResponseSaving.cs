@@ -59,7 +59,7 @@ public partial class SiteCrawler:ControlHelpers3,ICrawlSink
         TimeoutSeconds=0;
       }
       value=readBuffer[TimeoutSeconds++];
-      base.Timestamp++;
+      base.BytesReceived++;
       base.count++;
       if(Cancelled)
       {

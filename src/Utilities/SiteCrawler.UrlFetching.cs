@@ -13,7 +13,7 @@ namespace Utilities
             {
                 // Reset per attempt so a retry never inherits the previous attempt's counters or
                 // offsets.
-                base.Timestamp = 0L;
+                base.BytesReceived = 0L;
                 base.ByteCount = -1L;
                 Context2.Url = c;
                 Context2.ContentLength = 0L;

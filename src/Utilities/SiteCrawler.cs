@@ -383,7 +383,7 @@ namespace Utilities
             }
             this.Finished = false;
             this.ResponseStream = null;
-            base.Timestamp = 0L;
+            base.BytesReceived = 0L;
             // ByteCount starts at -1, not 0, so a job with no bytes counted yet is distinguishable
             // from one that counted zero.
             base.ByteCount = -1L;

@@ -26,7 +26,7 @@ namespace Utilities
 		internal int Timeout;
 		internal ushort Retries;
 		internal bool IsSecure;
-		internal int TimeoutSeconds;
+		internal int ReadIndex;
 		internal ProjectContext Project;
 		internal SavePreference SavePolicy;
 		internal int Level;

@@ -21,7 +21,7 @@ public partial class SiteCrawler:ControlHelpers3,ICrawlSink
     {
       // A refill happens only when the read index equals the fill count in state.U, meaning every
       // byte from the previous chunk has been consumed.
-      if(TimeoutSeconds==state.U)
+      if(ReadIndex==state.U)
       {
         ControlHelpers2.AsyncStreamState readState=null;
         // Retries is the retry budget, so a chunk read is tried at most Retries+1 times.
@@ -56,9 +56,9 @@ public partial class SiteCrawler:ControlHelpers3,ICrawlSink
         // This stores the fill count and rewinds the index, for example 5120 bytes read gives
         // U=5120 with indices 0 to 5119.
         state.U=readState.Result;
-        TimeoutSeconds=0;
+        ReadIndex=0;
       }
-      value=readBuffer[TimeoutSeconds++];
+      value=readBuffer[ReadIndex++];
       base.BytesReceived++;
       base.count++;
       if(Cancelled)

@@ -267,7 +267,7 @@ namespace Utilities
 		}
 		private void ResetState2()
 		{
-			TimeoutSeconds = 0;
+			ReadIndex = 0;
 			state.U = 0;
 		}
 	}

@@ -439,7 +439,14 @@ namespace Utilities
             this.stopRequested = false;
             for (int i = 0; i < count; i++)
             {
-                SiteCrawler job = this.AddJob();
+                this.AddJob();
+            }
+            // The threads are started once every job is in the list: one started as soon as it
+            // was added could finish (a finished project leaves nothing to crawl) while the list
+            // still grew, and read it half made or fail on it changing under its loop.
+            foreach (ControlHelpers3 hc in this.jobs)
+            {
+                SiteCrawler job = (SiteCrawler)hc;
                 // AddJob only creates the thread, so it is started here when it has not run yet.
                 if ((job.Worker.ThreadState & ThreadState.Unstarted) != 0)
                 {

@@ -371,7 +371,7 @@ namespace Utilities
 
 							case 6:
 								ReleaseBindings();
-								// The next job is deleted before parsing resumes.
+								// The current main job is deleted before parsing resumes.
 								DeleteJob(projectContext.GetCurrentJob());
 								parser.SetState(ParsingCoordinator.ParserState.Resuming);
 								downloader.Execute(DownloadManager.ManagerState.M);

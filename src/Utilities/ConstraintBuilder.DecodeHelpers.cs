@@ -111,7 +111,6 @@ namespace Utilities
 				{
 				methodTable.Remover.Invoke(null, new object[]
 				{ stream, project, 1, 3 });
-				project.mainJobAdapter.__hl = urlSets as System.Collections.Generic.IList<System.Collections.Generic.HashSet<string>>;
 				// When skipPending is true, both pending queues are left out of the stream, and a
 				// project loaded from it comes back without pending work.
 				bool skipPending = !StaticHolder.FlagHolder.C() && completedParsing.GetCount() % 5 == 3;

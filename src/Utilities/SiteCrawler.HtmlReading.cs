@@ -133,7 +133,7 @@ namespace Utilities
 						continue;
 					}
 					SiteCrawler.LinkScanState tag = this.ReadTag();
-					if (c == '/' && OptionsPanel.MatchesText(tagName, tag.Text.Trim(), 990, 1000))
+					if (c == '/' && OptionsPanel.MatchesText(tagName, tag.Text.Trim().ToLower(), 990, 1000))
 					{
 						break;
 					}
@@ -208,7 +208,7 @@ namespace Utilities
 					continue;
 				}
 				SiteCrawler.LinkScanState tag = this.ReadTag();
-				if (c == '/' && OptionsPanel.MatchesText(tagName, tag.Text.Trim(), 252, 202))
+				if (c == '/' && OptionsPanel.MatchesText(tagName, tag.Text.Trim().ToLower(), 252, 202))
 				{
 					// The '<' of the closing tag was appended before the tag was recognised, so
 					// the last one is removed.

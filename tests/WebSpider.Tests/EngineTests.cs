@@ -423,7 +423,7 @@ namespace WebSpider.Tests
                 pages["/index.html"] = (HtmlType,
                     "<html><head><title>T</title></head><body>\n" +
                     "<a href=\"" + site.Url("a.html") + "\">First\n  page</a>\n" +
-                    "<A HREF='" + site.Url("b.html") + "'>Second</a>\n" +
+                    "<A HREF='" + site.Url("b.html") + "'>Second</A>\n" +
                     "<a class=x href=" + site.Url("c.html") + ">Third</a>\n" +
                     "<img alt=\"pic\" src=\"" + site.Url("pic.png") + "\">\n" +
                     "<a name=\"top\">no link</a> <p title=\"" + site.Url("d.html") + "\">text</p>\n" +

@@ -305,6 +305,9 @@ namespace Utilities
 							{
 								continue;
 							}
+							// The links found before the failure are forgotten, so another page or
+							// a retry finds them again.
+							this.EnqueueAllPages();
 							this.Context.AddFailedParsingJob(base.Job);
 						}
 						else if (this.Cancelled2)

@@ -385,6 +385,14 @@ namespace WebSpider.Tests
                 s.Out("css.files", string.Join(" ", Urls(project.pendingDownloadJobQueue)));
                 s.Out("parsed", Sorted(project.completedParsingJobs));
                 s.Out("unparsed", Sorted(project.failedParsingJobs));
+                // A page whose site stalls past the timeout after its first link fails; that
+                // link is forgotten, so the next page that links to it queues it.
+                foreach (string page in new[] { "cut.html", "z.html" })
+                {
+                    crawler.Job = new Job2(1, data[0] + page, null, null);
+                    crawler.ProcessPage();
+                }
+                s.Out("after.cut", string.Join(" ", Urls(project.pendingParsingJobQueue).Where(u => u.EndsWith("y.html"))));
 
                 // A download broken off after four bytes, as ProcessJob's catch leaves it, then a
                 // missing file, then one file per name-clash policy (numbered, keep, overwrite).
@@ -436,6 +444,8 @@ namespace WebSpider.Tests
                     "body { background: url(" + site.Url("bg.gif") + ") }\n" +
                     ".x { background-image: url( '" + site.Url("q.png") + "' ) }\n" +
                     ".y { width: 10px }\n");
+                pages["/cut.html"] = (HtmlType, "<a href=\"" + site.Url("y.html") + "\">Y</a>" + LocalSite.Stall + "</body>");
+                pages["/z.html"] = (HtmlType, "<a href=\"" + site.Url("y.html") + "\">Y</a>");
                 pages["/big.zip"] = ("application/zip", "0123456789");
                 for (int policy = 0; policy < 3; policy++)
                 {
@@ -454,6 +464,7 @@ namespace WebSpider.Tests
                 run.Is("css.files", string.Join(" ", new[] { "pic.png", "bg.gif", "q.png" }.Select(site.Url)));
                 run.Is("parsed", site.Url("index.html") + " " + site.Url("style.css"));
                 run.Is("unparsed", site.Url("gone.html"));
+                run.Is("after.cut", site.Url("y.html"));
 
                 // The partial file is resumed with a Range request and moved into place.
                 Assert.Equal(new[] { "bytes=4-" }, site.Ranges);

@@ -27,6 +27,9 @@ namespace WebSpider.Tests
         /// <summary>How long each answer is held back, in milliseconds.</summary>
         public int Delay;
 
+        /// <summary>A body's form feed: the part before it is sent, the rest only 8 s later.</summary>
+        public const char Stall = '\f';
+
         public LocalSite(IDictionary<string, (string Type, string Body)> pages, IDictionary<string, (string Name, string Value)> headers = null)
         {
             this.pages = pages;
@@ -112,6 +115,14 @@ namespace WebSpider.Tests
                     }
                     response.ContentType = page.Type;
                     response.ContentLength64 = body.Length - from;
+                    int stall = Array.IndexOf(body, (byte)Stall, from);
+                    if (stall != -1)
+                    {
+                        response.OutputStream.Write(body, from, stall - from);
+                        response.OutputStream.Flush();
+                        Thread.Sleep(8000);
+                        from = stall;
+                    }
                     response.OutputStream.Write(body, from, body.Length - from);
                 }
                 else

@@ -1170,9 +1170,9 @@ namespace Utilities
 
         /// <summary>
         /// Returns null for an empty box so the stored list becomes null rather than an empty
-        /// array. The trimmed text is written back into the box before Lines is read, so trailing
-        /// blank lines never become empty entries. Inner lines are kept as typed, including blank
-        /// ones.
+        /// array. The trimmed text is written back into the box before Lines is read. Blank lines
+        /// never become entries, since an empty entry would match every address; the other
+        /// lines are kept as typed.
         /// </summary>
         protected string[] SplitLines(TextBox box)
         {
@@ -1185,7 +1185,7 @@ namespace Utilities
                 return null;
             }
             box.Text = box.Text.TrimEnd(new char[] { ' ', '\r', '\n' });
-            return box.Lines;
+            return Array.FindAll(box.Lines, line => line.Length > 0);
         }
 
         /// <summary>

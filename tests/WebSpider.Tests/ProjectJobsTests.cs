@@ -377,11 +377,11 @@ namespace WebSpider.Tests
             }
         }
         /// <summary>
-        /// Project menu, settings: a URL filter through the parsing page's filter window, a link
-        /// tag through the link tag list of the parsing options, the thread priority and a user
-        /// agent of its own through their option windows; Save. The address page puts hidden
-        /// separators around the start address it shows, so Save asks whether to drop the
-        /// address it no longer finds: No keeps it.
+        /// Project menu, settings: a URL filter (two patterns, a blank line between) through the
+        /// parsing page's filter window, a link tag through the link tag list of the parsing
+        /// options, the thread priority and a user agent of its own through their option windows;
+        /// Save. The address page puts hidden separators around the start address it shows, so
+        /// Save asks whether to drop the address it no longer finds: No keeps it.
         /// </summary>
         private static void EditSettings(ProgramSession s)
         {
@@ -394,7 +394,7 @@ namespace WebSpider.Tests
                 s.OnDialog<ConstraintsDialog>(filters =>
                 {
                     ProgramSession.Get<CheckBox>(filters, "urlExcludeCheckBox").Checked = true;
-                    ProgramSession.Get<LoginForm.SettingsTabs>(filters, "tabs").logLevelBox.Text = "*private*";
+                    ProgramSession.Get<LoginForm.SettingsTabs>(filters, "tabs").logLevelBox.Text = "*private*\r\n\r\n*secret*";
                     ((Button)filters.AcceptButton).PerformClick();
                 });
                 Control.ControlCollection pages = ProgramSession.Get<Panel>(edit, "sidePanel").Controls[0].Controls;
@@ -460,7 +460,7 @@ namespace WebSpider.Tests
                 ProgramResult run = ProgramRun.RunWith(home.Path, EditSettings, NewFolder());
                 run.Clean();
                 Assert.Contains("http://127.0.0.1:8080/index.html", run["asked"]);
-                run.Is("filter", "True *private*");
+                run.Is("filter", "True *private* *secret*");
                 run.Is("tag", "src");
                 run.Is("priority", ConfigPanel.ThreadPriorities[1]);
                 run.Is("agent", "TestAgent/1.0");

@@ -130,7 +130,8 @@ namespace Utilities
                     disposable.Dispose();
                 }
             }
-            enumerator = this.appHost.downloadGroup.Controls.GetEnumerator();
+            // A copy is walked: removing from the collection itself skips the next control.
+            enumerator = new ArrayList(this.appHost.downloadGroup.Controls).GetEnumerator();
             try
             {
                 while (enumerator.MoveNext())

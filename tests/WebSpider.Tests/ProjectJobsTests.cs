@@ -403,6 +403,8 @@ namespace WebSpider.Tests
 
                 ((Button)pages[3]).PerformClick();
                 ConfigPanel config = Find<ConfigPanel>(edit);
+                s.Out("left", ProgramSession.Get<PageResults.ResultEnumerator.BoundControlSet>(config, "appHost").downloadGroup.Controls
+                    .Cast<Control>().Count(c => !(c is Button) && !(c is PictureBox)));
                 ProgramSession.Get<ListView>(config, "cookieList").Items[0].Selected = true;
                 Click(ProgramSession.Get<Button>(config, "deleteButton"));
                 s.OnDialog<ChoiceDialog>(choice =>
@@ -465,6 +467,7 @@ namespace WebSpider.Tests
                 run.Is("priority", ConfigPanel.ThreadPriorities[1]);
                 run.Is("agent", "TestAgent/1.0");
                 run.Is("cookies", 0);
+                run.Is("left", 0);
                 run.Is("modified", true);
                 Assert.StartsWith("http://127.0.0.1:8080/index.html ", run["start"]);
             }

@@ -37,8 +37,8 @@ namespace Utilities
             CurrentJob = job;
             Mode = uiType;
             view = new PreferencesPanel2.ControlSet();
-            // A null or non-ProjectHost2 parent leaves settings null: SaveJob then skips the
-            // notification, but okButton_Click in edit mode still calls settings.SetMenuEnabled.
+            // A null parent leaves settings null: SaveJob then skips the notification, and
+            // okButton_Click skips settings.SetMenuEnabled.
             view.settings = parent as ProjectHost2;
             InitializeComponent();
             // The window title depends on the queue's job type, with a separate title when the job
@@ -370,7 +370,10 @@ namespace Utilities
             if (Mode == EditMode)
             {
                 SaveJob();
-                view.settings.SetMenuEnabled(true);
+                if (view.settings != null)
+                {
+                    view.settings.SetMenuEnabled(true);
+                }
             }
             RoundedPanel.SetDialogResult<Form>(this, DialogResult.OK, 59, 13);
         }

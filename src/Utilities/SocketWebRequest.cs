@@ -41,7 +41,7 @@ namespace Utilities
 		protected Uri RequestUriValue;
 		protected int TimeoutValue;
 		/// <summary>
-		/// Set to 512 in the static constructor. Every read loop treats a read that fills this
+		/// Set to 512 in the static constructor. The reply reader treats a read that fills this
 		/// whole buffer as a sign that more data is waiting.
 		/// </summary>
 		private static int BufferSize;
@@ -203,12 +203,10 @@ namespace Utilities
 				throw new IOException(SessionSettings.SliceText<string>(this.lastReply, 4, 147, 156));
 			}
 			this.responseText = StringCodec.ResolveString(0, '\u0007', 1527787341);
-			// The read stops once a receive returns less than a full buffer. Output that is an
-			// exact multiple of 512 bytes makes one more receive, which then waits until the
-			// server closes the socket.
+			// Reads until the server closes the data socket and a receive returns 0.
 			int num = RegistryHelper.ReceiveBytes<Socket>((Socket)disposable, this.buffer, this.buffer.Length, SocketFlags.None, 'ǵ', 395);
 			this.responseText = ErrorBase.ConcatStrings<string, string>(this.responseText, LoginForm.DecodeText<System.Text.Encoding>(this.encoding, this.buffer, 0, num, 444, 'Ǹ'), 'Ȗ', 'ȷ');
-			while (num >= this.buffer.Length)
+			while (num > 0)
 			{
 				num = RegistryHelper.ReceiveBytes<Socket>((Socket)disposable, this.buffer, this.buffer.Length, SocketFlags.None, 'ǵ', 395);
 				this.responseText = ErrorBase.ConcatStrings<string, string>(this.responseText, LoginForm.DecodeText<System.Text.Encoding>(this.encoding, this.buffer, 0, num, 444, 'Ǹ'), 'Ȗ', 'ȷ');

@@ -178,11 +178,11 @@ namespace Utilities
 		{
 			return this.contentType;
 		}
-		public void SetStatusText(string a)
+		public void SetUserName(string a)
 		{
 			this.jobInfo.Address = (a as string);
 		}
-		public void SetUserName(string a)
+		public void SetPassword(string a)
 		{
 			this.password = a;
 		}

@@ -547,7 +547,7 @@ namespace Utilities
 			{
 				if (this.DataSocket != null)
 				{
-					if (!ControlUtilities.IsSocketConnected<Socket>(this.DataSocket, 739, 648))
+					if (ControlUtilities.IsSocketConnected<Socket>(this.DataSocket, 739, 648))
 					{
 						LoginForm2.CloseSocket<Socket>(this.DataSocket, 367, 274);
 					}

@@ -332,7 +332,7 @@ namespace Utilities
 		/// <summary>
 		/// The flag d means resume. The local file length is sent as the restart offset. If the
 		/// server does not answer 350, the transfer falls back to offset 0 and the local file is
-		/// not seeked.
+		/// emptied, as it is without resume.
 		/// </summary>
 		public void TransferFile(string a, string c, bool d)
 		{
@@ -372,6 +372,10 @@ namespace Utilities
 				{
 					NodeWrapper.SeekStream<System.IO.Stream>((FileStream)disposable, num, SeekOrigin.Begin, 502, 470);
 				}
+			}
+			if (num == 0L)
+			{
+				((FileStream)disposable).SetLength(0L);
 			}
 			this.WriteCommand(ErrorBase.ConcatStrings<string, string>(CollectionCloner.V(4, 11, 425935216, null), a, '\u0093', '²'));
 			if (this.jobInfo.Order != 150 && this.jobInfo.Order != 125)

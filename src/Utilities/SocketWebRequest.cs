@@ -643,9 +643,15 @@ namespace Utilities
 		}
 		private Socket OpenDataSocket()
 		{
-			// This sends a size command for the request URI first. A failure there throws before
-			// the data connection is asked for.
-			RecordItem.SetContentLength<WebRequest>(this, this.GetRemoteSize(ExtensionHelpers.t<Uri>(Equality.yt.yE.v<WebRequest>(this, 80, 56), 433, 'Ə')), 129, 232);
+			// This sends a size command for the request URI first. A directory or a file not yet
+			// there has no size, and the length then stays as it was.
+			try
+			{
+				RecordItem.SetContentLength<WebRequest>(this, this.GetRemoteSize(ExtensionHelpers.t<Uri>(Equality.yt.yE.v<WebRequest>(this, 80, 56), 433, 'Ə')), 129, 232);
+			}
+			catch (IOException)
+			{
+			}
 			this.WriteCommand(CollectionCloner.V(1, 8, 425935245, null));
 			if (this.jobInfo.Order != 227)
 			{

@@ -255,8 +255,8 @@ namespace Utilities
 		/// </summary>
 		public void Connect2()
 		{
-			this.controlSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
 			EndPoint endPoint = new IPEndPoint(HardwareFingerprint.GetAddressList<System.Net.IPHostEntry>(UrlFetcher.ResolveHost<string>(this.hostName, 571, 'Ȍ'), 'y', '\u0006')[0], this.jobInfo.Depth);
+			this.controlSocket = new Socket(endPoint.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
 			try
 			{
 				ArgumentParser.ConnectSocket<EndPoint, Socket>(this.controlSocket, endPoint as IPEndPoint, 637, 528);
@@ -699,7 +699,7 @@ namespace Utilities
 			// The first four fields are not used. The data socket connects to the same address as
 			// the control socket.
 			IPAddress controlAddress = ((IPEndPoint)this.controlSocket.RemoteEndPoint).Address;
-			Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+			Socket socket = new Socket(controlAddress.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
 			EndPoint endPoint = new IPEndPoint(controlAddress, port);
 			try
 			{

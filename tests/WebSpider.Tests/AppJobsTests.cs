@@ -101,8 +101,7 @@ namespace WebSpider.Tests
             // The run ends at its first completion: the completion starts the project over
             // (ApplyState, state 6), and stopping a crawler is not clean (see the report).
             s.Out("done", true);
-            Console.Out.Flush();
-            Environment.Exit(0);
+            s.EndWhileRunning();
         }
 
         [Fact]

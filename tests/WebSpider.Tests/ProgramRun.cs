@@ -144,6 +144,19 @@ namespace WebSpider.Tests
 
         internal void Out(string key, object value) => Console.WriteLine(key + "=" + value);
 
+        [System.Runtime.InteropServices.DllImport("libc", EntryPoint = "_exit")]
+        private static extern void ExitProcess(int status);
+
+        /// <summary>
+        /// Ends the program at once while its crawlers still run: Mono's Environment.Exit now
+        /// and then never returns while it stops them.
+        /// </summary>
+        internal void EndWhileRunning()
+        {
+            Console.Out.Flush();
+            ExitProcess(0);
+        }
+
         /// <summary>
         /// The next visible form of type T (a modal dialog the scenario is about to open, or
         /// one the program opens by itself) is handed to handle once, on the UI thread.

@@ -170,8 +170,7 @@ namespace WebSpider.Tests
             // The run ends here: the crawl just started would start over at each completion,
             // and stopping a crawler is not clean (see the report).
             s.Out("done", true);
-            Console.Out.Flush();
-            Environment.Exit(0);
+            s.EndWhileRunning();
         }
 
         [Fact]
